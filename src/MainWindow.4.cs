@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using System.Diagnostics;
+using Aspose.Email;
+using System.Resources;
+using System.Security.Policy;
+using System.Security.Cryptography;
+using Aspose.Email.Mail;
+using MBOXConverterWizard.Properties;
+using Thought.vCards;
+
+namespace MBOXConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        private void file_convert(string INFileName, string OUTFileName)
+        {
+            try
+            {
+                StringBuilder sb;
+                string hash;
+
+                if (!this.c5d7a308373e29615d1e287c3c01e128d.Checked)
+                {
+                    vCard card = new vCard(INFileName);
+                    VCardClass vc = new VCardClass();
+
+                    try
+                    {
+                        vc.EmailAddress = card.EmailAddresses[0].Address;
+                    }
+                    catch
+                    { }
+
+                    try
+                    {
+                        vc.FirstName = card.GivenName;
+                    }
+                    catch
+                    { }
+                    try
+                    {
+                        vc.LastName = card.FamilyName;
+                    }
+                    catch
+                    { }
+
+                    for (int i = 0; i <= 5; i++)
+                    {
+                        try
+                        {
+                            if (card.Phones[i].IsCellular)
+                            {
+                                vc.MobileTelephoneNumber = card.Phones[i].FullNumber;
+                                break;
+                            }
+                        }
+                        catch
+                        { }
+                    }
+
+                    sb = new StringBuilder();
+
+                    try
+                    {
+                        if (c3c99c9a959a856172a6336e69e06e2f5.Checked && vc.FirstName.Trim() != string.Empty)
+                            sb.Append(vc.FirstName.Trim());
+                    }
+                    catch
+                    { }
+
+                    try
+                    {
+                        if (c55bac06984cedf9103d1e47864735468.Checked && vc.LastName.Trim() != string.Empty)
+                            sb.Append(vc.LastName.Trim());
+                    }
+                    catch
+                    { }
+
+                    try
+                    {
+                        if (c419472eecce7ed3290b2bff3809abee0.Checked && vc.MobileTelephoneNumber.Trim() != string.Empty)
+                            sb.Append(vc.MobileTelephoneNumber.Trim());
+                    }
+                    catch
+                    { }
+
+                    try
+                    {
+                        if (cd059aa14db7902a7a57e625b4845c043.Checked && vc.EmailAddress.Trim() != string.Empty)
+                            sb.Append(vc.EmailAddress.Trim());
+                    }
+                    catch
+                    { }
+
+                    if (sb.ToString().Trim() == string.Empty)
+                        sb.Append("NO_CONTACT_INFO_FOUND");
+
+                    hash = CalculateMD5(sb.ToString().Trim());
+
+                    if (c25598d532835d7ea395bce5a92902e24.Contains(hash))
+                    {
+                        this.ce6c87877e6108acc9134c2352842345d++;
+                    }
+                    else
+                    {
+                        c25598d532835d7ea395bce5a92902e24.Add(hash);
+                        sb = new StringBuilder();
+                        sb.Append(File.ReadAllText(INFileName).Trim());
+
+                        if (!File.Exists(OUTFileName))
+                            File.WriteAllText(OUTFileName, sb.ToString());
+                        else
+                        {
+                            File.AppendAllText(OUTFileName,"\r\n");
+                            File.AppendAllText(OUTFileName, sb.ToString());
+                        }
+                        this.c47b2fa516f889b78743a2208d70b26b1++;
+                    }
+                }
+                else
+                {
+                    sb = new StringBuilder();
+                    sb.Append(File.ReadAllText(INFileName).Trim());
+
+                    hash = CalculateMD5(sb.ToString().Trim());
+
+                    if (c25598d532835d7ea395bce5a92902e24.Contains(hash))
+                    {
+                        this.ce6c87877e6108acc9134c2352842345d++;
+                    }
+                    else
+                    {
+                        c25598d532835d7ea395bce5a92902e24.Add(hash);
+                        if (!File.Exists(OUTFileName))
+                            File.WriteAllText(OUTFileName, sb.ToString());
+                        else
+                        {
+                            File.AppendAllText(OUTFileName, "\r\n");
+                            File.AppendAllText(OUTFileName, sb.ToString());
+                        }
+                        this.c47b2fa516f889b78743a2208d70b26b1++;
+                    }
+                }
+            }
+            catch (Exception ex)
+            { }
+        }
+
+        private void startProcess()
+        {
+            try
+            {
+                this.ce6c87877e6108acc9134c2352842345d = 0;
+                this.c47b2fa516f889b78743a2208d70b26b1 = 0;
+                int len = this.strSourceDirectory.Length;
+                string lastParentDir = String.Empty;
+                int numFolders = 0;
+
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (cf20aae4dad98c483c9cb261d649313fb)
+                        {
+                            break;
+                        }
+
+                        if (this.c56f7349910d7e55d910afd7b3027c89f && this.c47b2fa516f889b78743a2208d70b26b1 >= 5)
+                            break;
+
+                        try
+                        {
+                            if (this.c5109089fe0d3109982165845bc78c674.Length == 0)
+                            {
+                                int index = this.srcMboxFiles[i].ToString().IndexOf("\\", 3);
+
+                                if (index != -1)
+                                {
+                                    string strnew = this.srcMboxFiles[i].ToString().Substring(0, index);
+                                    this.strSourceDirectory = strnew;
+                                    len = this.strSourceDirectory.Length;
+                                }
+                                else
+                                {
+                                    this.strSourceDirectory = this.srcMboxFiles[i].ToString().Substring(0, 3);
+                                    len = this.strSourceDirectory.Length;
+                                }
+                            }
+                        }
+                        catch
+                        { }
+
+                        string strFileName = String.Empty;
+
+                        int slashPos = this.srcMboxFiles[i].ToString().LastIndexOf('\\');
+
+                        if (slashPos != -1)
+                        {
+                            strFileName = this.srcMboxFiles[i].ToString().Substring(slashPos + 1);
+                            
+                            this.c91f1e9469c452db381c0c4bac0119b78 = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
+
+                            string st = this.c91f1e9469c452db381c0c4bac0119b78;
+
+                            if (st.Length > 40)
+                            {
+                                st = st.Remove(0, st.Length - 40);
+                                st = "..." + st;
+                            }
+
+                            this.c91f1e9469c452db381c0c4bac0119b78 = st;
+                            slashPos = strFileName.ToString().LastIndexOf('.');
+                            if (slashPos != -1)
+                                strFileName = strFileName.ToString().Substring(0, slashPos);
+                        }
+
+                        string strOutputDir = String.Empty;
+                        string strOutputInitialDir = String.Empty;
+
+                        slashPos = this.strSourceDirectory.ToString().LastIndexOf('\\');
+
+                        if (slashPos != -1)
+                        {
+                            strOutputInitialDir = this.strSourceDirectory.ToString().Substring(slashPos + 1);
+
+                            strOutputDir = strOutputInitialDir;
+                            
+                            try
+                            {
+                                strOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text + "\\" + strOutputDir;
+
+                                if (!Directory.Exists(strOutputDir))
+                                {
+                                    DirectoryInfo di = Directory.CreateDirectory(strOutputDir);
+                                }
+                            }
+                            catch
+                            { }
+                        }
+                        else
+                            strOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text;
+
+                        string strSubItems = srcMboxFiles[i].ToString().Substring(len + 1);
+
+                        slashPos = this.strSourceDirectory.ToString().LastIndexOf('\\');
+
+                        // Check if output subdirs are needed
+                        if (slashPos != -1)
+                        {
+                            while (slashPos != -1)
+                            {
+                                slashPos = strSubItems.IndexOf('\\');
+
+                                if (slashPos != -1)
+                                {
+                                    string firstItem = strSubItems.Substring(0, slashPos);
+                                    if (!Directory.Exists(strOutputDir + "\\" + firstItem))
+                                    {
+                                        strOutputDir = strOutputDir + "\\" + firstItem;
+                                        DirectoryInfo di = Directory.CreateDirectory(strOutputDir);
+                                    }
+                                    else
+                                        strOutputDir = strOutputDir + "\\" + firstItem;
+                                    strSubItems = strSubItems.Remove(0, slashPos + 1);
+                                }
+                                else
+                                {
+                                    break;
+                                }
+                            }
+                        }
+
+                        string strLastParentDir = string.Empty;
+                        
+                        slashPos = this.srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        
+                        if (slashPos != -1)
+                        {
+                            strLastParentDir = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
+                            
+                            if (strLastParentDir == lastParentDir || lastParentDir.Length==0)
+                                numFolders++;
+                            else
+                                numFolders = 1;
+                            
+                            lastParentDir = strLastParentDir;
+                        }
+                        else
+                            numFolders = i;
+
+                        string strOutputFile=string.Empty;
+
+                        if (this.c9180ed1df9f69a458b63dadc45b60134.Checked && i == 0)
+                            strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
+                        else 
+                            strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
+                        
+                        process_file(this.srcMboxFiles[i].ToString(), strOutputFile);
+                    }
+                    catch
+                    { }
+                }
+
+                try
+                {
+                    string msg = "Parent Directory: " + strSourceDirectory;
+                    update_status(msg);
+
+                    msg = "Contacts: " + "\t" + this.c47b2fa516f889b78743a2208d70b26b1.ToString();
+                    update_status(msg);
+
+                    msg = "Duplicates: " + "\t" + this.ce6c87877e6108acc9134c2352842345d.ToString();
+                    update_status(msg);
+                }
+                catch
+                { }
+
+                string dstDir;
+
+                if (cf20aae4dad98c483c9cb261d649313fb)
+                    dstDir = "Files are saved at: ";
+                else
+                    dstDir = "Files have been saved at: ";
+
+                dstDir += "\r\n" + "\r\n" + c0c56a54a0b2dc77ae1db0bdac90c5abd.Text.Trim();
+
+                try
+                {
+                    string msg = "Output Directory: " + c0c56a54a0b2dc77ae1db0bdac90c5abd.Text.Trim();
+                    update_status(msg);
+                    
+                    if(cf20aae4dad98c483c9cb261d649313fb)
+                        update_status("\r\n");
+                    else
+                        update_status("STATUS_MESSAGE");
+                }
+                catch
+                { }
+
+                string dstOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text;
+                // Clear memory
+                arraylista_useless_garbage_collect_indiatimes_freemail();
+                // Popup message box
+                DialogResult result = MainWindow.TopMostMessageBox.Show(dstDir, c56e84c0c95cd4fcd838f731b1a7e2679);
+                // Popup another message box
+                if (this.c56f7349910d7e55d910afd7b3027c89f)
+                {
+                    dstDir = "Now resulting files can be renamed!";
+                    MainWindow.TopMostMessageBox.Show(dstDir, c56e84c0c95cd4fcd838f731b1a7e2679);
+                }
+
+                String lookfile = c11449b86658f5b9edfe2b93a9e5f9fb2 + "\\2committx.html";
+
+                if (File.Exists(lookfile))
+                {
+                    System.Diagnostics.Process escape = System.Diagnostics.Process.Start("explorer", lookfile);
+                }
+
+                // Open output directory for browsing
+                if (Directory.Exists(dstOutputDir))
+                {
+                    System.Diagnostics.Process.Start ("explorer", dstOutputDir);
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult result = MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using Aspose.Email.Storage.Mbox;
+using Aspose.Email.Mapi;
+
+namespace MBOXConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+
+        #region implemented method
+        /// <summary>
+        /// formComplete method
+        /// </summary>
+        private void formComplete()
+        {
+            try
+            {
+                //loop 
+                int mboxCount = strSourceDirectory.Length;
+                for (int count = 0; count < srcMboxFiles.Count; count++)
+                {
+                    try
+                    {
+                        if (pauseTask == false)
+                        {
+                            string strMboxFileNamae = string.Empty;
+                            int pst = srcMboxFiles[count].ToString().LastIndexOf('\\');
+                            if (pst != -1)
+                            {
+                                strMboxFileNamae = srcMboxFiles[count].ToString().Substring(pst + 1);
+                                FinalreportName = strMboxFileNamae;
+                                pst = strMboxFileNamae.ToString().LastIndexOf('.');
+                                if (pst != -1) strMboxFileNamae = strMboxFileNamae.ToString().Substring(0, pst);
+                            }
+
+
+                            string destDir = string.Empty;
+                            string strNewDirectory = string.Empty;
+                            //with file name folder
+                            int index = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (index != -1)
+                            {
+                                strNewDirectory = strSourceDirectory.ToString().Substring(index + 1);
+                                destDir = strNewDirectory;
+                                try
+                                {
+                                    destDir = txtDestinationDirectory.Text + '\\' + String.Concat("Contacts");
+                                    if (!System.IO.Directory.Exists(destDir))
+                                    {
+                                        System.IO.DirectoryInfo di1 = System.IO.Directory.CreateDirectory(destDir);
+                                    }
+                                }
+                                catch { }
+                            }
+                            else { destDir = txtDestinationDirectory.Text; }
+
+                            //read source mbox file
+                            ReadFolderStructure(1, null, null, destDir, srcMboxFiles[count].ToString(), "");
+                        }
+                        else break;
+                    }
+                    catch { }
+                }
+
+
+                try
+                {
+                    UpdateFormStatus(-3);
+                    string directoryToRemoveLastDateVcf = txtDestinationDirectory.Text + "\\Contacts";
+                    string directoryToRemoveLastDateVcf_Dest = txtDestinationDirectory.Text + "\\mbox_Contacts_Backup";
+                    FMove(directoryToRemoveLastDateVcf, directoryToRemoveLastDateVcf_Dest);
+                }
+                catch
+                { }
+                //Save Report
+                try
+                {
+                    UpdateFormStatus(-1); ;
+                    string reportName = FinalreportName;
+                    int index = reportName.LastIndexOf(".PST", StringComparison.OrdinalIgnoreCase);
+                    if (index != -1)
+                    {
+                        reportName = reportName.Remove(index, reportName.Length - index);
+                    }
+
+                    string date = System.DateTime.Now.ToString("dd-MM-yyyy hh-mm-ss");
+                    string fileName = "Report_" + date + ".csv";
+                    string outputPath = txtDestinationDirectory.Text.ToString() + "\\" + fileName;
+
+                    string[] dir = { txtDestinationDirectory.Text.ToString() };
+                    FileCreator(string.Concat(dir), outputPath);
+                }
+                catch { }
+
+                try
+                {
+                    string strdestDirectoryName = txtDestinationDirectory.Text.ToString() + "\\" + "mbox_Contacts_Backup";
+                    UpdateFormStatus(-2);
+                    Directory.Delete(strdestDirectoryName, true);
+                }
+                catch { }
+
+                string MessageBoxText = "";
+                if (!pauseTask) MessageBoxText = "Operation Complete"; else MessageBoxText = "Operation stop.";
+
+                MessageBoxText += "\nCheck Folder: " + txtDestinationDirectory.Text.Trim();
+
+                string final_Destination_Path = txtDestinationDirectory.Text;
+                MakeTopMost();
+                DialogResult dlgResult = TopMostMessageBox.Show(MessageBoxText, g_extn);
+
+                if (IsGenerateReport)
+                {
+                    MessageBoxText = "Next time pausing, x61 will ask about destination and your lastly scanned data will be shown.";
+                    DialogResult met = TopMostMessageBox.Show(MessageBoxText, g_extn);
+                }
+
+                if (Directory.Exists(final_Destination_Path))
+                    System.Diagnostics.Process.Start("explorer.exe", final_Destination_Path);
+            }
+            catch (Exception err)
+            {
+                DialogResult dlgResult = MessageBox.Show(err.Message);
+            }
+        }
+
+
+        /// <summary>
+        /// read folder sturcture method
+        /// </summary>
+        /// <param name="folderInfo_Write"></param>
+        public void ReadFolderStructure(int iSavingType, MboxrdStorageReader objMStorageReader, Aspose.Email.Storage.Pst.FolderInfo folderInfo_Write, string folderPath, string strTreePath, string strCurrentFolder)
+        {
+            try
+            {
+                int index = strTreePath.LastIndexOf('\\');
+                if (index != -1)
+                {
+                    string path = strTreePath.Substring(index + 1);
+                    string path1 = path;
+                    if (path1.Length > 40)
+                    {
+                        path1 = path1.Remove(0, path1.Length - 40);
+                        path1 = "..." + path1;
+                    }
+                    FinalreportName = path1;
+                }
+
+                try
+                {
+                    byte[] oMessageBytes = File.ReadAllBytes(strTreePath);
+                    string oVCardData = System.Text.Encoding.Default.GetString(oMessageBytes);
+
+
+                    bool blnRead = true;
+                    while (blnRead)
+                    {
+
+                        if (pauseTask == true) break;
+                        int iBeginIndex = oVCardData.IndexOf("BEGIN:VCARD", 0);
+                        if (iBeginIndex == -1) break;
+
+                        int iEndIndex = oVCardData.IndexOf("END:VCARD", iBeginIndex);
+                        if (iEndIndex == -1) break;
+
+                        if (FolderCounter >= 5 && IsGenerateReport == true) break;
+
+                        UpdateStatus(fileCounter + 1);
+                        fileCounter++;
+
+                        string oSingleVCardData = oVCardData.Substring(
+                                iBeginIndex, iEndIndex - iBeginIndex);
+                        if (oSingleVCardData.IndexOf("\n", 0) == -1)
+                        {
+                            oSingleVCardData = oSingleVCardData.Replace("\r", "\n");
+                        }
+                        oVCardData = oVCardData.Remove(0, iEndIndex);
+                        string filename = PSTFilePath + @"\item" + ".vcf";
+                        if (File.Exists(filename))
+                            File.Delete(filename);
+
+                        File.WriteAllText(filename, oSingleVCardData, System.Text.Encoding.UTF8);
+
+
+                        try
+                        {
+                            MapiContact objMapiContact = MapiContact.FromVCard(filename, Encoding.UTF8);
+                            if (iSavingType == 1)
+                            {
+                                string final_Path = folderPath + @"\" + "Contacts.csv";
+                                SaveCSV(objMapiContact, final_Path);
+                            }
+
+                         
+                        }
+                        catch { }
+
+                    }
+                }
+                catch { }
+            }
+            catch { }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,760 @@
+/*
+ * Builds and maintains the main window's file tree and option controls for a contact-cleaning
+ * tool. FillTree runs on a background worker through OnFillTreeWork. It either walks the source
+ * folder through AddFolderNodes or lists the files picked in openFileDialog. Every node is created
+ * on the UI thread by passing Add1 to folderTree.Invoke, which hands the new node back through the
+ * shared lastNode field, and FinishTreeLoad then sorts, expands and selects the tree on the UI
+ * thread. The confirmScan flag, set from the stop button, is polled by the folder walk and cleared
+ * again by FinishTreeLoad.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using System.IO;
+using System.Diagnostics;
+using Aspose.Email;
+using Aspose.Email.Mime;
+using Thought.vCards;
+
+namespace MBOXConverterWizard
+{
+    public partial class MainWindow : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Returns the text before the last dot, or the input unchanged when it has no dot; e.g.
+        /// "a.b.vcf" gives "a.b". A null argument throws NullReferenceException at LastIndexOf.
+        /// </summary>
+        string TrimLastSegment(string Char)
+        {
+            string temp;
+            int i = Char.LastIndexOf(".");
+            if (i != -1)
+                temp = Char.Substring(0, i);
+            else
+                temp = Char;
+            return temp;
+        }
+
+        /// <summary>
+        /// Closing is refused while worker is non-null: the worker is suspended while the warning
+        /// shows and resumed afterwards, and e.Cancel keeps the window open. Because the outer
+        /// catch swallows every exception, a failure before e.Cancel is set lets the close go
+        /// ahead.
+        /// </summary>
+        private void MainWindowClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                if (worker != null)
+                {
+                    if (worker != null)
+                        worker.Suspend();
+                    MessageBox.Show("Please stop the running process before closing.", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    if (worker != null)
+                        worker.Resume();
+                    e.Cancel = true;
+                    return;
+                }
+
+                DialogResult dialogResult = MessageBox.Show("Do you want to exit?", messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (dialogResult == DialogResult.Yes)
+                {
+                    try
+                    {
+                        // Removes the temp tree recursively; any failure, such as a locked file,
+                        // is ignored so that exit still happens.
+                        Directory.Delete(tempDirectory, true);
+                    }
+                    catch
+                    {
+                    }
+                    // Kill ends the process at once, so nothing after this point in the normal
+                    // shutdown runs.
+                    Process.GetCurrentProcess().Kill();
+                }
+                else
+                {
+                    e.Cancel = true;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        private void OnFormLoad(object sender, System.EventArgs e)
+        {
+        }
+
+        private void OnTreeSelectionChanged(object sender, System.EventArgs e)
+        {
+        }
+
+        private void OnTreeNodeClick(object sender, System.EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Runs Helper.exe, resolved against the current working directory, with processArguments
+        /// and blocks the UI thread until it exits. It then reloads through RefreshState and
+        /// InitializeDefaults, and does nothing when the file is absent.
+        /// </summary>
+        private void LaunchHelperAndRefresh(object sender, System.EventArgs e)
+        {
+            if (File.Exists("Helper.exe"))
+            {
+                Process helperProcess = Process.Start("Helper.exe", processArguments);
+                helperProcess.WaitForExit();
+                RefreshState();
+                InitializeDefaults();
+            }
+        }
+
+        private void OpenHelpLink(object sender, System.EventArgs e)
+        {
+            // Opens the help page through the shell's default handler for web addresses.
+            Process.Start(new ProcessStartInfo("https://help.example/"));
+        }
+
+        /// <summary>
+        /// Creates a node whose key and text are both strSource, with iImage as the normal image
+        /// index and yImage as the selected one, and stores it in lastNode so callers that came
+        /// through Invoke can pick it up. When the tree is empty, the node always becomes the root
+        /// and treeNodes is ignored, which is why the first call may pass null; later calls need a
+        /// non-null parent. This must run on the UI thread.
+        /// </summary>
+        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        {
+            statusLabel2.Text = strSource + "  file.... Please wait";
+
+            if (folderTree.Nodes.Count == 0)
+            {
+                lastNode = folderTree.Nodes.Add(strSource, strSource, iImage, yImage);
+                folderTree.SelectedNode = folderTree.Nodes[0];
+                folderTree.Focus();
+            } 
+            else
+            {
+                lastNode =
+                    treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+            }
+            // Every insertion re-expands the whole tree, so each added node costs more as the tree
+            // grows.
+            folderTree.ExpandAll();
+        }
+
+        /// <summary>
+        /// Adds a node for each .mbox file directly inside strPath. For each subfolder whose whole
+        /// subtree holds at least one .mbox file, it adds a folder node and recurses into it;
+        /// folders with none anywhere below are left out. An I/O error, such as an access-denied
+        /// folder, is caught at the level where it happens, so only that level's walk ends and the
+        /// parent continues.
+        /// </summary>
+        private void AddFolderNodes(string strPath, TreeNode myTreeNode)
+        {
+            // Do a recursive loop
+
+            try
+            {
+                string strFile = "";
+
+                String[] dirs = Directory.GetFiles(strPath, "*", System.IO.SearchOption.TopDirectoryOnly);
+
+                int i = 0;
+                while (i < dirs.Length)
+                {
+                    // Checked once per file and only in this loop; the subfolder loop below does
+                    // not test it.
+                    if (confirmScan)
+                       break; 
+
+                    strFile = dirs[i];
+                    // Case-insensitive extension match. The label is the text after the last
+                    // backslash, or empty if the path has none.
+                    if (strFile.ToLower().EndsWith(".mbox"))
+                    {
+                        string strsubString = "";
+                        int ixLen = strFile.ToString().LastIndexOf('\\');
+                        if (ixLen != -1)
+                        {
+                            strsubString = strFile.ToString().Substring(ixLen + 1);
+                        }
+
+                        TreeNode FileTreenNode;
+                        Add delAdd = new Add(Add1);   // Create delegate instance
+                        // Invoke runs Add1 synchronously on the UI thread, so lastNode already
+                        // holds the new node when it returns; 19 and 20 are passed as the normal
+                        // and selected image indexes.
+                        folderTree.Invoke(delAdd, new Object[] { myTreeNode, strsubString, 19, 20 });
+                        FileTreenNode = lastNode;
+                    }
+                    i++;
+                }
+                strFile = "";
+                string strOrgFileName = "";
+                dirs = Directory.GetDirectories(strPath, "*", System.IO.SearchOption.TopDirectoryOnly);
+
+                i = 0;
+                while (i < dirs.Length)
+                {
+                    string[] strfilenames;
+                    strFile = dirs[i];
+
+                    strOrgFileName = "";
+                    int iq = strFile.ToString().LastIndexOf('\\');
+                    if (iq != -1)
+                    {
+                        strOrgFileName = strFile.ToString().Substring(iq + 1);
+                    }
+
+                    // The whole subtree is listed just to decide whether the folder is shown, and
+                    // the search stops at the first .mbox found.
+                    strfilenames = Directory.GetFiles(strFile, "*", System.IO.SearchOption.AllDirectories);
+                    if (strfilenames.Length > 0)
+                    {
+                        bool bIfExists = false;
+                        int i1 = 0;
+                        while (i1 < strfilenames.Length)
+                        {
+                            string strfile = strfilenames[i1];
+
+                            if (strfile.ToLower().EndsWith(".mbox"))
+                            {
+                                bIfExists = true;
+                                break;
+                            }
+                            i1++;
+                        }
+
+                        if (bIfExists)
+                        {
+                            TreeNode Subnode1;
+                            Add delAdd = new Add(Add1);
+
+                            // Folder nodes use image index 6 for both states, and the node created
+                            // here becomes the parent for the recursive call.
+                            folderTree.Invoke(delAdd, new Object[] { myTreeNode, strOrgFileName, 6, 6 });
+                            Subnode1 = lastNode;
+                            
+                            AddFolderNodes(strFile, Subnode1);
+                        }
+                    }
+                    i++;
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Splits a '/'-separated path and makes sure there is a chain of nodes under myTreeNode,
+        /// one per segment, reusing any existing child whose key equals the segment. E.g. "a/b.ics"
+        /// adds or finds "a" under myTreeNode, then calls itself with "b.ics" under that node.
+        /// Errors are swallowed.
+        /// </summary>
+        private void BuildPathNodes(string strPath, TreeNode myTreeNode)
+        {
+            try
+            {
+                // Do a recursive loop
+                string strRootFile = string.Empty;
+                bool bIsRoot = true;
+
+                while (bIsRoot)
+                {
+                    int iix = strPath.IndexOf('/', 0);
+                    if (iix != -1)
+                    {
+                        bIsRoot = true;
+                        strRootFile = strPath.Substring(0, iix);
+                    }
+                    else
+                    {
+                        bIsRoot = false;
+                        strRootFile = strPath;
+                    }
+
+
+                    // The image index comes from the first extension text found anywhere in the
+                    // lowered, trimmed segment and defaults to 6; e.g. "list.csv" gets 3 and
+                    // "x.ics" gets 4.
+                    var FileType = 6;
+
+                    if (strRootFile.ToLower().Trim().Contains(".aba") ||
+                           strRootFile.ToLower().Trim().Contains(".ldif") || strRootFile.ToLower().Trim().Contains(".csv"))
+                        FileType = 3;
+                    else if (strRootFile.ToLower().Trim().Contains(".cal"))
+                        FileType = 2;
+                    else if (strRootFile.ToLower().Trim().Contains(".ics"))
+                        FileType = 4;
+                    else if (strRootFile.ToLower().Trim().Contains(".dwg"))
+                        FileType = 5;
+                    else if (strRootFile.ToLower().Trim().Contains(".pdf"))
+                        FileType = 8;
+                    else if (strRootFile.ToLower().Trim().Contains(".htm"))
+                        FileType = 17;
+                    else if (strRootFile.ToLower().Trim().Contains(".jpg"))
+                        FileType = 13;
+                    else if (strRootFile.ToLower().Trim().Contains(".Calendar"))
+                        FileType = 18;
+                  
+                    TreeNode subNode = null;
+                    // The key given to Add1 is the segment text, so a segment that repeats under
+                    // the same parent shares one node.
+                    if (myTreeNode.Nodes.ContainsKey(strRootFile) == false)
+                    {
+                        Add delAdd = new Add(Add1);   // Create delegate instance
+                        folderTree.Invoke(delAdd, new Object[] { myTreeNode, strRootFile, FileType, FileType });
+                        subNode = lastNode;
+                    }
+                    else
+                        subNode = myTreeNode.Nodes[strRootFile];
+
+                    if (bIsRoot == true)
+                    {
+                        // Drops the segment and its slash. A trailing slash leaves an empty
+                        // remainder, which ends the loop instead of recursing.
+                        strPath = strPath.Remove(0, iix + 1);
+                        if (strPath.Length > 0)
+                        {
+                            BuildPathNodes(strPath, subNode);
+                            return;
+                        }
+                        else
+                            bIsRoot = false;
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary> 
+        /// FillTree function invokes the TreeNode controls of form
+        /// </summary>
+        public void FillTree()
+        {
+            // Recreates an empty ExportedEmails folder under tempDirectory on every fill, deleting
+            // earlier contents. The path is joined by plain concatenation, so tempDirectory must
+            // end with a separator, and failures here are ignored.
+            string strcompleteFilePath = tempDirectory;
+            strcompleteFilePath += "ExportedEmails\\";
+            TreeNode rootNode;
+            try
+            {
+                if (Directory.Exists(strcompleteFilePath) == false)
+                {
+                     DirectoryInfo di=  Directory.CreateDirectory(strcompleteFilePath);
+                }
+                else
+                {
+                    Directory.Delete(strcompleteFilePath, true);
+                    DirectoryInfo di = Directory.CreateDirectory(strcompleteFilePath);
+                }
+            }
+            catch { }
+
+            try
+            {
+
+                // When sourceChanged is false (folder mode), the root is strSourceDirectory and
+                // the walk reads sourcePathBox.Text. When it is true, the files picked in
+                // openFileDialog are listed flat under a root named after the first file's folder.
+                if (sourceChanged == false)
+                {
+                    //First we create the root node!
+                    Add delAdd=new Add(Add1);
+                    // Passing null as the parent relies on the tree being empty, so that Add1
+                    // makes this node the root.
+                    folderTree.Invoke(delAdd, new Object[] { null, strSourceDirectory, 0, 0 });
+                    rootNode = lastNode;
+                    AddFolderNodes(sourcePathBox.Text, rootNode);
+
+                    FinishTreeLoad();
+                }
+                else
+                {
+                    string path = "";
+
+                    //To Select Files
+                    String[] strFilenames = openFileDialog.FileNames;
+                    int TotalFiles = strFilenames.Length;
+
+                    if (strFilenames.Length > 0)
+                    {
+                        string strRootDir = "";
+                        // The root label is everything before the first file's last backslash;
+                        // e.g. C:\in\a.vcf gives C:\in.
+                        int iy = strFilenames[0].ToString().LastIndexOf('\\');
+                        if (iy != -1)
+                        {
+                            strRootDir = strFilenames[0].ToString().Substring(0, iy + 1);
+                            strSourceDirectory = strFilenames[0].ToString().Substring(0, iy);
+                            Add delAdd = new Add(Add1);
+                            folderTree.Invoke(delAdd, new Object[] { null, strSourceDirectory, 0, 0 });
+                            rootNode = lastNode;
+
+                            for (int i = 0; i < TotalFiles; i++)
+                            {
+                                path = strFilenames[i];
+                                string strnodeFileName = "";
+                                int j = path.ToString().LastIndexOf('\\');
+                                if (j != -1)
+                                {
+                                    strnodeFileName = path.ToString().Substring(j + 1);
+                                }
+                                // A name longer than five characters that ends in ".Root" has
+                                // every occurrence of ".Root" removed; e.g. "book.Root" becomes
+                                // "book".
+                                if (strnodeFileName.Length > 5)
+                                {
+                                    string str1 = strnodeFileName.Substring(strnodeFileName.Length - 5, 5);
+                                    if (str1 == ".Root")
+                                        strnodeFileName = strnodeFileName.Replace(".Root", "");
+                                }
+                                TreeNode subNode;
+                                Add delAdd1 = new Add(Add1);   // Create delegate instance
+                                folderTree.Invoke(delAdd1, new Object[] { rootNode, strnodeFileName, 19, 20 });
+                                subNode = lastNode;
+
+                            }
+                        }
+
+                        // The first chosen file becomes selectedFilePath, but FinishTreeLoad then
+                        // replaces it with the root node's path whenever the tree has nodes.
+                        openFileDialog.FileName = strFilenames[0];
+                        selectedFilePath = openFileDialog.FileName;
+                        FinishTreeLoad();
+                    }
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Must act on the UI thread, so when it is called from the worker it re-enters itself
+        /// through this.Invoke. It hides the action button and options group, clears confirmScan,
+        /// sorts the tree and selects the root; on an empty tree it falls back to
+        /// strSourceDirectory.
+        /// </summary>
+        private void FinishTreeLoad()
+        {
+            try
+            {
+                if (folderTree.InvokeRequired == false)
+                {
+                    actionButton.Visible = false;
+                    confirmScan = false;
+                    optionsGroup.Visible = false;
+
+                    // Without a custom sorter, Sort orders nodes by text at every level.
+                    folderTree.Sort();
+                    if (folderTree.Nodes.Count > 0)
+                    {
+                        selectedFilePath = folderTree.Nodes[0].FullPath;
+                        folderTree.ExpandAll();
+                        folderTree.SelectedNode = folderTree.Nodes[0];
+                        folderTree.Focus();
+                    }
+                    else
+                    {
+                        selectedFilePath = strSourceDirectory;
+                        folderTree.ExpandAll();
+                        folderTree.Focus();
+                    }
+                }
+                else
+                {
+                    RefreshDelegate refreshDelegate = new RefreshDelegate(FinishTreeLoad);
+                    // Invoke blocks the worker thread until the UI-thread call has finished.
+                    object obj = this.Invoke(refreshDelegate);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        #region "TopMost MsgBox"
+        /// <summary>
+        /// Shows a message box owned by a temporary 1x1 form that is made topmost, so the box is
+        /// raised above other windows. The form is disposed once the box closes.
+        /// </summary>
+        public static class TopMostMessageBox
+        {
+            public static DialogResult Show(string message)
+            {
+                return Show(message, string.Empty, MessageBoxButtons.OK);
+            }
+
+            public static DialogResult Show(string message, string title)
+            {
+                return Show(message, title, MessageBoxButtons.OK);
+            }
+
+            public static DialogResult Show(string message, string title, MessageBoxButtons buttons)
+            {
+                var topmostForm = new Form();
+
+                topmostForm.Size = new Size(1, 1);
+                topmostForm.StartPosition = FormStartPosition.Manual;
+                Rectangle scrRect = SystemInformation.VirtualScreen;
+                topmostForm.Location = new Point(scrRect.Bottom + 10, scrRect.Right + 10);
+                topmostForm.Show();
+                topmostForm.Focus();
+                topmostForm.BringToFront();
+                topmostForm.TopMost = true;
+
+                var result = MessageBox.Show(topmostForm, message, title, buttons);
+
+                topmostForm.Dispose();
+
+                return result;
+            }
+        }
+        #endregion
+
+        #region "Browse Folder"
+        /// <summary>
+        /// DoWork handler: FillTree runs on the background thread and reaches the controls only
+        /// through Invoke. Any exception is dropped, so the worker always completes normally.
+        /// </summary>
+        private void OnFillTreeWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                FillTree();
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Clears folderList. On any result other than Cancel, it switches to file mode by setting
+        /// sourceChanged and shows the first file's folder in sourcePathBox; this method does not
+        /// start the fill itself.
+        /// </summary>
+        private void OnBrowseClick(object sender, System.EventArgs e)
+        {
+            try
+            {
+                folderList.Clear();
+                
+                DialogResult result = openFileDialog.ShowDialog();
+                if (result != DialogResult.Cancel)
+                {
+                    sourceChanged = true;
+
+                    //First get the path
+                    String[] strFilenames = openFileDialog.FileNames;
+                    int TotalFiles = strFilenames.Length;
+                    //To get folder from file
+                    if (TotalFiles > 0)
+                    {
+                        int iy = strFilenames[0].ToString().LastIndexOf('\\');
+                        if (iy != -1)
+                        {
+                            string stemp = strFilenames[0].Substring(0, iy);
+                            sourcePathBox.Text = stemp;
+                        }
+                    }
+                }
+
+
+            }
+            catch
+            {
+                // An exception during browsing hides the options group.
+                optionsGroup.Visible = false;
+            }
+        }
+        #endregion
+
+        #region "Stop Conversion"
+        /// <summary>
+        /// Yes sets confirmScan, so AddFolderNodes stops adding files at its next check. No clears
+        /// the flag, which also undoes an earlier Yes that the walk had not yet seen.
+        /// </summary>
+        private void OnConfirmScanClick(object sender, System.EventArgs e)
+        {
+            string message = "Do you want to stop export process?";
+
+            DialogResult dialogResult1 = MessageBox.Show(message, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+            if (dialogResult1 == DialogResult.Yes)
+                confirmScan = true;
+            else
+                confirmScan = false;
+        }
+        #endregion
+
+        private void OnFormatChanged(object sender, System.EventArgs e)
+        {
+            // Mirrors the combo's SelectedIndex, which is -1 when nothing is selected.
+            selectedFormatIndex = formatComboBox2.SelectedIndex;
+        }
+
+        private void OnFormatPreview(object sender, System.EventArgs e)
+        {
+        }
+
+        private void OnStatusRefresh(object sender, System.EventArgs e)
+        {
+        }
+
+        private void OnOptionsLoad(object sender, System.EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Keeps selectPresetBox and selectAllBox opposite each other. Checking the preset box
+        /// unchecks select-all and ticks the four options; that raises OnSelectAllChanged, which
+        /// sets the preset box to the true it already holds, so the pair settles after one round.
+        /// Unchecking the preset box checks select-all, whose handler then clears all four options.
+        /// </summary>
+        private void OnSelectPresetChanged(object sender, System.EventArgs e)
+        {
+            if(selectPresetBox.Checked == true)
+            {
+                selectAllBox.Checked = false;
+
+                optionBoxOne.Checked = true;
+                optionBoxTwo.Checked = true;
+                optionBoxThree.Checked = true;
+                optionBoxFour.Checked = true;
+            }
+            else
+            {
+                selectAllBox.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// Mirror of the preset handler: checking clears the preset box and all four options, while
+        /// unchecking re-checks the preset box, whose handler then ticks all four.
+        /// </summary>
+        private void OnSelectAllChanged(object sender, System.EventArgs e)
+        {
+            if (selectAllBox.Checked == true)
+            {
+                selectPresetBox.Checked = false;
+
+                optionBoxOne.Checked = false;
+                optionBoxTwo.Checked = false;
+                optionBoxThree.Checked = false;
+                optionBoxFour.Checked = false;
+            }
+            else
+            {
+                selectPresetBox.Checked = true;
+            }
+        }
+
+        /// <summary>
+        /// Adds the rootNode field to the tree, then expands the first node and its first child. It
+        /// throws ArgumentOutOfRangeException if that first node has no children.
+        /// </summary>
+        private void AddRootNode()
+        {
+            int i = folderTree.Nodes.Add(rootNode);
+            folderTree.Nodes[0].Expand();
+            folderTree.Nodes[0].Nodes[0].Expand();
+        }
+
+        /// <summary>
+        /// Signature matching Add1, used to move node creation onto the UI thread through Invoke.
+        /// </summary>
+        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+        public delegate void _FillTree();
+        private delegate void ActionHandler();
+        private delegate void ProgressDelegate(int Total);
+        private delegate void RefreshDelegate();
+        private delegate void ScreenHandler(int iScreenNo);
+        private delegate void StatusDelegate(int Total);
+        private delegate void ReloadHandler();
+    }
+}
+
+
+
+namespace EmbeddedResources
+{
+    /// <summary>
+    /// Hooks resource and assembly resolution for the current app domain the first time the type is
+    /// used. Calling the empty Initialize is enough to run the static constructor.
+    /// </summary>
+    internal class EmbeddedAssemblyLoader
+    {
+        private static readonly Assembly resourceAssembly;
+
+        static EmbeddedAssemblyLoader()
+        {
+            // The handlers are registered before resourceAssembly is loaded, so the Assembly.Load
+            // below can itself be served by OnAssemblyResolve.
+            AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(OnResourceResolve);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnAssemblyResolve);
+			Assembly executingAssembly = Assembly.GetExecutingAssembly();
+			string resourceName = GetResourceName(executingAssembly);
+			resourceAssembly = Assembly.Load(resourceName);
+		}
+
+        internal static void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// Serves only names that start with the executing assembly's simple name plus '&amp;'. The
+        /// bytes come from the manifest resource of that name, read through
+        /// ByteStreamHelper.ReadBytes, and are loaded as an assembly. Any other name returns null,
+        /// which leaves the request to other handlers.
+        /// </summary>
+        private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
+        {
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
+            string resourceName = GetResourceName(executingAssembly);
+            if (args.Name.StartsWith(resourceName))
+            {
+                System.IO.Stream resourceStream = executingAssembly.GetManifestResourceStream(resourceName);
+				byte[] raw = ByteStreamHelper.ReadBytes(97L, resourceStream);
+                return Assembly.Load(raw);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Keeps the simple name before the first comma of the full name and appends '&amp;'; e.g.
+        /// "App, Culture=neutral" gives "App&amp;".
+        /// </summary>
+        private static string GetResourceName(Assembly assembly)
+        {
+            string name = assembly.FullName;
+            int commaIndex = name.IndexOf(',');
+            if (commaIndex >= 0) name = name.Substring(0, commaIndex);
+            return name + '&';
+        }
+
+        /// <summary>
+        /// Answers with resourceAssembly only when it lists a manifest resource whose name exactly
+        /// equals the request. Otherwise, including when resourceAssembly is null, the result is
+        /// null.
+        /// </summary>
+        private static Assembly OnResourceResolve(object sender, ResolveEventArgs args)
+        {
+            if (resourceAssembly != null)
+            {
+				foreach (string manifestName in resourceAssembly.GetManifestResourceNames())
+				{
+					if (manifestName == args.Name) return resourceAssembly;
+				}
+				return null;
+            }
+            return resourceAssembly;
+        }
+    }
+}
