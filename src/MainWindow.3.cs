@@ -541,13 +541,13 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                   foreach (string str in strContacts)
                   {
                       
-                      if (started == true)
+                      if (pauseTask == true)
                           break;
 
                       if (close_if_complete == true && contactsfound >= 5)
                           break;
 
-                      UpdateProgressBar(contactsfound);
+                      UpdateProgress(contactsfound);
 
                           if (close_when_complete.Checked == false)
                           {
@@ -587,7 +587,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                           try
                           {
                               MapiContact mc = MapiContact.FromVCard(tempPath, System.Text.Encoding.UTF8);
-                              SaveContact(tempPath, outputFileDirectory);
+                              file_convert(tempPath, outputFileDirectory);
 
                               try
                               {

@@ -24,7 +24,7 @@ namespace MBOXConverterWizard
                 StringBuilder sb;
                 string hash;
 
-                if (!this.c5d7a308373e29615d1e287c3c01e128d.Checked)
+                if (!this.selectAllBox.Checked)
                 {
                     vCard card = new vCard(INFileName);
                     VCardClass vc = new VCardClass();
@@ -67,7 +67,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (c3c99c9a959a856172a6336e69e06e2f5.Checked && vc.FirstName.Trim() != string.Empty)
+                        if (optionBoxOne.Checked && vc.FirstName.Trim() != string.Empty)
                             sb.Append(vc.FirstName.Trim());
                     }
                     catch
@@ -75,7 +75,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (c55bac06984cedf9103d1e47864735468.Checked && vc.LastName.Trim() != string.Empty)
+                        if (optionBoxTwo.Checked && vc.LastName.Trim() != string.Empty)
                             sb.Append(vc.LastName.Trim());
                     }
                     catch
@@ -83,7 +83,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (c419472eecce7ed3290b2bff3809abee0.Checked && vc.MobileTelephoneNumber.Trim() != string.Empty)
+                        if (optionBoxThree.Checked && vc.MobileTelephoneNumber.Trim() != string.Empty)
                             sb.Append(vc.MobileTelephoneNumber.Trim());
                     }
                     catch
@@ -91,7 +91,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (cd059aa14db7902a7a57e625b4845c043.Checked && vc.EmailAddress.Trim() != string.Empty)
+                        if (optionBoxFour.Checked && vc.EmailAddress.Trim() != string.Empty)
                             sb.Append(vc.EmailAddress.Trim());
                     }
                     catch
@@ -119,7 +119,7 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName,"\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
-                        this.c47b2fa516f889b78743a2208d70b26b1++;
+                        this.contactsfound++;
                     }
                 }
                 else
@@ -143,7 +143,7 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName, "\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
-                        this.c47b2fa516f889b78743a2208d70b26b1++;
+                        this.contactsfound++;
                     }
                 }
             }
@@ -156,7 +156,7 @@ namespace MBOXConverterWizard
             try
             {
                 this.ce6c87877e6108acc9134c2352842345d = 0;
-                this.c47b2fa516f889b78743a2208d70b26b1 = 0;
+                this.contactsfound = 0;
                 int len = this.strSourceDirectory.Length;
                 string lastParentDir = String.Empty;
                 int numFolders = 0;
@@ -165,19 +165,19 @@ namespace MBOXConverterWizard
                 {
                     try
                     {
-                        if (cf20aae4dad98c483c9cb261d649313fb)
+                        if (pauseTask)
                         {
                             break;
                         }
 
-                        if (this.c56f7349910d7e55d910afd7b3027c89f && this.c47b2fa516f889b78743a2208d70b26b1 >= 5)
+                        if (this.close_if_complete && this.contactsfound >= 5)
                             break;
 
                         try
                         {
                             if (this.c5109089fe0d3109982165845bc78c674.Length == 0)
                             {
-                                int index = this.srcMboxFiles[i].ToString().IndexOf("\\", 3);
+                                int index = this.srcMboxFiles[i].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
 
                                 if (index != -1)
                                 {
@@ -197,15 +197,15 @@ namespace MBOXConverterWizard
 
                         string strFileName = String.Empty;
 
-                        int slashPos = this.srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int slashPos = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (slashPos != -1)
                         {
                             strFileName = this.srcMboxFiles[i].ToString().Substring(slashPos + 1);
                             
-                            this.c91f1e9469c452db381c0c4bac0119b78 = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
+                            this.messagePrefix = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
 
-                            string st = this.c91f1e9469c452db381c0c4bac0119b78;
+                            string st = this.messagePrefix;
 
                             if (st.Length > 40)
                             {
@@ -213,7 +213,7 @@ namespace MBOXConverterWizard
                                 st = "..." + st;
                             }
 
-                            this.c91f1e9469c452db381c0c4bac0119b78 = st;
+                            this.messagePrefix = st;
                             slashPos = strFileName.ToString().LastIndexOf('.');
                             if (slashPos != -1)
                                 strFileName = strFileName.ToString().Substring(0, slashPos);
@@ -222,7 +222,7 @@ namespace MBOXConverterWizard
                         string strOutputDir = String.Empty;
                         string strOutputInitialDir = String.Empty;
 
-                        slashPos = this.strSourceDirectory.ToString().LastIndexOf('\\');
+                        slashPos = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (slashPos != -1)
                         {
@@ -232,7 +232,7 @@ namespace MBOXConverterWizard
                             
                             try
                             {
-                                strOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text + "\\" + strOutputDir;
+                                strOutputDir = outputPathBox.Text + "\\" + strOutputDir;
 
                                 if (!Directory.Exists(strOutputDir))
                                 {
@@ -243,18 +243,18 @@ namespace MBOXConverterWizard
                             { }
                         }
                         else
-                            strOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text;
+                            strOutputDir = outputPathBox.Text;
 
                         string strSubItems = srcMboxFiles[i].ToString().Substring(len + 1);
 
-                        slashPos = this.strSourceDirectory.ToString().LastIndexOf('\\');
+                        slashPos = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         // Check if output subdirs are needed
                         if (slashPos != -1)
                         {
                             while (slashPos != -1)
                             {
-                                slashPos = strSubItems.IndexOf('\\');
+                                slashPos = strSubItems.IndexOf(Path.DirectorySeparatorChar);
 
                                 if (slashPos != -1)
                                 {
@@ -277,7 +277,7 @@ namespace MBOXConverterWizard
 
                         string strLastParentDir = string.Empty;
                         
-                        slashPos = this.srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        slashPos = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         
                         if (slashPos != -1)
                         {
@@ -295,12 +295,12 @@ namespace MBOXConverterWizard
 
                         string strOutputFile=string.Empty;
 
-                        if (this.c9180ed1df9f69a458b63dadc45b60134.Checked && i == 0)
+                        if (this.close_when_complete.Checked && i == 0)
                             strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
                         else 
                             strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
                         
-                        process_file(this.srcMboxFiles[i].ToString(), strOutputFile);
+                        ProcessFile(this.srcMboxFiles[i].ToString(), strOutputFile);
                     }
                     catch
                     { }
@@ -309,52 +309,52 @@ namespace MBOXConverterWizard
                 try
                 {
                     string msg = "Parent Directory: " + strSourceDirectory;
-                    update_status(msg);
+                    SaveData(msg);
 
-                    msg = "Contacts: " + "\t" + this.c47b2fa516f889b78743a2208d70b26b1.ToString();
-                    update_status(msg);
+                    msg = "Contacts: " + "\t" + this.contactsfound.ToString();
+                    SaveData(msg);
 
                     msg = "Duplicates: " + "\t" + this.ce6c87877e6108acc9134c2352842345d.ToString();
-                    update_status(msg);
+                    SaveData(msg);
                 }
                 catch
                 { }
 
                 string dstDir;
 
-                if (cf20aae4dad98c483c9cb261d649313fb)
+                if (pauseTask)
                     dstDir = "Files are saved at: ";
                 else
                     dstDir = "Files have been saved at: ";
 
-                dstDir += "\r\n" + "\r\n" + c0c56a54a0b2dc77ae1db0bdac90c5abd.Text.Trim();
+                dstDir += "\r\n" + "\r\n" + outputPathBox.Text.Trim();
 
                 try
                 {
-                    string msg = "Output Directory: " + c0c56a54a0b2dc77ae1db0bdac90c5abd.Text.Trim();
-                    update_status(msg);
+                    string msg = "Output Directory: " + outputPathBox.Text.Trim();
+                    SaveData(msg);
                     
-                    if(cf20aae4dad98c483c9cb261d649313fb)
-                        update_status("\r\n");
+                    if(pauseTask)
+                        SaveData("\r\n");
                     else
-                        update_status("STATUS_MESSAGE");
+                        SaveData("STATUS_MESSAGE");
                 }
                 catch
                 { }
 
-                string dstOutputDir = c0c56a54a0b2dc77ae1db0bdac90c5abd.Text;
+                string dstOutputDir = outputPathBox.Text;
                 // Clear memory
                 arraylista_useless_garbage_collect_indiatimes_freemail();
                 // Popup message box
-                DialogResult result = MainWindow.TopMostMessageBox.Show(dstDir, c56e84c0c95cd4fcd838f731b1a7e2679);
+                DialogResult result = MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
                 // Popup another message box
-                if (this.c56f7349910d7e55d910afd7b3027c89f)
+                if (this.close_if_complete)
                 {
                     dstDir = "Now resulting files can be renamed!";
-                    MainWindow.TopMostMessageBox.Show(dstDir, c56e84c0c95cd4fcd838f731b1a7e2679);
+                    MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
                 }
 
-                String lookfile = c11449b86658f5b9edfe2b93a9e5f9fb2 + "\\2committx.html";
+                String lookfile = saveinvalidvcardpath + "\\2committx.html";
 
                 if (File.Exists(lookfile))
                 {

@@ -22,7 +22,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                string resourcePath = ApplicationDirectory1 + @"\" + @"Data\MsgHtmlResources";
+                string resourcePath = saveinvalidvcardpath + @"\" + @"Data\MsgHtmlResources";
                 File.Copy(resourcePath, FilePath, true);
                 byte[] readFilecontent = File.ReadAllBytes(FilePath);
                 string xmlContent = System.Text.Encoding.UTF8.GetString(readFilecontent);

@@ -28,7 +28,7 @@ namespace MBOXConverterWizard
                         if (pauseTask == false)
                         {
                             string strMboxFileNamae = string.Empty;
-                            int pst = srcMboxFiles[count].ToString().LastIndexOf('\\');
+                            int pst = srcMboxFiles[count].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (pst != -1)
                             {
                                 strMboxFileNamae = srcMboxFiles[count].ToString().Substring(pst + 1);
@@ -41,14 +41,14 @@ namespace MBOXConverterWizard
                             string destDir = string.Empty;
                             string strNewDirectory = string.Empty;
                             //with file name folder
-                            int index = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int index = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (index != -1)
                             {
                                 strNewDirectory = strSourceDirectory.ToString().Substring(index + 1);
                                 destDir = strNewDirectory;
                                 try
                                 {
-                                    destDir = txtDestinationDirectory.Text + '\\' + String.Concat("Contacts");
+                                    destDir = outputPathBox.Text + '\\' + String.Concat("Contacts");
                                     if (!System.IO.Directory.Exists(destDir))
                                     {
                                         System.IO.DirectoryInfo di1 = System.IO.Directory.CreateDirectory(destDir);
@@ -56,7 +56,7 @@ namespace MBOXConverterWizard
                                 }
                                 catch { }
                             }
-                            else { destDir = txtDestinationDirectory.Text; }
+                            else { destDir = outputPathBox.Text; }
 
                             //read source mbox file
                             ReadFolderStructure(1, null, null, destDir, srcMboxFiles[count].ToString(), "");
@@ -69,9 +69,9 @@ namespace MBOXConverterWizard
 
                 try
                 {
-                    UpdateFormStatus(-3);
-                    string directoryToRemoveLastDateVcf = txtDestinationDirectory.Text + "\\Contacts";
-                    string directoryToRemoveLastDateVcf_Dest = txtDestinationDirectory.Text + "\\mbox_Contacts_Backup";
+                    UpdateStatus(-3);
+                    string directoryToRemoveLastDateVcf = outputPathBox.Text + "\\Contacts";
+                    string directoryToRemoveLastDateVcf_Dest = outputPathBox.Text + "\\mbox_Contacts_Backup";
                     FMove(directoryToRemoveLastDateVcf, directoryToRemoveLastDateVcf_Dest);
                 }
                 catch
@@ -79,7 +79,7 @@ namespace MBOXConverterWizard
                 //Save Report
                 try
                 {
-                    UpdateFormStatus(-1); ;
+                    UpdateStatus(-1); ;
                     string reportName = FinalreportName;
                     int index = reportName.LastIndexOf(".PST", StringComparison.OrdinalIgnoreCase);
                     if (index != -1)
@@ -89,17 +89,17 @@ namespace MBOXConverterWizard
 
                     string date = System.DateTime.Now.ToString("dd-MM-yyyy hh-mm-ss");
                     string fileName = "Report_" + date + ".csv";
-                    string outputPath = txtDestinationDirectory.Text.ToString() + "\\" + fileName;
+                    string outputPath = outputPathBox.Text.ToString() + "\\" + fileName;
 
-                    string[] dir = { txtDestinationDirectory.Text.ToString() };
-                    FileCreator(string.Concat(dir), outputPath);
+                    string[] dir = { outputPathBox.Text.ToString() };
+                    ZipDirectory(string.Concat(dir), outputPath);
                 }
                 catch { }
 
                 try
                 {
-                    string strdestDirectoryName = txtDestinationDirectory.Text.ToString() + "\\" + "mbox_Contacts_Backup";
-                    UpdateFormStatus(-2);
+                    string strdestDirectoryName = outputPathBox.Text.ToString() + "\\" + "mbox_Contacts_Backup";
+                    UpdateStatus(-2);
                     Directory.Delete(strdestDirectoryName, true);
                 }
                 catch { }
@@ -107,16 +107,16 @@ namespace MBOXConverterWizard
                 string MessageBoxText = "";
                 if (!pauseTask) MessageBoxText = "Operation Complete"; else MessageBoxText = "Operation stop.";
 
-                MessageBoxText += "\nCheck Folder: " + txtDestinationDirectory.Text.Trim();
+                MessageBoxText += "\nCheck Folder: " + outputPathBox.Text.Trim();
 
-                string final_Destination_Path = txtDestinationDirectory.Text;
+                string final_Destination_Path = outputPathBox.Text;
                 MakeTopMost();
-                DialogResult dlgResult = TopMostMessageBox.Show(MessageBoxText, g_extn);
+                DialogResult dlgResult = TopMostMessageBox.Show(MessageBoxText, messageCaption);
 
-                if (IsGenerateReport)
+                if (close_if_complete)
                 {
                     MessageBoxText = "Next time pausing, x61 will ask about destination and your lastly scanned data will be shown.";
-                    DialogResult met = TopMostMessageBox.Show(MessageBoxText, g_extn);
+                    DialogResult met = TopMostMessageBox.Show(MessageBoxText, messageCaption);
                 }
 
                 if (Directory.Exists(final_Destination_Path))
@@ -137,7 +137,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                int index = strTreePath.LastIndexOf('\\');
+                int index = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
                 if (index != -1)
                 {
                     string path = strTreePath.Substring(index + 1);
@@ -167,7 +167,7 @@ namespace MBOXConverterWizard
                         int iEndIndex = oVCardData.IndexOf("END:VCARD", iBeginIndex);
                         if (iEndIndex == -1) break;
 
-                        if (FolderCounter >= 5 && IsGenerateReport == true) break;
+                        if (fileCounter >= 5 && close_if_complete == true) break;
 
                         UpdateStatus(fileCounter + 1);
                         fileCounter++;

@@ -43,7 +43,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                this.folderList.Clear();
+                this.ListSelectedPath.Clear();
                 FolderSelectDialog fd = new FolderSelectDialog();
                 if (fd.ShowDialog())
                 {
@@ -516,11 +516,11 @@ namespace MBOXConverterWizard
                     this.statusLabel.Visible = false;
                     this.startButton.Text = "";
                     this.isRunning = false;
-                    this.pendingFiles.Clear();
+                    this.srcMboxFiles.Clear();
                     this.outputPathBox.Enabled = true;
                     this.browseButton.Enabled = true;
                     this.outputPathBox.Text = string.Empty;
-                    this.fileCount = 0;
+                    this.fileCounter = 0;
                     this.HeaderValue = 0;
                     this.mailCount = 0;
                 }

@@ -99,7 +99,7 @@ namespace MBOXConverterWizard
 
         /// <summary>
         /// Runs Helper.exe, resolved against the current working directory, with processArguments
-        /// and blocks the UI thread until it exits. It then reloads through RefreshState and
+        /// and blocks the UI thread until it exits. It then reloads through ResetInterface and
         /// InitializeDefaults, and does nothing when the file is absent.
         /// </summary>
         private void LaunchHelperAndRefresh(object sender, System.EventArgs e)
@@ -108,7 +108,7 @@ namespace MBOXConverterWizard
             {
                 Process helperProcess = Process.Start("Helper.exe", processArguments);
                 helperProcess.WaitForExit();
-                RefreshState();
+                ResetInterface();
                 InitializeDefaults();
             }
         }
@@ -147,8 +147,8 @@ namespace MBOXConverterWizard
         }
 
         /// <summary>
-        /// Adds a node for each .mbox file directly inside strPath. For each subfolder whose whole
-        /// subtree holds at least one .mbox file, it adds a folder node and recurses into it;
+        /// Adds a node for each .vcf file directly inside strPath. For each subfolder whose whole
+        /// subtree holds at least one .vcf file, it adds a folder node and recurses into it;
         /// folders with none anywhere below are left out. An I/O error, such as an access-denied
         /// folder, is caught at the level where it happens, so only that level's walk ends and the
         /// parent continues.
@@ -173,11 +173,11 @@ namespace MBOXConverterWizard
 
                     strFile = dirs[i];
                     // Case-insensitive extension match. The label is the text after the last
-                    // backslash, or empty if the path has none.
-                    if (strFile.ToLower().EndsWith(".mbox"))
+                    // directory separator, or empty if the path has none.
+                    if (strFile.ToLower().EndsWith(".vcf"))
                     {
                         string strsubString = "";
-                        int ixLen = strFile.ToString().LastIndexOf('\\');
+                        int ixLen = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (ixLen != -1)
                         {
                             strsubString = strFile.ToString().Substring(ixLen + 1);
@@ -204,14 +204,14 @@ namespace MBOXConverterWizard
                     strFile = dirs[i];
 
                     strOrgFileName = "";
-                    int iq = strFile.ToString().LastIndexOf('\\');
+                    int iq = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (iq != -1)
                     {
                         strOrgFileName = strFile.ToString().Substring(iq + 1);
                     }
 
                     // The whole subtree is listed just to decide whether the folder is shown, and
-                    // the search stops at the first .mbox found.
+                    // the search stops at the first .vcf found.
                     strfilenames = Directory.GetFiles(strFile, "*", System.IO.SearchOption.AllDirectories);
                     if (strfilenames.Length > 0)
                     {
@@ -221,7 +221,7 @@ namespace MBOXConverterWizard
                         {
                             string strfile = strfilenames[i1];
 
-                            if (strfile.ToLower().EndsWith(".mbox"))
+                            if (strfile.ToLower().EndsWith(".vcf"))
                             {
                                 bIfExists = true;
                                 break;
@@ -388,9 +388,9 @@ namespace MBOXConverterWizard
                     if (strFilenames.Length > 0)
                     {
                         string strRootDir = "";
-                        // The root label is everything before the first file's last backslash;
+                        // The root label is everything before the first file's last separator;
                         // e.g. C:\in\a.vcf gives C:\in.
-                        int iy = strFilenames[0].ToString().LastIndexOf('\\');
+                        int iy = strFilenames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iy != -1)
                         {
                             strRootDir = strFilenames[0].ToString().Substring(0, iy + 1);
@@ -403,7 +403,7 @@ namespace MBOXConverterWizard
                             {
                                 path = strFilenames[i];
                                 string strnodeFileName = "";
-                                int j = path.ToString().LastIndexOf('\\');
+                                int j = path.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (j != -1)
                                 {
                                     strnodeFileName = path.ToString().Substring(j + 1);
@@ -536,7 +536,7 @@ namespace MBOXConverterWizard
         }
 
         /// <summary>
-        /// Clears folderList. On any result other than Cancel, it switches to file mode by setting
+        /// Clears ListSelectedPath. On any result other than Cancel, it switches to file mode by setting
         /// sourceChanged and shows the first file's folder in sourcePathBox; this method does not
         /// start the fill itself.
         /// </summary>
@@ -544,7 +544,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                folderList.Clear();
+                ListSelectedPath.Clear();
                 
                 DialogResult result = openFileDialog.ShowDialog();
                 if (result != DialogResult.Cancel)
@@ -557,7 +557,7 @@ namespace MBOXConverterWizard
                     //To get folder from file
                     if (TotalFiles > 0)
                     {
-                        int iy = strFilenames[0].ToString().LastIndexOf('\\');
+                        int iy = strFilenames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iy != -1)
                         {
                             string stemp = strFilenames[0].Substring(0, iy);
@@ -598,6 +598,7 @@ namespace MBOXConverterWizard
         {
             // Mirrors the combo's SelectedIndex, which is -1 when nothing is selected.
             selectedFormatIndex = formatComboBox2.SelectedIndex;
+            c11daace203195a2a05f249d7b0afde7a = selectedFormatIndex > 0 ? 11 : 0;
         }
 
         private void OnFormatPreview(object sender, System.EventArgs e)
