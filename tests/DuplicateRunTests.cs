@@ -1,0 +1,104 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+
+namespace vCardDuplicateRemover.Tests
+{
+    public class DuplicateRunTests
+    {
+        private static readonly string Ann = Wizard.Card("Ann", "Lee", "+1 555 0101", "ann@example.com", "first");
+        private static readonly string Bob = Wizard.Card("Bob", "Ray", "+1 555 0102", "bob@example.com", "second");
+        private static readonly string Cy = Wizard.Card("Cy", "Dee", "+1 555 0103", "cy@example.com", "third");
+        private static readonly string AnnAgain = Wizard.Card("Ann", "Lee", "+1 555 0101", "ann@example.com", "another note");
+
+        private static string Run(Wizard wizard, string source, string output = "out/a.copy.vcf")
+        {
+            string input = wizard.Write("in/a.vcf", source);
+            string path = Path.Combine(wizard.Folder, output);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            wizard.Call("ProcessFile", input, path);
+            return path;
+        }
+
+        private static int Cards(string path)
+        {
+            return File.Exists(path) ? Regex.Matches(File.ReadAllText(path), "BEGIN:VCARD").Count : 0;
+        }
+
+        [Fact]
+        public void Duplicate_run_keeps_each_card_once_as_the_source_wrote_it()
+        {
+            using (var wizard = new Wizard())
+            {
+                string output = Run(wizard, Ann + "\r\n" + Bob + "\r\n" + Cy + "\r\n" + AnnAgain + "\r\n");
+
+                Assert.Equal(Ann + "\r\n" + Bob + "\r\n" + Cy, File.ReadAllText(output));
+                Assert.Equal(3, wizard.Get<int>("contactsfound"));
+                Assert.Equal(1, wizard.Get<int>("ce6c87877e6108acc9134c2352842345d"));
+            }
+        }
+
+        [Fact]
+        public void Matching_the_whole_contact_keeps_cards_that_differ_in_a_note()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.Get<CheckBox>("selectAllBox").Checked = true;
+
+                Assert.Equal(2, Cards(Run(wizard, Ann + "\r\n" + AnnAgain)));
+            }
+        }
+
+        [Fact]
+        public void Text_that_is_not_a_vcard_is_skipped()
+        {
+            using (var wizard = new Wizard())
+            {
+                string output = Run(wizard, "Exported contacts\r\n" + Ann + "\r\n" + Bob);
+
+                Assert.Equal(Ann + "\r\n" + Bob, File.ReadAllText(output));
+            }
+        }
+
+        [Fact]
+        public void Unticked_one_file_option_gives_each_kept_card_its_own_numbered_file()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.Get<CheckBox>("close_when_complete").Checked = false;
+                string output = Run(wizard, Ann + "\r\n" + Bob + "\r\n" + AnnAgain + "\r\n" + Cy);
+
+                string folder = Path.GetDirectoryName(output);
+                Assert.Equal(new[] { "a.copy.vcf", "a.copy_1.vcf", "a.copy_2.vcf" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(Cy, File.ReadAllText(Path.Combine(folder, "a.copy_2.vcf")));
+            }
+        }
+
+        [Fact]
+        public void Run_stops_at_the_demo_limit_and_when_cancelled()
+        {
+            string seven = string.Join("\r\n", Enumerable.Range(1, 7).Select(i => Wizard.Card("N" + i, "F" + i, "55" + i, i + "@example.com", "")));
+            using (var wizard = new Wizard())
+                Assert.Equal(5, Cards(Run(wizard, seven)));
+            using (var wizard = new Wizard())
+            {
+                wizard.Set("pauseTask", true);
+                Assert.Equal(0, Cards(Run(wizard, seven)));
+            }
+        }
+
+        [Fact]
+        public void Second_run_does_not_count_the_first_runs_contacts_as_duplicates()
+        {
+            using (var wizard = new Wizard())
+            {
+                Run(wizard, Ann + "\r\n" + Bob, "first/a.copy.vcf");
+                wizard.Call("arraylista_useless_garbage_collect_indiatimes_freemail");
+
+                Assert.Equal(2, Cards(Run(wizard, Ann + "\r\n" + Bob, "second/a.copy.vcf")));
+            }
+        }
+    }
+}
