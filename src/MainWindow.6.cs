@@ -51,7 +51,7 @@ namespace MBOXConverterWizard
                                     destDir = outputPathBox.Text + '\\' + String.Concat("Contacts");
                                     if (!System.IO.Directory.Exists(destDir))
                                     {
-                                        System.IO.DirectoryInfo di1 = System.IO.Directory.CreateDirectory(destDir);
+                                        System.IO.DirectoryInfo di1 = System.IO.Directory.CreateDirectory(Path.GetFullPath(destDir));
                                     }
                                 }
                                 catch { }
