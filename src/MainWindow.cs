@@ -132,6 +132,7 @@ namespace MBOXConverterWizard
                         }
                         catch { }
 
+                        pauseTask = false;
                         if (c11daace203195a2a05f249d7b0afde7a == 11)
                         {
                             DateTime dt = DateTime.Now;

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -98,6 +99,25 @@ namespace vCardDuplicateRemover.Tests
                 wizard.Call("arraylista_useless_garbage_collect_indiatimes_freemail");
 
                 Assert.Equal(2, Cards(Run(wizard, Ann + "\r\n" + Bob, "second/a.copy.vcf")));
+            }
+        }
+
+        [Fact]
+        public void Run_started_with_Next_after_a_cancelled_run_writes_its_contacts()
+        {
+            using (var wizard = new Wizard())
+            {
+                string source = Path.GetDirectoryName(wizard.Write("in/a.vcf", Ann + "\r\n" + Bob));
+                string output = Path.Combine(wizard.Folder, "out");
+                wizard.Set("strSourceDirectory", source);
+                SourceAndTreeTests.Scan(wizard, source).Nodes[0].Checked = true;
+                wizard.Next();
+                wizard.Get<TextBox>("outputPathBox").Text = output;
+                wizard.Set("pauseTask", true);
+
+                wizard.Next(() => wizard.DismissMessageBoxes() && wizard.Get<Thread>("worker") == null);
+
+                Assert.Equal(2, Cards(Path.Combine(output, "in", "a.copy.vcf")));
             }
         }
     }

@@ -16,7 +16,7 @@ namespace vCardDuplicateRemover.Tests
         }
 
         /// <summary>From the options page to the tree, scanned on the worker as Next starts it.</summary>
-        private static TreeView Scan(Wizard wizard, string source)
+        internal static TreeView Scan(Wizard wizard, string source)
         {
             wizard.Next();
             wizard.Get<TextBox>("sourcePathBox").Text = source;

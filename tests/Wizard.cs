@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +62,14 @@ namespace vCardDuplicateRemover.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>Answers each message box that a run shows on its own thread, as OK would; always true.</summary>
+        public bool DismissMessageBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray())
+                box.BeginInvoke(new MethodInvoker(box.Close));
+            return true;
         }
 
         public void Dispose()
