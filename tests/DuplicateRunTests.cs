@@ -115,7 +115,7 @@ namespace vCardDuplicateRemover.Tests
                 wizard.Get<TextBox>("outputPathBox").Text = output;
                 wizard.Set("pauseTask", true);
 
-                wizard.Next(() => wizard.DismissMessageBoxes() && wizard.Get<Thread>("worker") == null);
+                wizard.Next(() => { wizard.DismissMessageBoxes(); return wizard.Get<Thread>("worker") == null; });
 
                 Assert.Equal(2, Cards(Path.Combine(output, "in", "a.copy.vcf")));
             }

@@ -64,12 +64,14 @@ namespace vCardDuplicateRemover.Tests
             }
         }
 
-        /// <summary>Answers each message box that a run shows on its own thread, as OK would; always true.</summary>
-        public bool DismissMessageBoxes()
+        /// <summary>Closes each message box that a run shows on its own thread, as OK would.</summary>
+        public void DismissMessageBoxes()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray())
+            Form[] boxes;
+            lock (Application.OpenForms)
+                boxes = Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToArray();
+            foreach (Form box in boxes)
                 box.BeginInvoke(new MethodInvoker(box.Close));
-            return true;
         }
 
         public void Dispose()
