@@ -200,6 +200,7 @@ namespace MBOXConverterWizard
             // 
             this.sourcePathBox.Location = new System.Drawing.Point(16, 44);
             this.sourcePathBox.Name = "sourcePathBox";
+            this.sourcePathBox.ReadOnly = true;
             this.sourcePathBox.Size = new System.Drawing.Size(540, 24);
             // 
             // browseFolderButton
