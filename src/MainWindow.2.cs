@@ -153,7 +153,7 @@ namespace MBOXConverterWizard
             // becomes "a.eml". One lookup string is then swapped for another.
             string s1 = path2.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
             // Folders get StringLookup.Get(10526) appended and take the no-data path below.
-            if (fileInfo.Attributes == FileAttributes.Directory)
+            if (fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               s1 += StringLookup.Get(10526);
             // Must be recorded before anything for this entry is written, because the second pass
             // writes this offset back out.
@@ -174,7 +174,7 @@ namespace MBOXConverterWizard
             int count = 0;
             try
             {
-              if (fileInfo.Attributes != FileAttributes.Directory)
+              if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               {
                 byte[] bytes2 = System.IO.File.ReadAllBytes(path);
                 // The checksum is written least significant byte first. The file is read again
@@ -196,16 +196,20 @@ namespace MBOXConverterWizard
                 fileStream.Write(bytes2, 0, 4);
               }
             }
-            catch
+            catch (Exception ex)
             {
+              // An unreadable file keeps its checksum field, zero as for an empty entry, and is
+              // reported.
+              fileStream.Write(new byte[4], 0, 4);
+              MessageBox.Show(ex.Message);
             }
             // Eight 0xFF bytes fill a fixed-width field in the record.
             byte[] bytes4 = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
             fileStream.Write(bytes4, 0, 8);
             string s3 = s1;
             // The name length is written low byte then high byte, so length 300 gives 44 then 1.
-            // It counts characters, while the name is written below as UTF-8 bytes.
-            short num2 = (short) s3.Length;
+            // It counts the UTF-8 bytes of the name, as they are written below.
+            short num2 = (short) Encoding.UTF8.GetByteCount(s3);
             byte num1 = (byte) num2;
             fileStream.WriteByte(num1);
             byte num3 = (byte) (num2 >> 8);
@@ -231,7 +235,7 @@ namespace MBOXConverterWizard
             fileStream.Write(bytes8, 0, 4);
             fileStream.Write(bytes10, 0, 4);
             // File contents follow the record exactly as read, with no transformation.
-            if (fileInfo.Attributes != FileAttributes.Directory)
+            if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
             {
               byte[] bytes2 = System.IO.File.ReadAllBytes(path);
               fileStream.Write(bytes2, 0, bytes2.Length);
@@ -255,7 +259,7 @@ namespace MBOXConverterWizard
             FileInfo fileInfo = new FileInfo(path);
             string path2 = path;
             string s1 = path2.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
-            if (fileInfo.Attributes == FileAttributes.Directory)
+            if (fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               s1 += StringLookup.Get(10526);
             // Each second-pass record repeats the first-pass fields and adds further fixed bytes
             // before the name.
@@ -272,7 +276,7 @@ namespace MBOXConverterWizard
             int count = 0;
             try
             {
-              if (fileInfo.Attributes != FileAttributes.Directory)
+              if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               {
                 byte[] bytes2 = System.IO.File.ReadAllBytes(path);
                 uint crc = Crc32.Compute(bytes2);
@@ -294,11 +298,12 @@ namespace MBOXConverterWizard
             }
             catch
             {
+              fileStream.Write(new byte[4], 0, 4);
             }
             byte[] bytes4 = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
             fileStream.Write(bytes4, 0, 8);
             string s3 = s1;
-            short num2 = (short) s3.Length;
+            short num2 = (short) Encoding.UTF8.GetByteCount(s3);
             byte num1 = (byte) num2;
             fileStream.WriteByte(num1);
             byte num3 = (byte) (num2 >> 8);

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
+using System.Net;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 
@@ -66,7 +67,7 @@ namespace MBOXConverterWizard
                     for (int MapiAttachmentCount = 0; MapiAttachmentCount < mapiAttachmentColl.Count; MapiAttachmentCount++)
                     {
                         MapiAttachment x = mapiAttachmentColl[MapiAttachmentCount];
-                        if (!msg.BodyHtml.Contains(x.DisplayName))
+                        if (!(msg.BodyHtml ?? string.Empty).Contains(x.DisplayName ?? string.Empty))
                         {
                             continue;
                         }
@@ -217,7 +218,7 @@ namespace MBOXConverterWizard
                     }
                     else
                     {
-                        BodyPropsStartCrlf = "<attachments>";
+                        BodyPropsStartCrlf = "<textbodyprops>";
                         BodyPropsEndCrlf = "</textbodyprops>";
                     }
 
@@ -232,7 +233,7 @@ namespace MBOXConverterWizard
                     if (msg.BodyType == BodyContentType.Html)
                         srcBodyHtml = msg.BodyHtml;
                     else
-                        srcBodyHtml = msg.Body;
+                        srcBodyHtml = WebUtility.HtmlEncode(msg.Body);
 
                     srcBodyHtml = srcBodyHtml.Replace("\r", "");
                     srcBodyHtml = srcBodyHtml.Replace("\n", "");
@@ -260,8 +261,8 @@ namespace MBOXConverterWizard
                         string ccEmail = mailMessage.CC[i].Address;
 
                         CcProps = CcProps + "<mail_contact>";
-                        CcProps = CcProps + @"<email value=" + '\u0022' + ccEmail + '\u0022' + @"/>";
-                        CcProps = CcProps + @"<display_name value=" + '\u0022' + ccDisp + '\u0022' + @"/>";
+                        CcProps = CcProps + @"<email value=" + '\u0022' + WebUtility.HtmlEncode(ccEmail) + '\u0022' + @"/>";
+                        CcProps = CcProps + @"<display_name value=" + '\u0022' + WebUtility.HtmlEncode(ccDisp) + '\u0022' + @"/>";
                         CcProps = CcProps + "</mail_contact>";
                     }
 
@@ -301,12 +302,12 @@ namespace MBOXConverterWizard
                         string fromEmail = mailMessage.From[i].Address;
 
                         FromProps = FromProps + "<mail_contact>";
-                        FromProps = FromProps + @"<email value=" + '\u0022' + fromEmail + '\u0022' + @"/>";
-                        FromProps = FromProps + @"<display_name value=" + '\u0022' + fromDisp + '\u0022' + @"/>";
+                        FromProps = FromProps + @"<email value=" + '\u0022' + WebUtility.HtmlEncode(fromEmail) + '\u0022' + @"/>";
+                        FromProps = FromProps + @"<display_name value=" + '\u0022' + WebUtility.HtmlEncode(fromDisp) + '\u0022' + @"/>";
                         FromProps = FromProps + "</mail_contact>";
                     }
 
-                    FromProps = FromProps + EndCrlf;
+                    FromProps = FromProps + "</from_cont>";
 
                     xmlContent = xmlContent.Insert(start, FromProps);
                 }
@@ -328,7 +329,7 @@ namespace MBOXConverterWizard
                     end += EndCrlf.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
-                    ToProps = @"<to_cont>";
+                    ToProps = StartCrlf + @"<to_cont>";
 
                     for (int i = 0; i < mailMessage.To.Count; i++)
                     {
@@ -336,12 +337,12 @@ namespace MBOXConverterWizard
                         string toEmail = mailMessage.To[i].Address;
 
                         ToProps = ToProps + "<mail_contact>";
-                        ToProps = ToProps + @"<email value=" + '\u0022' + toEmail + '\u0022' + @"/>";
-                        ToProps = ToProps + @"<display_name value=" + '\u0022' + toDisp + '\u0022' + @"/>";
+                        ToProps = ToProps + @"<email value=" + '\u0022' + WebUtility.HtmlEncode(toEmail) + '\u0022' + @"/>";
+                        ToProps = ToProps + @"<display_name value=" + '\u0022' + WebUtility.HtmlEncode(toDisp) + '\u0022' + @"/>";
                         ToProps = ToProps + "</mail_contact>";
                     }
 
-                    ToProps = ToProps + "</kontakt>";
+                    ToProps = ToProps + "</to_cont>" + EndCrlf;
 
                     xmlContent = xmlContent.Insert(start, ToProps);
                 }
@@ -363,7 +364,7 @@ namespace MBOXConverterWizard
                     end += EndCrlf.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
-                    SubjectProps = StartCrlf + "\n" + msg.Subject + EndCrlf;
+                    SubjectProps = StartCrlf + "\n" + WebUtility.HtmlEncode(msg.Subject) + EndCrlf;
                     xmlContent = xmlContent.Insert(start, SubjectProps);
                 }
                 catch { }
