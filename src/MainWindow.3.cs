@@ -33,6 +33,8 @@ namespace MBOXConverterWizard
                     str1 = string.Empty;
                     str2 = string.Empty; 
 
+                    try
+                    {
                     if(c1.BodyType == BodyContentType.Html)
                 {
 
@@ -52,12 +54,14 @@ namespace MBOXConverterWizard
                        
                         body = body.Replace("&", "&amp;");
                         body = body.Replace("<", "&lt;"); 
-                        ss = str1 + "<![CDATA[" + body + str2;
+                        ss = str1 + body + str2;
                         s = s.Insert(position, ss); 
                         
                       
                     }
                 }
+                    }
+                    catch { }
                     try
                     {
                         
@@ -81,7 +85,7 @@ namespace MBOXConverterWizard
 
                             body = body.Replace("&", "&amp;");
                             body = body.Replace("<", "&lt;");
-                            ss = str1 + "<![CDATA[" + body + str2;
+                            ss = str1 + body + str2;
                             s = s.Insert(position, ss);
                            
                         }
@@ -108,7 +112,7 @@ namespace MBOXConverterWizard
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + City + str2;
+                        ss = str1 + "<![CDATA[" + City + "]]>" + str2;
                         s = s.Insert(position, ss);
                        
                     }   
@@ -131,7 +135,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + CompanyName + str2;
+                        ss = str1 + "<![CDATA[" + CompanyName + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                       
@@ -157,7 +161,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Country + str2;
+                        ss = str1 + "<![CDATA[" + Country + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                      
@@ -183,7 +187,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + BusinessFax + str2;
+                        ss = str1 + "<![CDATA[" + BusinessFax + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                        
@@ -209,7 +213,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + DepartmentName + str2;
+                        ss = str1 + "<![CDATA[" + DepartmentName + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                        
@@ -235,7 +239,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + BusinessPhone + str2;
+                        ss = str1 + "<![CDATA[" + BusinessPhone + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                       
@@ -261,7 +265,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + StateOrProvince + str2;
+                        ss = str1 + "<![CDATA[" + StateOrProvince + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                     }
@@ -286,7 +290,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Street + str2;
+                        ss = str1 + "<![CDATA[" + Street + "]]>" + str2;
                         s = s.Insert(position, ss);
                        
                     }
@@ -311,7 +315,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Title + str2;
+                        ss = str1 + "<![CDATA[" + Title + "]]>" + str2;
                         s = s.Insert(position, ss);
                       
                     }
@@ -363,7 +367,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + GivenName + str2;
+                        ss = str1 + "<![CDATA[" + GivenName + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                       
@@ -389,7 +393,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + HomeFax + str2;
+                        ss = str1 + "<![CDATA[" + HomeFax + "]]>" + str2;
                         s = s.Insert(position, ss);
                        
                     }
@@ -414,7 +418,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + HomePhone + str2;
+                        ss = str1 + "<![CDATA[" + HomePhone + "]]>" + str2;
                         s = s.Insert(position, ss);
                       
                     }
@@ -439,7 +443,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                         string ss = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Surname + str2;
+                        ss = str1 + "<![CDATA[" + Surname + "]]>" + str2;
                         s = s.Insert(position, ss);
 
                     }
@@ -502,7 +506,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
             {
                 using (MD5 md5 = System.Security.Cryptography.MD5.Create())
                 {
-                byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(message);
+                byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(message);
                 byte[] outputBytes = md5.ComputeHash(inputBytes);
 
                 StringBuilder sb = new StringBuilder();
@@ -605,6 +609,8 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                           }
                           catch (Exception ex)
                           {
+                              SaveData("Invalid vCard skipped: " + inputFile + ": " + ex.Message);
+                              File.Delete(tempPath);
                           }
                       }
                       catch (Exception ex)

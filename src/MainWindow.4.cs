@@ -108,7 +108,6 @@ namespace MBOXConverterWizard
                     }
                     else
                     {
-                        c25598d532835d7ea395bce5a92902e24.Add(hash);
                         sb = new StringBuilder();
                         sb.Append(File.ReadAllText(INFileName).Trim());
 
@@ -119,6 +118,7 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName,"\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
+                        c25598d532835d7ea395bce5a92902e24.Add(hash);
                         this.contactsfound++;
                     }
                 }
@@ -135,7 +135,6 @@ namespace MBOXConverterWizard
                     }
                     else
                     {
-                        c25598d532835d7ea395bce5a92902e24.Add(hash);
                         if (!File.Exists(OUTFileName))
                             File.WriteAllText(OUTFileName, sb.ToString());
                         else
@@ -143,12 +142,15 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName, "\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
+                        c25598d532835d7ea395bce5a92902e24.Add(hash);
                         this.contactsfound++;
                     }
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                SaveData("Contact not saved to " + OUTFileName + ": " + ex.Message);
+            }
         }
 
         private void startProcess()

@@ -87,7 +87,7 @@ namespace MBOXConverterWizard
                         reportName = reportName.Remove(index, reportName.Length - index);
                     }
 
-                    string date = System.DateTime.Now.ToString("dd-MM-yyyy hh-mm-ss");
+                    string date = System.DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss");
                     string fileName = "Report_" + date + ".csv";
                     string outputPath = outputPathBox.Text.ToString() + "\\" + fileName;
 
@@ -173,7 +173,7 @@ namespace MBOXConverterWizard
                         fileCounter++;
 
                         string oSingleVCardData = oVCardData.Substring(
-                                iBeginIndex, iEndIndex - iBeginIndex);
+                                iBeginIndex, iEndIndex + "END:VCARD".Length - iBeginIndex);
                         if (oSingleVCardData.IndexOf("\n", 0) == -1)
                         {
                             oSingleVCardData = oSingleVCardData.Replace("\r", "\n");
@@ -197,11 +197,17 @@ namespace MBOXConverterWizard
 
                          
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            SaveData("Contact not exported from " + strTreePath + ": " + ex.Message);
+                        }
 
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    SaveData("File not exported: " + strTreePath + ": " + ex.Message);
+                }
             }
             catch { }
         }

@@ -1,11 +1,11 @@
 /*
  * Builds one comma-separated text line from an Aspose.Email MapiContact, with the column order
  * chosen by an integer format index from 1 to 4. Each value is written as a quoted field followed
- * by a comma. Each read of a nested contact property sits in its own try/catch, and the handler
- * writes the same number of empty quoted fields, so a missing sub-object leaves blanks instead of
- * shifting later columns. Bare commas and fixed empty fields fill the columns the contact has no
- * data for. Any other index, or an error outside the guarded reads, returns whatever text was
- * built so far, which is empty when nothing was appended.
+ * by a comma, with its own quotes doubled. Each read of a nested contact property sits in its own
+ * try/catch, and the handler writes the same number of empty quoted fields, so a missing
+ * sub-object leaves blanks instead of shifting later columns. Bare commas and fixed empty fields
+ * fill the columns the contact has no data for. Any other index, or an error outside the guarded
+ * reads, returns whatever text was built so far, which is empty when nothing was appended.
  */
 using System.ComponentModel;
 using System.Resources;
@@ -29,7 +29,8 @@ namespace MBOXConverterWizard
             // Holds the record as it grows. It starts empty, so an unmatched format index or an
             // early failure returns an empty string rather than null.
             string m_strLine = string.Empty;
-            // A double-quote character, written before and after every value.
+            // A double-quote character, written before and after every value; EscapeQuotes doubles
+            // the ones inside it.
             string separatorPrefix = "\"";
             // Written after every field, the last one included, so each record ends with a comma.
             // A bare comma on its own adds one empty, unquoted column.
@@ -50,10 +51,10 @@ namespace MBOXConverterWizard
                         // All four name fields are read through NameInfo. If it is null, the first
                         // read throws before anything is appended and the catch writes exactly
                         // four blanks, so the width matches the success path.
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.GivenName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.MiddleName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Surname + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Nickname + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -69,7 +70,7 @@ namespace MBOXConverterWizard
                         // one empty field in its place. A null EmailAddress string needs no catch,
                         // because concatenating null in C# adds nothing and gives an empty quoted
                         // field.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email1.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -111,7 +112,7 @@ namespace MBOXConverterWizard
                         // Phone numbers come straight from the Telephones object. A null number
                         // becomes an empty field through concatenation, and only a null Telephones
                         // reaches the catch.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.HomeTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -122,7 +123,7 @@ namespace MBOXConverterWizard
                     {
                         // Business phone is guarded on its own, so a failure here blanks only this
                         // column and leaves the home phone already written.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.BusinessTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -134,7 +135,7 @@ namespace MBOXConverterWizard
                         // The business fax is read through BusinessFax on ElectronicAddresses, not
                         // Telephones, so it depends on a different parent object than the phone
                         // columns around it.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -143,7 +144,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.MobileTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -152,7 +153,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.OtherTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.OtherTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -174,7 +175,7 @@ namespace MBOXConverterWizard
                         // DefaultEmailAddress fills a separate column from Email1, Email2 and
                         // Email3. Each is guarded on its own, so one missing entry blanks only its
                         // own column.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.DefaultEmailAddress.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.DefaultEmailAddress.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -185,7 +186,7 @@ namespace MBOXConverterWizard
                     {
                         // Email2 and Email3 follow the default address. A null entry writes one
                         // empty field and keeps the third e-mail in its position.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email2.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email2.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -194,7 +195,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email3.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email3.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -219,8 +220,8 @@ namespace MBOXConverterWizard
                         // Title is written before CompanyName here, while the other layouts use a
                         // different order. Copying this block into another branch would therefore
                         // swap those columns.
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.Title + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.CompanyName + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -231,13 +232,13 @@ namespace MBOXConverterWizard
                     try
                     {
                         // The work address is written as street, city, state or province, postal
-                        // code and country, read through the Address property. A null WorkAddress
-                        // throws on the first read, and the catch supplies all five blanks.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Address + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Country + separatorPrefix + separatorPostfix;
+                        // code and country. A null WorkAddress throws on the first read, and the
+                        // catch supplies all five blanks.
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -252,11 +253,11 @@ namespace MBOXConverterWizard
                     {
                         // The same five-column shape as the work address, for HomeAddress, so a
                         // missing home address still fills exactly five positions.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Address + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -307,11 +308,11 @@ namespace MBOXConverterWizard
                     {
                         // Surname comes before middle name in this layout, unlike format 4, and
                         // DisplayName is added as a fifth name column.
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.GivenName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Surname + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.MiddleName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.DisplayName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Nickname + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -326,7 +327,7 @@ namespace MBOXConverterWizard
                     {
                         // The first e-mail sits right after the five name columns, as the 6th
                         // field.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email1.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -335,14 +336,14 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        // The home address is read through Street, not Address as in formats 2 and
-                        // 4, and puts postal code ahead of state or province. Five fields go in or
-                        // five blanks come out, so a missing HomeAddress keeps the column count.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Street + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Country + separatorPrefix + separatorPostfix;
+                        // The home address puts postal code ahead of state or province, unlike
+                        // formats 2 and 4. Five fields go in or five blanks come out, so a missing
+                        // HomeAddress keeps the column count.
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -356,7 +357,7 @@ namespace MBOXConverterWizard
                     try
                     {
                         // Home phone is the 12th field, right after the five home address columns.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.HomeTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -367,7 +368,7 @@ namespace MBOXConverterWizard
                     {
                         // Home fax rather than business fax, read through HomeFax, so a null
                         // HomeFax blanks only this column.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.HomeFax.FaxNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.HomeFax.FaxNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -376,7 +377,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.MobileTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -398,11 +399,11 @@ namespace MBOXConverterWizard
                     {
                         // The work address uses the same street, city, postal code, state, country
                         // order as the home address above.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Street + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -425,7 +426,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.BusinessTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -436,7 +437,7 @@ namespace MBOXConverterWizard
                     {
                         // The business fax follows the business phone, and the two are guarded
                         // separately because they read through different parent objects.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -446,7 +447,7 @@ namespace MBOXConverterWizard
                     try
                     {
                         // The pager number appears in this layout and in none of the other three.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.PagerTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.PagerTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -457,9 +458,9 @@ namespace MBOXConverterWizard
                     {
                         // Company, title, department order. Formats 1 and 2 order these three
                         // differently, so the blocks are not interchangeable.
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.CompanyName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.Title + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.DepartmentName + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
                         
                     }
                     catch 
@@ -476,7 +477,7 @@ namespace MBOXConverterWizard
                     {
                         // Notes are written in quotes. With a null PersonalInfo the catch writes
                         // one empty field, so the notes stay the final column.
-                        m_strLine += separatorPrefix + m_FileContact.PersonalInfo.Notes + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -492,10 +493,10 @@ namespace MBOXConverterWizard
                     // department and company follow, then seven bare commas and the notes.
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.GivenName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Surname + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.DisplayName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Nickname + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -509,7 +510,7 @@ namespace MBOXConverterWizard
                     {
                         // The first and second e-mail are guarded separately, so a missing Email2
                         // blanks only its own column.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email1.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -518,7 +519,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email2.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email2.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -540,8 +541,8 @@ namespace MBOXConverterWizard
                         // Business and home phone share one guard, since both read through
                         // Telephones. A null Telephones throws before either is appended, and the
                         // catch writes two blanks.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.BusinessTelephoneNumber + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.HomeTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -551,7 +552,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -571,7 +572,7 @@ namespace MBOXConverterWizard
                     try
                     {
                         // Mobile is the 12th field in this layout.
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.MobileTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -582,11 +583,11 @@ namespace MBOXConverterWizard
                     {
                         // The home address comes before the work address here, the reverse of
                         // format 4.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Address + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -599,11 +600,11 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Address + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -618,9 +619,9 @@ namespace MBOXConverterWizard
                     {
                         // Title, department, company order. A null ProfessionalInfo gives three
                         // blanks.
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.Title + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.DepartmentName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.CompanyName + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -639,7 +640,7 @@ namespace MBOXConverterWizard
                     m_strLine += separatorPostfix;
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.PersonalInfo.Notes + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -655,11 +656,11 @@ namespace MBOXConverterWizard
                     {
                         // The name columns here include DisplayNamePrefix and Generation and leave
                         // out nickname and display name.
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.DisplayNamePrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.GivenName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.MiddleName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Surname + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.NameInfo.Generation + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayNamePrefix) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Generation) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -673,9 +674,9 @@ namespace MBOXConverterWizard
                     try
                     {
                         // Company, department, title order, filling fields 6 to 8.
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.CompanyName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.DepartmentName + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.ProfessionalInfo.Title + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -689,7 +690,7 @@ namespace MBOXConverterWizard
                         // The work street has its own guard, separate from the city group after
                         // it, because two bare commas sit between them. The street is the 9th
                         // field and the city the 12th.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Street + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -704,10 +705,10 @@ namespace MBOXConverterWizard
                         // City, state or province, postal code and country for the work address. A
                         // null WorkAddress makes both this guard and the street guard write
                         // blanks: five empty quoted fields around the two bare ones.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.WorkAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -721,7 +722,7 @@ namespace MBOXConverterWizard
                     {
                         // The home street follows the same split as the work street: the 16th
                         // field, then two bare commas, then the city at the 19th.
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Street + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -733,10 +734,10 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.City + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.PostalCode + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + m_FileContact.PhysicalAddresses.HomeAddress.Country + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -761,7 +762,7 @@ namespace MBOXConverterWizard
                     {
                         // The business fax is the 31st field and the business phone the 32nd, each
                         // guarded on its own.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -770,7 +771,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.BusinessTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -786,7 +787,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.HomeTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -799,7 +800,7 @@ namespace MBOXConverterWizard
                     
                     try
                     {
-                        m_strLine += separatorPrefix + m_FileContact.Telephones.MobileTelephoneNumber + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -832,7 +833,7 @@ namespace MBOXConverterWizard
                     {
                         // The first e-mail is the 58th field. A null Email1 writes one empty
                         // field, so gender and notes keep their positions.
-                        m_strLine += separatorPrefix + m_FileContact.ElectronicAddresses.Email1.EmailAddress + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -854,7 +855,7 @@ namespace MBOXConverterWizard
                     {
                         // Gender is turned into text by string concatenation. A null PersonalInfo
                         // throws here and leaves one empty field.
-                        m_strLine += separatorPrefix + m_FileContact.PersonalInfo.Gender + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Gender) + separatorPrefix + separatorPostfix;
                     }
                     catch 
                     {
@@ -877,7 +878,7 @@ namespace MBOXConverterWizard
                     {
                         // The notes are the last field, the 78th, read through PersonalInfo again,
                         // so a missing PersonalInfo blanks both gender and notes.
-                        m_strLine += separatorPrefix + m_FileContact.PersonalInfo.Notes + separatorPrefix + separatorPostfix;
+                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
                     }
                     catch
                     {
@@ -892,6 +893,12 @@ namespace MBOXConverterWizard
             // before assigning it, so the returned string is empty, partial or complete and ends
             // with a comma whenever anything was written.
             return m_strLine;
+        }
+
+        /// <summary>Doubles each double quote in a value, so that its quoted field holds it whole.</summary>
+        private static string EscapeQuotes(string value)
+        {
+            return value == null ? null : value.Replace("\"", "\"\"");
         }
         #endregion
     }

@@ -295,7 +295,7 @@ namespace MBOXConverterWizard
                 }
                 catch
                 { }
-                c51482d04b82d1db6cbb3bb8c2de1f4ee = c51482d04b82d1db6cbb3bb8c2de1f4ee + ConstLog_Vcard.ConverterFolderName + ".olk14";
+                c51482d04b82d1db6cbb3bb8c2de1f4ee = c51482d04b82d1db6cbb3bb8c2de1f4ee + "\\" + ConstLog_Vcard.ConverterFolderName + ".olk14";
             }
             catch
             { }

@@ -149,9 +149,9 @@ namespace MBOXConverterWizard
         /// <summary>
         /// Adds a node for each .vcf file directly inside strPath. For each subfolder whose whole
         /// subtree holds at least one .vcf file, it adds a folder node and recurses into it;
-        /// folders with none anywhere below are left out. An I/O error, such as an access-denied
-        /// folder, is caught at the level where it happens, so only that level's walk ends and the
-        /// parent continues.
+        /// folders with none anywhere below, or with a folder below that can't be read, are left
+        /// out. An I/O error, such as an access-denied folder, is caught at the level where it
+        /// happens, so only that level's walk ends and the parent continues.
         /// </summary>
         private void AddFolderNodes(string strPath, TreeNode myTreeNode)
         {
@@ -212,7 +212,16 @@ namespace MBOXConverterWizard
 
                     // The whole subtree is listed just to decide whether the folder is shown, and
                     // the search stops at the first .vcf found.
-                    strfilenames = Directory.GetFiles(strFile, "*", System.IO.SearchOption.AllDirectories);
+                    try
+                    {
+                        strfilenames = Directory.GetFiles(strFile, "*", System.IO.SearchOption.AllDirectories);
+                    }
+                    catch
+                    {
+                        // A folder that can't be read somewhere below is left out; the walk goes on
+                        // with its siblings.
+                        strfilenames = new string[0];
+                    }
                     if (strfilenames.Length > 0)
                     {
                         bool bIfExists = false;
@@ -287,6 +296,8 @@ namespace MBOXConverterWizard
                     if (strRootFile.ToLower().Trim().Contains(".aba") ||
                            strRootFile.ToLower().Trim().Contains(".ldif") || strRootFile.ToLower().Trim().Contains(".csv"))
                         FileType = 3;
+                    else if (strRootFile.ToLower().Trim().Contains(".calendar"))
+                        FileType = 18;
                     else if (strRootFile.ToLower().Trim().Contains(".cal"))
                         FileType = 2;
                     else if (strRootFile.ToLower().Trim().Contains(".ics"))
@@ -299,8 +310,6 @@ namespace MBOXConverterWizard
                         FileType = 17;
                     else if (strRootFile.ToLower().Trim().Contains(".jpg"))
                         FileType = 13;
-                    else if (strRootFile.ToLower().Trim().Contains(".Calendar"))
-                        FileType = 18;
                   
                     TreeNode subNode = null;
                     // The key given to Add1 is the segment text, so a segment that repeats under

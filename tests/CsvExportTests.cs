@@ -33,10 +33,10 @@ namespace vCardDuplicateRemover.Tests
             return File.ReadAllLines(Path.Combine(contacts, "Contacts.csv")).Select(Columns).ToList();
         }
 
-        /// <summary>Each field ends with a comma: a quoted value or none.</summary>
+        /// <summary>Each field ends with a comma: a quoted value, its own quotes doubled, or none.</summary>
         private static string[] Columns(string line)
         {
-            return Regex.Matches(line, "\"([^\"]*)\",|,").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            return Regex.Matches(line, "\"((?:[^\"]|\"\")*)\",|,").Cast<Match>().Select(m => m.Groups[1].Value.Replace("\"\"", "\"")).ToArray();
         }
 
         private static void AssertColumns(string[] row, string expected)
@@ -64,12 +64,12 @@ namespace vCardDuplicateRemover.Tests
 
         [Theory]
         [InlineData(2, 33, "1=Ann|2=Lee|3=Ann Lee|4=Nick|5=Ann@acme.example|6=Ann@home.example|8=222|9=111|10=555|12=333" +
-            "|13=2 Home Rd, Hometown, HS, 22222, Homeland|14=Hometown|17=Homeland|18=1 Work St, Worktown, WS, 11111, Workland|22=Workland" +
+            "|13=2 Home Rd|14=Hometown|17=Homeland|18=1 Work St|22=Workland" +
             "|23=Manager|24=Sales|25=Acme|33=Met at the fair", "17=Homeland|18=|22=|23=Manager")]
         [InlineData(3, 29, "1=Ann|2=Lee|3=Marie|4=Ann Lee|5=Nick|6=Ann@acme.example|7=2 Home Rd|8=Hometown|9=22222|10=HS|11=Homeland" +
             "|12=111|13=666|14=333|16=1 Work St|17=Worktown|18=11111|19=WS|20=Workland|22=222|23=555|24=444|25=Acme|26=Manager|27=Sales|29=Met at the fair", "11=Homeland|16=|20=|22=222")]
         [InlineData(4, 54, "1=Ann|2=Marie|3=Lee|4=Nick|5=Ann@acme.example|9=111|10=222|11=555|12=333|15=Ann@acme.example|16=Ann@home.example" +
-            "|20=Manager|21=Acme|22=1 Work St, Worktown, WS, 11111, Workland|23=Worktown|26=Workland|27=2 Home Rd, Hometown, HS, 22222, Homeland|31=Homeland", "22=|26=|31=Homeland")]
+            "|20=Manager|21=Acme|22=1 Work St|23=Worktown|26=Workland|27=2 Home Rd|31=Homeland", "22=|26=|31=Homeland")]
         public void Csv_layouts_place_each_field_in_its_column(int layout, int columns, string expected, string expectedWithoutWorkAddress)
         {
             using (var wizard = new Wizard())
@@ -79,6 +79,19 @@ namespace vCardDuplicateRemover.Tests
                 Assert.All(rows, row => Assert.Equal(columns, row.Length));
                 AssertColumns(rows[0], expected);
                 AssertColumns(rows[1], expectedWithoutWorkAddress);
+            }
+        }
+
+        [Fact]
+        public void Csv_export_reads_each_card_whole_and_keeps_a_quoted_note_in_its_column()
+        {
+            using (var wizard = new Wizard())
+            {
+                string[] row = Export(wizard, 1, Card("Ann").Replace("Met at the fair", "He said \"hi\""))[0];
+
+                Assert.EndsWith("END:VCARD", File.ReadAllText(Path.Combine(wizard.Get<string>("PSTFilePath"), "item.vcf")));
+                Assert.Equal(78, row.Length);
+                AssertColumns(row, "78=He said \"hi\"");
             }
         }
 

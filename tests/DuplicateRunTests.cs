@@ -23,6 +23,11 @@ namespace vCardDuplicateRemover.Tests
             return path;
         }
 
+        private static string Log(Wizard wizard)
+        {
+            return File.ReadAllText(Path.Combine(wizard.Folder, "vCardDuplicateRemoverLog.txt"));
+        }
+
         private static int Cards(string path)
         {
             return File.Exists(path) ? Regex.Matches(File.ReadAllText(path), "BEGIN:VCARD").Count : 0;
@@ -53,14 +58,43 @@ namespace vCardDuplicateRemover.Tests
         }
 
         [Fact]
-        public void Text_that_is_not_a_vcard_is_skipped()
+        public void Text_that_is_not_a_vcard_is_skipped_reported_and_leaves_no_scratch_file()
         {
             using (var wizard = new Wizard())
             {
+                wizard.Set("saveinvalidvcardpath", wizard.Folder);
+                string scratch = wizard.Get<string>("PSTFilePath");
+                Directory.CreateDirectory(scratch);
+                string[] before = Directory.GetFiles(scratch);
+
                 string output = Run(wizard, "Exported contacts\r\n" + Ann + "\r\n" + Bob);
 
                 Assert.Equal(Ann + "\r\n" + Bob, File.ReadAllText(output));
+                Assert.Equal(before, Directory.GetFiles(scratch));
+                Assert.Contains("Invalid vCard skipped: ", Log(wizard));
             }
+        }
+
+        [Fact]
+        public void Contacts_that_cannot_be_written_are_reported_and_not_counted_as_duplicates()
+        {
+            using (var wizard = new Wizard())
+            {
+                wizard.Set("saveinvalidvcardpath", wizard.Folder);
+                string input = wizard.Write("in/a.vcf", Ann + "\r\n" + AnnAgain);
+
+                wizard.Call("ProcessFile", input, Path.Combine(wizard.Folder, "missing", "a.copy.vcf"));
+
+                Assert.Equal(0, wizard.Get<int>("ce6c87877e6108acc9134c2352842345d"));
+                Assert.Equal(2, Regex.Matches(Log(wizard), "Contact not saved to ").Count);
+            }
+        }
+
+        [Fact]
+        public void Contacts_whose_names_differ_only_in_letters_outside_ascii_are_both_kept()
+        {
+            using (var wizard = new Wizard())
+                Assert.Equal(2, Cards(Run(wizard, Wizard.Card("Иван", "Петров", "", "", "") + "\r\n" + Wizard.Card("Олег", "Козлов", "", "", ""))));
         }
 
         [Fact]
