@@ -27,7 +27,7 @@ namespace MBOXConverterWizard
     /// in the layout FilenameFormat picks. Each group sits in its own try, so a failure in one
     /// leaves that group's pieces empty and the name is still built from the rest.
     /// </summary>
-    private string BuildFileName(MailMessage emails, int SZName)
+    private string BuildFileName(MailMessage emails, int messageNumber)
     {
       // Stays empty when FilenameFormat is outside 0 to 9, because no branch below matches.
       string str = string.Empty;
@@ -122,7 +122,7 @@ namespace MBOXConverterWizard
       else if (FilenameFormat == 8)
         str = s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(1596) + s2 + StringLookup.Get(1596) + s1;
       else if (FilenameFormat == 9)
-        str = SZName.ToString();
+        str = messageNumber.ToString();
       return str;
     }
 

@@ -36,7 +36,7 @@ namespace MBOXConverterWizard
         /// <summary>
         /// The folder list is cleared before the dialog opens, so it stays empty even when the
         /// dialog is cancelled. On confirmation the chosen path goes both to the text box and to
-        /// strSourceDirectory, and sourceChanged is reset to false. An exception from the dialog
+        /// strSourceDirectory, and sourceIsFiles is reset to false. An exception from the dialog
         /// hides the options group instead of reaching the caller.
         /// </summary>
         private void BrowseSourceClick(object sender, EventArgs e)
@@ -48,13 +48,13 @@ namespace MBOXConverterWizard
                 if (fd.ShowDialog())
                 {
                     this.sourcePathBox.Text = fd.FileName;
-                    sourceChanged = false;
+                    sourceIsFiles = false;
                     strSourceDirectory = fd.FileName;
                 }
             }
             catch
             {
-                this.optionsGroup.Visible = false;
+                this.scanGroup.Visible = false;
             }
         }
 
@@ -516,7 +516,7 @@ namespace MBOXConverterWizard
                     this.statusLabel.Visible = false;
                     this.startButton.Text = "";
                     this.isRunning = false;
-                    this.srcMboxFiles.Clear();
+                    this.sourceFiles.Clear();
                     this.outputPathBox.Enabled = true;
                     this.browseButton.Enabled = true;
                     this.outputPathBox.Text = string.Empty;

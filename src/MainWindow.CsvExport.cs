@@ -13,28 +13,28 @@ namespace MBOXConverterWizard
 
         #region implemented method
         /// <summary>
-        /// formComplete method
+        /// ExportContacts method
         /// </summary>
-        private void formComplete()
+        private void ExportContacts()
         {
             try
             {
                 //loop 
                 int mboxCount = strSourceDirectory.Length;
-                for (int count = 0; count < srcMboxFiles.Count; count++)
+                for (int count = 0; count < sourceFiles.Count; count++)
                 {
                     try
                     {
-                        if (pauseTask == false)
+                        if (cancelRequested == false)
                         {
-                            string strMboxFileNamae = string.Empty;
-                            int pst = srcMboxFiles[count].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                            if (pst != -1)
+                            string strFileName = string.Empty;
+                            int position = sourceFiles[count].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            if (position != -1)
                             {
-                                strMboxFileNamae = srcMboxFiles[count].ToString().Substring(pst + 1);
-                                FinalreportName = strMboxFileNamae;
-                                pst = strMboxFileNamae.ToString().LastIndexOf('.');
-                                if (pst != -1) strMboxFileNamae = strMboxFileNamae.ToString().Substring(0, pst);
+                                strFileName = sourceFiles[count].ToString().Substring(position + 1);
+                                FinalreportName = strFileName;
+                                position = strFileName.ToString().LastIndexOf('.');
+                                if (position != -1) strFileName = strFileName.ToString().Substring(0, position);
                             }
 
 
@@ -58,8 +58,8 @@ namespace MBOXConverterWizard
                             }
                             else { destDir = outputPathBox.Text; }
 
-                            //read source mbox file
-                            ReadFolderStructure(1, null, null, destDir, srcMboxFiles[count].ToString(), "");
+                            //read source vCard file
+                            ReadFolderStructure(1, null, null, destDir, sourceFiles[count].ToString(), "");
                         }
                         else break;
                     }
@@ -105,7 +105,7 @@ namespace MBOXConverterWizard
                 catch { }
 
                 string MessageBoxText = "";
-                if (!pauseTask) MessageBoxText = "Operation Complete"; else MessageBoxText = "Operation stop.";
+                if (!cancelRequested) MessageBoxText = "Operation Complete"; else MessageBoxText = "Operation stop.";
 
                 MessageBoxText += "\nCheck Folder: " + outputPathBox.Text.Trim();
 
@@ -160,7 +160,7 @@ namespace MBOXConverterWizard
                     while (blnRead)
                     {
 
-                        if (pauseTask == true) break;
+                        if (cancelRequested == true) break;
                         int iBeginIndex = oVCardData.IndexOf("BEGIN:VCARD", 0);
                         if (iBeginIndex == -1) break;
 
@@ -179,7 +179,7 @@ namespace MBOXConverterWizard
                             oSingleVCardData = oSingleVCardData.Replace("\r", "\n");
                         }
                         oVCardData = oVCardData.Remove(0, iEndIndex);
-                        string filename = PSTFilePath + @"\item" + ".vcf";
+                        string filename = scratchFolder + @"\item" + ".vcf";
                         if (File.Exists(filename))
                             File.Delete(filename);
 
@@ -199,14 +199,14 @@ namespace MBOXConverterWizard
                         }
                         catch (Exception ex)
                         {
-                            SaveData("Contact not exported from " + strTreePath + ": " + ex.Message);
+                            WriteLog("Contact not exported from " + strTreePath + ": " + ex.Message);
                         }
 
                     }
                 }
                 catch (Exception ex)
                 {
-                    SaveData("File not exported: " + strTreePath + ": " + ex.Message);
+                    WriteLog("File not exported: " + strTreePath + ": " + ex.Message);
                 }
             }
             catch { }

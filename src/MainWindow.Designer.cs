@@ -4,18 +4,18 @@ namespace MBOXConverterWizard
     {
         private void InitializeComponent()
         {
-            this.c2616bd597a4ec48504c77d847fb3b20c = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             this.mainPanel = new System.Windows.Forms.Panel();
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43 = new System.Windows.Forms.TabControl();
+            this.wizardTabs = new System.Windows.Forms.TabControl();
             this.optionsPage = new System.Windows.Forms.TabPage();
-            this.selectPresetBox = new System.Windows.Forms.CheckBox();
-            this.optionBoxOne = new System.Windows.Forms.CheckBox();
-            this.optionBoxTwo = new System.Windows.Forms.CheckBox();
-            this.optionBoxThree = new System.Windows.Forms.CheckBox();
-            this.optionBoxFour = new System.Windows.Forms.CheckBox();
-            this.selectAllBox = new System.Windows.Forms.CheckBox();
+            this.matchFieldsBox = new System.Windows.Forms.CheckBox();
+            this.firstNameBox = new System.Windows.Forms.CheckBox();
+            this.lastNameBox = new System.Windows.Forms.CheckBox();
+            this.mobileBox = new System.Windows.Forms.CheckBox();
+            this.emailBox = new System.Windows.Forms.CheckBox();
+            this.matchWholeContactBox = new System.Windows.Forms.CheckBox();
             this.formatLabel = new System.Windows.Forms.Label();
-            this.formatComboBox2 = new System.Windows.Forms.ComboBox();
+            this.saveAsComboBox = new System.Windows.Forms.ComboBox();
             this.formatComboBox = new System.Windows.Forms.ComboBox();
             this.sourceComboBox = new System.Windows.Forms.ComboBox();
             this.sourcePage = new System.Windows.Forms.TabPage();
@@ -25,14 +25,14 @@ namespace MBOXConverterWizard
             this.browseFilesButton = new System.Windows.Forms.Button();
             this.filesPage = new System.Windows.Forms.TabPage();
             this.folderTree = new System.Windows.Forms.TreeView();
-            this.optionsGroup = new System.Windows.Forms.GroupBox();
-            this.statusLabel2 = new System.Windows.Forms.Label();
-            this.actionButton = new System.Windows.Forms.Button();
+            this.scanGroup = new System.Windows.Forms.GroupBox();
+            this.scanStatusLabel = new System.Windows.Forms.Label();
+            this.stopScanButton = new System.Windows.Forms.Button();
             this.destinationPage = new System.Windows.Forms.TabPage();
             this.destinationLabel = new System.Windows.Forms.Label();
             this.outputPathBox = new System.Windows.Forms.TextBox();
             this.browseButton = new System.Windows.Forms.Button();
-            this.close_when_complete = new System.Windows.Forms.CheckBox();
+            this.singleVCardBox = new System.Windows.Forms.CheckBox();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.statusLabel = new System.Windows.Forms.Label();
             this.backButton = new System.Windows.Forms.Button();
@@ -46,98 +46,98 @@ namespace MBOXConverterWizard
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.folderBrowser = new System.Windows.Forms.FolderBrowserDialog();
-            this.c4b5948893f5122ed695a3046c76b0e5b = new System.ComponentModel.BackgroundWorker();
-            this.ce1dda9f80e785a6276058f2af65e78e7 = new System.ComponentModel.BackgroundWorker();
+            this.scanWorker = new System.ComponentModel.BackgroundWorker();
+            this.exportWorker = new System.ComponentModel.BackgroundWorker();
             this.mainPanel.SuspendLayout();
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.SuspendLayout();
+            this.wizardTabs.SuspendLayout();
             this.optionsPage.SuspendLayout();
             this.sourcePage.SuspendLayout();
             this.filesPage.SuspendLayout();
-            this.optionsGroup.SuspendLayout();
+            this.scanGroup.SuspendLayout();
             this.destinationPage.SuspendLayout();
             this.SuspendLayout();
             // 
             // mainPanel
             // 
             this.mainPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.mainPanel.Controls.Add(this.c8ef4ef3af3c7f26eaaf0b72efe551c43);
+            this.mainPanel.Controls.Add(this.wizardTabs);
             this.mainPanel.Location = new System.Drawing.Point(0, 0);
             this.mainPanel.Name = "mainPanel";
             this.mainPanel.Size = new System.Drawing.Size(584, 370);
             // 
-            // c8ef4ef3af3c7f26eaaf0b72efe551c43
+            // wizardTabs
             // 
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Controls.Add(this.optionsPage);
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Controls.Add(this.sourcePage);
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Controls.Add(this.filesPage);
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Controls.Add(this.destinationPage);
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.Name = "c8ef4ef3af3c7f26eaaf0b72efe551c43";
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.SelectedIndex = 0;
+            this.wizardTabs.Controls.Add(this.optionsPage);
+            this.wizardTabs.Controls.Add(this.sourcePage);
+            this.wizardTabs.Controls.Add(this.filesPage);
+            this.wizardTabs.Controls.Add(this.destinationPage);
+            this.wizardTabs.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.wizardTabs.Name = "wizardTabs";
+            this.wizardTabs.SelectedIndex = 0;
             // 
             // optionsPage
             // 
-            this.optionsPage.Controls.Add(this.selectPresetBox);
-            this.optionsPage.Controls.Add(this.optionBoxOne);
-            this.optionsPage.Controls.Add(this.optionBoxTwo);
-            this.optionsPage.Controls.Add(this.optionBoxThree);
-            this.optionsPage.Controls.Add(this.optionBoxFour);
-            this.optionsPage.Controls.Add(this.selectAllBox);
+            this.optionsPage.Controls.Add(this.matchFieldsBox);
+            this.optionsPage.Controls.Add(this.firstNameBox);
+            this.optionsPage.Controls.Add(this.lastNameBox);
+            this.optionsPage.Controls.Add(this.mobileBox);
+            this.optionsPage.Controls.Add(this.emailBox);
+            this.optionsPage.Controls.Add(this.matchWholeContactBox);
             this.optionsPage.Controls.Add(this.formatLabel);
-            this.optionsPage.Controls.Add(this.formatComboBox2);
+            this.optionsPage.Controls.Add(this.saveAsComboBox);
             this.optionsPage.Controls.Add(this.formatComboBox);
             this.optionsPage.Controls.Add(this.sourceComboBox);
             this.optionsPage.Name = "optionsPage";
             this.optionsPage.Text = "Options";
             // 
-            // selectPresetBox
+            // matchFieldsBox
             // 
-            this.selectPresetBox.Checked = true;
-            this.selectPresetBox.Location = new System.Drawing.Point(16, 16);
-            this.selectPresetBox.Name = "selectPresetBox";
-            this.selectPresetBox.Size = new System.Drawing.Size(400, 24);
-            this.selectPresetBox.Text = "Match the fields ticked below";
-            this.selectPresetBox.CheckedChanged += new System.EventHandler(this.OnSelectPresetChanged);
+            this.matchFieldsBox.Checked = true;
+            this.matchFieldsBox.Location = new System.Drawing.Point(16, 16);
+            this.matchFieldsBox.Name = "matchFieldsBox";
+            this.matchFieldsBox.Size = new System.Drawing.Size(400, 24);
+            this.matchFieldsBox.Text = "Match the fields ticked below";
+            this.matchFieldsBox.CheckedChanged += new System.EventHandler(this.OnMatchFieldsChanged);
             // 
-            // optionBoxOne
+            // firstNameBox
             // 
-            this.optionBoxOne.Checked = true;
-            this.optionBoxOne.Location = new System.Drawing.Point(40, 44);
-            this.optionBoxOne.Name = "optionBoxOne";
-            this.optionBoxOne.Size = new System.Drawing.Size(200, 24);
-            this.optionBoxOne.Text = "First name";
+            this.firstNameBox.Checked = true;
+            this.firstNameBox.Location = new System.Drawing.Point(40, 44);
+            this.firstNameBox.Name = "firstNameBox";
+            this.firstNameBox.Size = new System.Drawing.Size(200, 24);
+            this.firstNameBox.Text = "First name";
             // 
-            // optionBoxTwo
+            // lastNameBox
             // 
-            this.optionBoxTwo.Checked = true;
-            this.optionBoxTwo.Location = new System.Drawing.Point(40, 70);
-            this.optionBoxTwo.Name = "optionBoxTwo";
-            this.optionBoxTwo.Size = new System.Drawing.Size(200, 24);
-            this.optionBoxTwo.Text = "Last name";
+            this.lastNameBox.Checked = true;
+            this.lastNameBox.Location = new System.Drawing.Point(40, 70);
+            this.lastNameBox.Name = "lastNameBox";
+            this.lastNameBox.Size = new System.Drawing.Size(200, 24);
+            this.lastNameBox.Text = "Last name";
             // 
-            // optionBoxThree
+            // mobileBox
             // 
-            this.optionBoxThree.Checked = true;
-            this.optionBoxThree.Location = new System.Drawing.Point(40, 96);
-            this.optionBoxThree.Name = "optionBoxThree";
-            this.optionBoxThree.Size = new System.Drawing.Size(200, 24);
-            this.optionBoxThree.Text = "Mobile";
+            this.mobileBox.Checked = true;
+            this.mobileBox.Location = new System.Drawing.Point(40, 96);
+            this.mobileBox.Name = "mobileBox";
+            this.mobileBox.Size = new System.Drawing.Size(200, 24);
+            this.mobileBox.Text = "Mobile";
             // 
-            // optionBoxFour
+            // emailBox
             // 
-            this.optionBoxFour.Checked = true;
-            this.optionBoxFour.Location = new System.Drawing.Point(40, 122);
-            this.optionBoxFour.Name = "optionBoxFour";
-            this.optionBoxFour.Size = new System.Drawing.Size(200, 24);
-            this.optionBoxFour.Text = "E-mail";
+            this.emailBox.Checked = true;
+            this.emailBox.Location = new System.Drawing.Point(40, 122);
+            this.emailBox.Name = "emailBox";
+            this.emailBox.Size = new System.Drawing.Size(200, 24);
+            this.emailBox.Text = "E-mail";
             // 
-            // selectAllBox
+            // matchWholeContactBox
             // 
-            this.selectAllBox.Location = new System.Drawing.Point(16, 156);
-            this.selectAllBox.Name = "selectAllBox";
-            this.selectAllBox.Size = new System.Drawing.Size(400, 24);
-            this.selectAllBox.Text = "Match the whole contact";
-            this.selectAllBox.CheckedChanged += new System.EventHandler(this.OnSelectAllChanged);
+            this.matchWholeContactBox.Location = new System.Drawing.Point(16, 156);
+            this.matchWholeContactBox.Name = "matchWholeContactBox";
+            this.matchWholeContactBox.Size = new System.Drawing.Size(400, 24);
+            this.matchWholeContactBox.Text = "Match the whole contact";
+            this.matchWholeContactBox.CheckedChanged += new System.EventHandler(this.OnMatchWholeContactChanged);
             // 
             // formatLabel
             // 
@@ -146,20 +146,20 @@ namespace MBOXConverterWizard
             this.formatLabel.Size = new System.Drawing.Size(80, 24);
             this.formatLabel.Text = "Save as:";
             // 
-            // formatComboBox2
+            // saveAsComboBox
             // 
-            this.formatComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.formatComboBox2.Items.AddRange(new object[] {
+            this.saveAsComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.saveAsComboBox.Items.AddRange(new object[] {
             "vCard, duplicates removed",
             "CSV layout 1",
             "CSV layout 2",
             "CSV layout 3",
             "CSV layout 4"});
-            this.formatComboBox2.Location = new System.Drawing.Point(100, 197);
-            this.formatComboBox2.Name = "formatComboBox2";
-            this.formatComboBox2.SelectedIndex = 0;
-            this.formatComboBox2.Size = new System.Drawing.Size(220, 24);
-            this.formatComboBox2.SelectedIndexChanged += new System.EventHandler(this.OnFormatChanged);
+            this.saveAsComboBox.Location = new System.Drawing.Point(100, 197);
+            this.saveAsComboBox.Name = "saveAsComboBox";
+            this.saveAsComboBox.SelectedIndex = 0;
+            this.saveAsComboBox.Size = new System.Drawing.Size(220, 24);
+            this.saveAsComboBox.SelectedIndexChanged += new System.EventHandler(this.OnFormatChanged);
             // 
             // formatComboBox
             // 
@@ -221,7 +221,7 @@ namespace MBOXConverterWizard
             // 
             // filesPage
             // 
-            this.filesPage.Controls.Add(this.optionsGroup);
+            this.filesPage.Controls.Add(this.scanGroup);
             this.filesPage.Controls.Add(this.folderTree);
             this.filesPage.Name = "filesPage";
             this.filesPage.Text = "Select Files";
@@ -233,36 +233,36 @@ namespace MBOXConverterWizard
             this.folderTree.Name = "folderTree";
             this.folderTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.HandleNodeCheckChanged);
             // 
-            // optionsGroup
+            // scanGroup
             // 
-            this.optionsGroup.Controls.Add(this.statusLabel2);
-            this.optionsGroup.Controls.Add(this.actionButton);
-            this.optionsGroup.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.optionsGroup.Name = "optionsGroup";
-            this.optionsGroup.Size = new System.Drawing.Size(576, 60);
-            this.optionsGroup.Text = "Scanning";
-            this.optionsGroup.Visible = false;
+            this.scanGroup.Controls.Add(this.scanStatusLabel);
+            this.scanGroup.Controls.Add(this.stopScanButton);
+            this.scanGroup.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.scanGroup.Name = "scanGroup";
+            this.scanGroup.Size = new System.Drawing.Size(576, 60);
+            this.scanGroup.Text = "Scanning";
+            this.scanGroup.Visible = false;
             // 
-            // statusLabel2
+            // scanStatusLabel
             // 
-            this.statusLabel2.Location = new System.Drawing.Point(10, 24);
-            this.statusLabel2.Name = "statusLabel2";
-            this.statusLabel2.Size = new System.Drawing.Size(440, 24);
+            this.scanStatusLabel.Location = new System.Drawing.Point(10, 24);
+            this.scanStatusLabel.Name = "scanStatusLabel";
+            this.scanStatusLabel.Size = new System.Drawing.Size(440, 24);
             // 
-            // actionButton
+            // stopScanButton
             // 
-            this.actionButton.Location = new System.Drawing.Point(470, 20);
-            this.actionButton.Name = "actionButton";
-            this.actionButton.Size = new System.Drawing.Size(90, 28);
-            this.actionButton.Text = "Stop";
-            this.actionButton.Click += new System.EventHandler(this.OnConfirmScanClick);
+            this.stopScanButton.Location = new System.Drawing.Point(470, 20);
+            this.stopScanButton.Name = "stopScanButton";
+            this.stopScanButton.Size = new System.Drawing.Size(90, 28);
+            this.stopScanButton.Text = "Stop";
+            this.stopScanButton.Click += new System.EventHandler(this.OnStopScanClick);
             // 
             // destinationPage
             // 
             this.destinationPage.Controls.Add(this.destinationLabel);
             this.destinationPage.Controls.Add(this.outputPathBox);
             this.destinationPage.Controls.Add(this.browseButton);
-            this.destinationPage.Controls.Add(this.close_when_complete);
+            this.destinationPage.Controls.Add(this.singleVCardBox);
             this.destinationPage.Controls.Add(this.progressBar);
             this.destinationPage.Controls.Add(this.statusLabel);
             this.destinationPage.Name = "destinationPage";
@@ -289,13 +289,13 @@ namespace MBOXConverterWizard
             this.browseButton.Text = "Browse...";
             this.browseButton.Click += new System.EventHandler(this.ChooseOutputFolder);
             // 
-            // close_when_complete
+            // singleVCardBox
             // 
-            this.close_when_complete.Checked = true;
-            this.close_when_complete.Location = new System.Drawing.Point(16, 80);
-            this.close_when_complete.Name = "close_when_complete";
-            this.close_when_complete.Size = new System.Drawing.Size(440, 24);
-            this.close_when_complete.Text = "Save all contacts of a file in one vCard";
+            this.singleVCardBox.Checked = true;
+            this.singleVCardBox.Location = new System.Drawing.Point(16, 80);
+            this.singleVCardBox.Name = "singleVCardBox";
+            this.singleVCardBox.Size = new System.Drawing.Size(440, 24);
+            this.singleVCardBox.Text = "Save all contacts of a file in one vCard";
             // 
             // progressBar
             // 
@@ -391,13 +391,13 @@ namespace MBOXConverterWizard
             this.openFileDialog.Filter = "vCard files (*.vcf)|*.vcf|All files (*.*)|*.*";
             this.openFileDialog.Multiselect = true;
             // 
-            // c4b5948893f5122ed695a3046c76b0e5b
+            // scanWorker
             // 
-            this.c4b5948893f5122ed695a3046c76b0e5b.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnFillTreeWork);
+            this.scanWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnFillTreeWork);
             // 
-            // ce1dda9f80e785a6276058f2af65e78e7
+            // exportWorker
             // 
-            this.ce1dda9f80e785a6276058f2af65e78e7.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnExportWork);
+            this.exportWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnExportWork);
             // 
             // MainWindow
             // 
@@ -415,31 +415,31 @@ namespace MBOXConverterWizard
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "vCard Duplicate Remover";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindowClosing);
-            this.Load += new System.EventHandler(this.init_message);
+            this.Load += new System.EventHandler(this.MainWindowLoad);
             this.mainPanel.ResumeLayout(false);
-            this.c8ef4ef3af3c7f26eaaf0b72efe551c43.ResumeLayout(false);
+            this.wizardTabs.ResumeLayout(false);
             this.optionsPage.ResumeLayout(false);
             this.sourcePage.ResumeLayout(false);
             this.sourcePage.PerformLayout();
             this.filesPage.ResumeLayout(false);
-            this.optionsGroup.ResumeLayout(false);
+            this.scanGroup.ResumeLayout(false);
             this.destinationPage.ResumeLayout(false);
             this.destinationPage.PerformLayout();
             this.ResumeLayout(false);
         }
 
-        private System.ComponentModel.IContainer c2616bd597a4ec48504c77d847fb3b20c = null;
+        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel mainPanel;
-        private System.Windows.Forms.TabControl c8ef4ef3af3c7f26eaaf0b72efe551c43;
+        private System.Windows.Forms.TabControl wizardTabs;
         private System.Windows.Forms.TabPage optionsPage;
-        private System.Windows.Forms.CheckBox selectPresetBox;
-        private System.Windows.Forms.CheckBox optionBoxOne;
-        private System.Windows.Forms.CheckBox optionBoxTwo;
-        private System.Windows.Forms.CheckBox optionBoxThree;
-        private System.Windows.Forms.CheckBox optionBoxFour;
-        private System.Windows.Forms.CheckBox selectAllBox;
+        private System.Windows.Forms.CheckBox matchFieldsBox;
+        private System.Windows.Forms.CheckBox firstNameBox;
+        private System.Windows.Forms.CheckBox lastNameBox;
+        private System.Windows.Forms.CheckBox mobileBox;
+        private System.Windows.Forms.CheckBox emailBox;
+        private System.Windows.Forms.CheckBox matchWholeContactBox;
         private System.Windows.Forms.Label formatLabel;
-        private System.Windows.Forms.ComboBox formatComboBox2;
+        private System.Windows.Forms.ComboBox saveAsComboBox;
         private System.Windows.Forms.ComboBox formatComboBox;
         private System.Windows.Forms.ComboBox sourceComboBox;
         private System.Windows.Forms.TabPage sourcePage;
@@ -449,14 +449,14 @@ namespace MBOXConverterWizard
         private System.Windows.Forms.Button browseFilesButton;
         private System.Windows.Forms.TabPage filesPage;
         private System.Windows.Forms.TreeView folderTree;
-        private System.Windows.Forms.GroupBox optionsGroup;
-        private System.Windows.Forms.Label statusLabel2;
-        private System.Windows.Forms.Button actionButton;
+        private System.Windows.Forms.GroupBox scanGroup;
+        private System.Windows.Forms.Label scanStatusLabel;
+        private System.Windows.Forms.Button stopScanButton;
         private System.Windows.Forms.TabPage destinationPage;
         private System.Windows.Forms.Label destinationLabel;
         private System.Windows.Forms.TextBox outputPathBox;
         private System.Windows.Forms.Button browseButton;
-        private System.Windows.Forms.CheckBox close_when_complete;
+        private System.Windows.Forms.CheckBox singleVCardBox;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Label statusLabel;
         private System.Windows.Forms.Button backButton;
@@ -470,7 +470,7 @@ namespace MBOXConverterWizard
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private System.Windows.Forms.FolderBrowserDialog folderBrowser;
-        private System.ComponentModel.BackgroundWorker c4b5948893f5122ed695a3046c76b0e5b;
-        private System.ComponentModel.BackgroundWorker ce1dda9f80e785a6276058f2af65e78e7;
+        private System.ComponentModel.BackgroundWorker scanWorker;
+        private System.ComponentModel.BackgroundWorker exportWorker;
     }
 }

@@ -17,14 +17,14 @@ namespace MBOXConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private void file_convert(string INFileName, string OUTFileName)
+        private void SaveContact(string INFileName, string OUTFileName)
         {
             try
             {
                 StringBuilder sb;
                 string hash;
 
-                if (!this.selectAllBox.Checked)
+                if (!this.matchWholeContactBox.Checked)
                 {
                     vCard card = new vCard(INFileName);
                     VCardClass vc = new VCardClass();
@@ -67,7 +67,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (optionBoxOne.Checked && vc.FirstName.Trim() != string.Empty)
+                        if (firstNameBox.Checked && vc.FirstName.Trim() != string.Empty)
                             sb.Append(vc.FirstName.Trim());
                     }
                     catch
@@ -75,7 +75,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (optionBoxTwo.Checked && vc.LastName.Trim() != string.Empty)
+                        if (lastNameBox.Checked && vc.LastName.Trim() != string.Empty)
                             sb.Append(vc.LastName.Trim());
                     }
                     catch
@@ -83,7 +83,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (optionBoxThree.Checked && vc.MobileTelephoneNumber.Trim() != string.Empty)
+                        if (mobileBox.Checked && vc.MobileTelephoneNumber.Trim() != string.Empty)
                             sb.Append(vc.MobileTelephoneNumber.Trim());
                     }
                     catch
@@ -91,7 +91,7 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        if (optionBoxFour.Checked && vc.EmailAddress.Trim() != string.Empty)
+                        if (emailBox.Checked && vc.EmailAddress.Trim() != string.Empty)
                             sb.Append(vc.EmailAddress.Trim());
                     }
                     catch
@@ -102,9 +102,9 @@ namespace MBOXConverterWizard
 
                     hash = CalculateMD5(sb.ToString().Trim());
 
-                    if (c25598d532835d7ea395bce5a92902e24.Contains(hash))
+                    if (contactHashes.Contains(hash))
                     {
-                        this.ce6c87877e6108acc9134c2352842345d++;
+                        this.duplicatesFound++;
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName,"\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
-                        c25598d532835d7ea395bce5a92902e24.Add(hash);
+                        contactHashes.Add(hash);
                         this.contactsfound++;
                     }
                 }
@@ -129,9 +129,9 @@ namespace MBOXConverterWizard
 
                     hash = CalculateMD5(sb.ToString().Trim());
 
-                    if (c25598d532835d7ea395bce5a92902e24.Contains(hash))
+                    if (contactHashes.Contains(hash))
                     {
-                        this.ce6c87877e6108acc9134c2352842345d++;
+                        this.duplicatesFound++;
                     }
                     else
                     {
@@ -142,32 +142,32 @@ namespace MBOXConverterWizard
                             File.AppendAllText(OUTFileName, "\r\n");
                             File.AppendAllText(OUTFileName, sb.ToString());
                         }
-                        c25598d532835d7ea395bce5a92902e24.Add(hash);
+                        contactHashes.Add(hash);
                         this.contactsfound++;
                     }
                 }
             }
             catch (Exception ex)
             {
-                SaveData("Contact not saved to " + OUTFileName + ": " + ex.Message);
+                WriteLog("Contact not saved to " + OUTFileName + ": " + ex.Message);
             }
         }
 
-        private void startProcess()
+        private void RemoveDuplicates()
         {
             try
             {
-                this.ce6c87877e6108acc9134c2352842345d = 0;
+                this.duplicatesFound = 0;
                 this.contactsfound = 0;
                 int len = this.strSourceDirectory.Length;
                 string lastParentDir = String.Empty;
                 int numFolders = 0;
 
-                for (int i = 0; i < srcMboxFiles.Count; i++)
+                for (int i = 0; i < sourceFiles.Count; i++)
                 {
                     try
                     {
-                        if (pauseTask)
+                        if (cancelRequested)
                         {
                             break;
                         }
@@ -177,19 +177,19 @@ namespace MBOXConverterWizard
 
                         try
                         {
-                            if (this.c5109089fe0d3109982165845bc78c674.Length == 0)
+                            if (this.runSourceDirectory.Length == 0)
                             {
-                                int index = this.srcMboxFiles[i].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
+                                int index = this.sourceFiles[i].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
 
                                 if (index != -1)
                                 {
-                                    string strnew = this.srcMboxFiles[i].ToString().Substring(0, index);
+                                    string strnew = this.sourceFiles[i].ToString().Substring(0, index);
                                     this.strSourceDirectory = strnew;
                                     len = this.strSourceDirectory.Length;
                                 }
                                 else
                                 {
-                                    this.strSourceDirectory = this.srcMboxFiles[i].ToString().Substring(0, 3);
+                                    this.strSourceDirectory = this.sourceFiles[i].ToString().Substring(0, 3);
                                     len = this.strSourceDirectory.Length;
                                 }
                             }
@@ -199,13 +199,13 @@ namespace MBOXConverterWizard
 
                         string strFileName = String.Empty;
 
-                        int slashPos = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int slashPos = this.sourceFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (slashPos != -1)
                         {
-                            strFileName = this.srcMboxFiles[i].ToString().Substring(slashPos + 1);
+                            strFileName = this.sourceFiles[i].ToString().Substring(slashPos + 1);
                             
-                            this.messagePrefix = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
+                            this.messagePrefix = this.sourceFiles[i].ToString().Substring(0, slashPos);
 
                             string st = this.messagePrefix;
 
@@ -247,7 +247,7 @@ namespace MBOXConverterWizard
                         else
                             strOutputDir = outputPathBox.Text;
 
-                        string strSubItems = srcMboxFiles[i].ToString().Substring(len + 1);
+                        string strSubItems = sourceFiles[i].ToString().Substring(len + 1);
 
                         slashPos = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
@@ -279,11 +279,11 @@ namespace MBOXConverterWizard
 
                         string strLastParentDir = string.Empty;
                         
-                        slashPos = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        slashPos = this.sourceFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         
                         if (slashPos != -1)
                         {
-                            strLastParentDir = this.srcMboxFiles[i].ToString().Substring(0, slashPos);
+                            strLastParentDir = this.sourceFiles[i].ToString().Substring(0, slashPos);
                             
                             if (strLastParentDir == lastParentDir || lastParentDir.Length==0)
                                 numFolders++;
@@ -297,12 +297,12 @@ namespace MBOXConverterWizard
 
                         string strOutputFile=string.Empty;
 
-                        if (this.close_when_complete.Checked && i == 0)
+                        if (this.singleVCardBox.Checked && i == 0)
                             strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
                         else 
                             strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
                         
-                        ProcessFile(this.srcMboxFiles[i].ToString(), strOutputFile);
+                        ProcessFile(this.sourceFiles[i].ToString(), strOutputFile);
                     }
                     catch
                     { }
@@ -311,20 +311,20 @@ namespace MBOXConverterWizard
                 try
                 {
                     string msg = "Parent Directory: " + strSourceDirectory;
-                    SaveData(msg);
+                    WriteLog(msg);
 
                     msg = "Contacts: " + "\t" + this.contactsfound.ToString();
-                    SaveData(msg);
+                    WriteLog(msg);
 
-                    msg = "Duplicates: " + "\t" + this.ce6c87877e6108acc9134c2352842345d.ToString();
-                    SaveData(msg);
+                    msg = "Duplicates: " + "\t" + this.duplicatesFound.ToString();
+                    WriteLog(msg);
                 }
                 catch
                 { }
 
                 string dstDir;
 
-                if (pauseTask)
+                if (cancelRequested)
                     dstDir = "Files are saved at: ";
                 else
                     dstDir = "Files have been saved at: ";
@@ -334,19 +334,19 @@ namespace MBOXConverterWizard
                 try
                 {
                     string msg = "Output Directory: " + outputPathBox.Text.Trim();
-                    SaveData(msg);
+                    WriteLog(msg);
                     
-                    if(pauseTask)
-                        SaveData("\r\n");
+                    if(cancelRequested)
+                        WriteLog("\r\n");
                     else
-                        SaveData("STATUS_MESSAGE");
+                        WriteLog("STATUS_MESSAGE");
                 }
                 catch
                 { }
 
                 string dstOutputDir = outputPathBox.Text;
                 // Clear memory
-                arraylista_useless_garbage_collect_indiatimes_freemail();
+                ClearMemory();
                 // Popup message box
                 DialogResult result = MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
                 // Popup another message box
@@ -356,7 +356,7 @@ namespace MBOXConverterWizard
                     MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
                 }
 
-                String lookfile = saveinvalidvcardpath + "\\2committx.html";
+                String lookfile = applicationFolder + "\\2committx.html";
 
                 if (File.Exists(lookfile))
                 {

@@ -11,16 +11,16 @@ namespace MBOXConverterWizard
     public partial class MainWindow : Form
     {
         // The wizard's step, 1 to 4; the save option; the run mode (11 runs the CSV export).
-        private int cd84b7c0e4bfb88ab82e7ca2000bf70c2 = 1;
-        private int c2175534a5e6664fe6303f4c6ddba09e7 = ConstLog_Vcard.SaveInSingleVCard;
-        private int c11daace203195a2a05f249d7b0afde7a;
-        private string c5109089fe0d3109982165845bc78c674;
+        private int currentStep = 1;
+        private int saveOption = ConstLog_Vcard.SaveInSingleVCard;
+        private int runMode;
+        private string runSourceDirectory;
         // The hashes of the contacts kept in a duplicate run, and the count of duplicates found.
-        private List<string> c25598d532835d7ea395bce5a92902e24 = new List<string>();
-        private int ce6c87877e6108acc9134c2352842345d;
-        private string c51482d04b82d1db6cbb3bb8c2de1f4ee;
-        private string ca02485d4696a2a9fff94bc32c914eb31;
-        private string c88786e611801a2a90412012b2e13eebb;
+        private List<string> contactHashes = new List<string>();
+        private int duplicatesFound;
+        private string sessionTempPath;
+        private string randomName;
+        private string randomId;
 
         private Thread worker;
         private TreeNode rootNode;
@@ -30,19 +30,19 @@ namespace MBOXConverterWizard
         private int contactsfound;
         // The demo limit of 5 contacts a run: it stays in force.
         private readonly bool close_if_complete = true;
-        private bool pauseTask;
-        private bool confirmScan;
+        private bool cancelRequested;
+        private bool stopScan;
         private int fileCounter;
-        private string saveinvalidvcardpath = Application.StartupPath;
-        private List<string> srcMboxFiles = new List<string>();
+        private string applicationFolder = Application.StartupPath;
+        private List<string> sourceFiles = new List<string>();
         private List<string> ListSelectedPath = new List<string>();
         private string strSourceDirectory;
-        private bool sourceChanged;
+        private bool sourceIsFiles;
         private string selectedFilePath;
         private int FilenameFormat;
         private string lastOutputName;
         private int selectedFormatIndex;
-        private int typefound;
+        private int invalidCardsSaved;
         private int progressCounter;
         private int HeaderValue;
         private int mailCount;
@@ -51,9 +51,8 @@ namespace MBOXConverterWizard
 
         // The run's scratch files lie in the program's temporary folder; closing the window deletes it.
         private static readonly string tempDirectory = Path.Combine(Path.GetTempPath(), ConstLog_Vcard.ConverterFolderName) + Path.DirectorySeparatorChar;
-        private string inputFile = tempDirectory;
-        private string outputpath = "ExportedEmails";
-        private string PSTFilePath = tempDirectory + "ExportedEmails";
+        private string scratchFolderName = "ExportedEmails";
+        private string scratchFolder = tempDirectory + "ExportedEmails";
         private string processArguments = string.Empty;
 
         public MainWindow()
@@ -64,19 +63,19 @@ namespace MBOXConverterWizard
 
         private void updateState(int step)
         {
-            c8ef4ef3af3c7f26eaaf0b72efe551c43.SelectedIndex = step - 1;
+            wizardTabs.SelectedIndex = step - 1;
             backButton.Enabled = step > 1;
         }
 
-        private void loadSourceDir()
+        private void RunDuplicateRemoval()
         {
-            startProcess();
+            RemoveDuplicates();
             ResetInterface();
         }
 
         private void OnExportWork(object sender, DoWorkEventArgs e)
         {
-            formComplete();
+            ExportContacts();
             ResetInterface();
         }
 
@@ -91,9 +90,9 @@ namespace MBOXConverterWizard
         }
 
         /// <summary>Forgets the contacts of the run, so that the next run starts afresh.</summary>
-        private void arraylista_useless_garbage_collect_indiatimes_freemail()
+        private void ClearMemory()
         {
-            c25598d532835d7ea395bce5a92902e24.Clear();
+            contactHashes.Clear();
             GC.Collect();
         }
     }

@@ -23,7 +23,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                string resourcePath = saveinvalidvcardpath + @"\" + @"Data\MsgHtmlResources";
+                string resourcePath = applicationFolder + @"\" + @"Data\MsgHtmlResources";
                 File.Copy(resourcePath, FilePath, true);
                 byte[] readFilecontent = File.ReadAllBytes(FilePath);
                 string xmlContent = System.Text.Encoding.UTF8.GetString(readFilecontent);

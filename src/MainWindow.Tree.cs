@@ -2,9 +2,9 @@
  * Builds and maintains the main window's file tree and option controls for a contact-cleaning
  * tool. FillTree runs on a background worker through OnFillTreeWork. It either walks the source
  * folder through AddFolderNodes or lists the files picked in openFileDialog. Every node is created
- * on the UI thread by passing Add1 to folderTree.Invoke, which hands the new node back through the
+ * on the UI thread by passing AddNode to folderTree.Invoke, which hands the new node back through the
  * shared lastNode field, and FinishTreeLoad then sorts, expands and selects the tree on the UI
- * thread. The confirmScan flag, set from the stop button, is polled by the folder walk and cleared
+ * thread. The stopScan flag, set from the stop button, is polled by the folder walk and cleared
  * again by FinishTreeLoad.
  */
 using System;
@@ -126,9 +126,9 @@ namespace MBOXConverterWizard
         /// and treeNodes is ignored, which is why the first call may pass null; later calls need a
         /// non-null parent. This must run on the UI thread.
         /// </summary>
-        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void AddNode(TreeNode treeNodes, string strSource, int iImage, int yImage)
         {
-            statusLabel2.Text = strSource + "  file.... Please wait";
+            scanStatusLabel.Text = strSource + "  file.... Please wait";
 
             if (folderTree.Nodes.Count == 0)
             {
@@ -168,7 +168,7 @@ namespace MBOXConverterWizard
                 {
                     // Checked once per file and only in this loop; the subfolder loop below does
                     // not test it.
-                    if (confirmScan)
+                    if (stopScan)
                        break; 
 
                     strFile = dirs[i];
@@ -184,8 +184,8 @@ namespace MBOXConverterWizard
                         }
 
                         TreeNode FileTreenNode;
-                        Add delAdd = new Add(Add1);   // Create delegate instance
-                        // Invoke runs Add1 synchronously on the UI thread, so lastNode already
+                        Add delAdd = new Add(AddNode);   // Create delegate instance
+                        // Invoke runs AddNode synchronously on the UI thread, so lastNode already
                         // holds the new node when it returns; 19 and 20 are passed as the normal
                         // and selected image indexes.
                         folderTree.Invoke(delAdd, new Object[] { myTreeNode, strsubString, 19, 20 });
@@ -241,7 +241,7 @@ namespace MBOXConverterWizard
                         if (bIfExists)
                         {
                             TreeNode Subnode1;
-                            Add delAdd = new Add(Add1);
+                            Add delAdd = new Add(AddNode);
 
                             // Folder nodes use image index 6 for both states, and the node created
                             // here becomes the parent for the recursive call.
@@ -312,11 +312,11 @@ namespace MBOXConverterWizard
                         FileType = 13;
                   
                     TreeNode subNode = null;
-                    // The key given to Add1 is the segment text, so a segment that repeats under
+                    // The key given to AddNode is the segment text, so a segment that repeats under
                     // the same parent shares one node.
                     if (myTreeNode.Nodes.ContainsKey(strRootFile) == false)
                     {
-                        Add delAdd = new Add(Add1);   // Create delegate instance
+                        Add delAdd = new Add(AddNode);   // Create delegate instance
                         folderTree.Invoke(delAdd, new Object[] { myTreeNode, strRootFile, FileType, FileType });
                         subNode = lastNode;
                     }
@@ -371,14 +371,14 @@ namespace MBOXConverterWizard
             try
             {
 
-                // When sourceChanged is false (folder mode), the root is strSourceDirectory and
+                // When sourceIsFiles is false (folder mode), the root is strSourceDirectory and
                 // the walk reads sourcePathBox.Text. When it is true, the files picked in
                 // openFileDialog are listed flat under a root named after the first file's folder.
-                if (sourceChanged == false)
+                if (sourceIsFiles == false)
                 {
                     //First we create the root node!
-                    Add delAdd=new Add(Add1);
-                    // Passing null as the parent relies on the tree being empty, so that Add1
+                    Add delAdd=new Add(AddNode);
+                    // Passing null as the parent relies on the tree being empty, so that AddNode
                     // makes this node the root.
                     folderTree.Invoke(delAdd, new Object[] { null, strSourceDirectory, 0, 0 });
                     rootNode = lastNode;
@@ -404,7 +404,7 @@ namespace MBOXConverterWizard
                         {
                             strRootDir = strFilenames[0].ToString().Substring(0, iy + 1);
                             strSourceDirectory = strFilenames[0].ToString().Substring(0, iy);
-                            Add delAdd = new Add(Add1);
+                            Add delAdd = new Add(AddNode);
                             folderTree.Invoke(delAdd, new Object[] { null, strSourceDirectory, 0, 0 });
                             rootNode = lastNode;
 
@@ -427,7 +427,7 @@ namespace MBOXConverterWizard
                                         strnodeFileName = strnodeFileName.Replace(".Root", "");
                                 }
                                 TreeNode subNode;
-                                Add delAdd1 = new Add(Add1);   // Create delegate instance
+                                Add delAdd1 = new Add(AddNode);   // Create delegate instance
                                 folderTree.Invoke(delAdd1, new Object[] { rootNode, strnodeFileName, 19, 20 });
                                 subNode = lastNode;
 
@@ -449,7 +449,7 @@ namespace MBOXConverterWizard
 
         /// <summary>
         /// Must act on the UI thread, so when it is called from the worker it re-enters itself
-        /// through this.Invoke. It hides the action button and options group, clears confirmScan,
+        /// through this.Invoke. It hides the stop button and scan group, clears stopScan,
         /// sorts the tree and selects the root; on an empty tree it falls back to
         /// strSourceDirectory.
         /// </summary>
@@ -459,9 +459,9 @@ namespace MBOXConverterWizard
             {
                 if (folderTree.InvokeRequired == false)
                 {
-                    actionButton.Visible = false;
-                    confirmScan = false;
-                    optionsGroup.Visible = false;
+                    stopScanButton.Visible = false;
+                    stopScan = false;
+                    scanGroup.Visible = false;
 
                     // Without a custom sorter, Sort orders nodes by text at every level.
                     folderTree.Sort();
@@ -546,7 +546,7 @@ namespace MBOXConverterWizard
 
         /// <summary>
         /// Clears ListSelectedPath. On any result other than Cancel, it switches to file mode by setting
-        /// sourceChanged and shows the first file's folder in sourcePathBox; this method does not
+        /// sourceIsFiles and shows the first file's folder in sourcePathBox; this method does not
         /// start the fill itself.
         /// </summary>
         private void OnBrowseClick(object sender, System.EventArgs e)
@@ -558,7 +558,7 @@ namespace MBOXConverterWizard
                 DialogResult result = openFileDialog.ShowDialog();
                 if (result != DialogResult.Cancel)
                 {
-                    sourceChanged = true;
+                    sourceIsFiles = true;
 
                     //First get the path
                     String[] strFilenames = openFileDialog.FileNames;
@@ -580,34 +580,34 @@ namespace MBOXConverterWizard
             catch
             {
                 // An exception during browsing hides the options group.
-                optionsGroup.Visible = false;
+                scanGroup.Visible = false;
             }
         }
         #endregion
 
         #region "Stop Conversion"
         /// <summary>
-        /// Yes sets confirmScan, so AddFolderNodes stops adding files at its next check. No clears
+        /// Yes sets stopScan, so AddFolderNodes stops adding files at its next check. No clears
         /// the flag, which also undoes an earlier Yes that the walk had not yet seen.
         /// </summary>
-        private void OnConfirmScanClick(object sender, System.EventArgs e)
+        private void OnStopScanClick(object sender, System.EventArgs e)
         {
             string message = "Do you want to stop export process?";
 
             DialogResult dialogResult1 = MessageBox.Show(message, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             if (dialogResult1 == DialogResult.Yes)
-                confirmScan = true;
+                stopScan = true;
             else
-                confirmScan = false;
+                stopScan = false;
         }
         #endregion
 
         private void OnFormatChanged(object sender, System.EventArgs e)
         {
             // Mirrors the combo's SelectedIndex, which is -1 when nothing is selected.
-            selectedFormatIndex = formatComboBox2.SelectedIndex;
-            c11daace203195a2a05f249d7b0afde7a = selectedFormatIndex > 0 ? 11 : 0;
+            selectedFormatIndex = saveAsComboBox.SelectedIndex;
+            runMode = selectedFormatIndex > 0 ? 11 : 0;
         }
 
         private void OnFormatPreview(object sender, System.EventArgs e)
@@ -623,46 +623,47 @@ namespace MBOXConverterWizard
         }
 
         /// <summary>
-        /// Keeps selectPresetBox and selectAllBox opposite each other. Checking the preset box
-        /// unchecks select-all and ticks the four options; that raises OnSelectAllChanged, which
-        /// sets the preset box to the true it already holds, so the pair settles after one round.
-        /// Unchecking the preset box checks select-all, whose handler then clears all four options.
+        /// Keeps matchFieldsBox and matchWholeContactBox opposite each other. Checking the fields box
+        /// unchecks the whole-contact box and ticks the four fields; that raises
+        /// OnMatchWholeContactChanged, which sets the fields box to the true it already holds, so the
+        /// pair settles after one round. Unchecking the fields box checks the whole-contact box,
+        /// whose handler then clears all four fields.
         /// </summary>
-        private void OnSelectPresetChanged(object sender, System.EventArgs e)
+        private void OnMatchFieldsChanged(object sender, System.EventArgs e)
         {
-            if(selectPresetBox.Checked == true)
+            if(matchFieldsBox.Checked == true)
             {
-                selectAllBox.Checked = false;
+                matchWholeContactBox.Checked = false;
 
-                optionBoxOne.Checked = true;
-                optionBoxTwo.Checked = true;
-                optionBoxThree.Checked = true;
-                optionBoxFour.Checked = true;
+                firstNameBox.Checked = true;
+                lastNameBox.Checked = true;
+                mobileBox.Checked = true;
+                emailBox.Checked = true;
             }
             else
             {
-                selectAllBox.Checked = true;
+                matchWholeContactBox.Checked = true;
             }
         }
 
         /// <summary>
-        /// Mirror of the preset handler: checking clears the preset box and all four options, while
-        /// unchecking re-checks the preset box, whose handler then ticks all four.
+        /// Mirror of the fields handler: checking clears the fields box and all four fields, while
+        /// unchecking re-checks the fields box, whose handler then ticks all four.
         /// </summary>
-        private void OnSelectAllChanged(object sender, System.EventArgs e)
+        private void OnMatchWholeContactChanged(object sender, System.EventArgs e)
         {
-            if (selectAllBox.Checked == true)
+            if (matchWholeContactBox.Checked == true)
             {
-                selectPresetBox.Checked = false;
+                matchFieldsBox.Checked = false;
 
-                optionBoxOne.Checked = false;
-                optionBoxTwo.Checked = false;
-                optionBoxThree.Checked = false;
-                optionBoxFour.Checked = false;
+                firstNameBox.Checked = false;
+                lastNameBox.Checked = false;
+                mobileBox.Checked = false;
+                emailBox.Checked = false;
             }
             else
             {
-                selectPresetBox.Checked = true;
+                matchFieldsBox.Checked = true;
             }
         }
 
@@ -678,7 +679,7 @@ namespace MBOXConverterWizard
         }
 
         /// <summary>
-        /// Signature matching Add1, used to move node creation onto the UI thread through Invoke.
+        /// Signature matching AddNode, used to move node creation onto the UI thread through Invoke.
         /// </summary>
         public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
         public delegate void _FillTree();

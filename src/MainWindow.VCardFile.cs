@@ -21,7 +21,7 @@ namespace MBOXConverterWizard
         {
             try
             {
-                string path = saveinvalidvcardpath + Path.DirectorySeparatorChar + "invalidvcard.vcf";
+                string path = applicationFolder + Path.DirectorySeparatorChar + "invalidvcard.vcf";
 
                 byte[] ar = File.ReadAllBytes(path);
 
@@ -455,12 +455,12 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                     if (File.Exists(str) == false)
                     {
                         File.WriteAllBytes(str, Encoding.UTF8.GetBytes(s));
-                        typefound++;
+                        invalidCardsSaved++;
                     }
                     else
                     {
                         File.AppendAllText(str, s);
-                        typefound++;
+                        invalidCardsSaved++;
                     }
                 }
                 catch { }
@@ -468,14 +468,14 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
             catch { }
         }
 
-        private void SaveData(string strTotal)
+        private void WriteLog(string strTotal)
         {
 
             try
             {
                 FileStream fs = null;
 
-                string path = saveinvalidvcardpath + Path.DirectorySeparatorChar + "vCardDuplicateRemoverLog.txt";
+                string path = applicationFolder + Path.DirectorySeparatorChar + "vCardDuplicateRemoverLog.txt";
                
                    
                     FileInfo f = new FileInfo(path);
@@ -538,14 +538,14 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                   string[] strContacts = strTotal.Split(sep, StringSplitOptions.RemoveEmptyEntries);
                   
-                  string tempFilePath = this.inputFile;
+                  string tempFilePath = tempDirectory;
 
                   ArrayList mylist = new ArrayList();
 
                   foreach (string str in strContacts)
                   {
                       
-                      if (pauseTask == true)
+                      if (cancelRequested == true)
                           break;
 
                       if (close_if_complete == true && contactsfound >= 5)
@@ -553,7 +553,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                       UpdateProgress(contactsfound);
 
-                          if (close_when_complete.Checked == false)
+                          if (singleVCardBox.Checked == false)
                           {
                               outputFileDirectory = savepath1;
 
@@ -578,12 +578,12 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                       try
                       {
                           gui = Guid.NewGuid();
-                          string tempPath = tempFilePath + outputpath + Path.DirectorySeparatorChar + gui.ToString() + ".vcf";
+                          string tempPath = tempFilePath + scratchFolderName + Path.DirectorySeparatorChar + gui.ToString() + ".vcf";
                           tempPath = tempPath.Replace(Path.DirectorySeparatorChar.ToString() + Path.DirectorySeparatorChar, Path.DirectorySeparatorChar.ToString());
 
-                          if (Directory.Exists(tempFilePath + outputpath) == false)
+                          if (Directory.Exists(tempFilePath + scratchFolderName) == false)
                           {
-                              Directory.CreateDirectory(tempFilePath + outputpath);
+                              Directory.CreateDirectory(tempFilePath + scratchFolderName);
                           }
 
                           File.WriteAllText(tempPath, spearators + str); 
@@ -591,7 +591,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                           try
                           {
                               MapiContact mc = MapiContact.FromVCard(tempPath, System.Text.Encoding.UTF8);
-                              file_convert(tempPath, outputFileDirectory);
+                              SaveContact(tempPath, outputFileDirectory);
 
                               try
                               {
@@ -609,7 +609,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                           }
                           catch (Exception ex)
                           {
-                              SaveData("Invalid vCard skipped: " + inputFile + ": " + ex.Message);
+                              WriteLog("Invalid vCard skipped: " + inputFile + ": " + ex.Message);
                               File.Delete(tempPath);
                           }
                       }

@@ -17,15 +17,15 @@ namespace MBOXConverterWizard
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32((cd84b7c0e4bfb88ab82e7ca2000bf70c2 + 1)) == 3 && this.sourcePathBox.Text.Length == 0)
+            if (Convert.ToInt32((currentStep + 1)) == 3 && this.sourcePathBox.Text.Length == 0)
             {
-                this.c8ef4ef3af3c7f26eaaf0b72efe551c43.SelectedTab.Text = "Add Source File";
+                this.wizardTabs.SelectedTab.Text = "Add Source File";
                 string s = ("Please Select at least one source File to proceed");
                 MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
                 DialogResult dialogresult = MessageBox.Show(s, messageCaption, messageBoxButtons, MessageBoxIcon.Warning);
                 return;
             }
-            else if (cd84b7c0e4bfb88ab82e7ca2000bf70c2 + 1 == 4)
+            else if (currentStep + 1 == 4)
             {
                 List<string> temp_listSelectedPath = TraverseNodes(folderTree.Nodes);
                 if (temp_listSelectedPath.Count == 0)
@@ -37,7 +37,7 @@ namespace MBOXConverterWizard
                 }
                 else
                 {
-                    srcMboxFiles.Clear();
+                    sourceFiles.Clear();
                     strSourceDirectory = sourcePathBox.Text;
                     ListSelectedPath = temp_listSelectedPath;
 
@@ -69,9 +69,9 @@ namespace MBOXConverterWizard
                         {
                             bool isDir = false;
 
-                            for (int i = 0; i < srcMboxFiles.Count; i++)
+                            for (int i = 0; i < sourceFiles.Count; i++)
                             {
-                                if (curr_dir == srcMboxFiles[i].ToString())
+                                if (curr_dir == sourceFiles[i].ToString())
                                 {
                                     isDir = true;
                                     break;
@@ -79,12 +79,12 @@ namespace MBOXConverterWizard
                             }
 
                             if (!isDir)
-                                srcMboxFiles.Add(curr_dir);
+                                sourceFiles.Add(curr_dir);
                         }
                     }
                 }
             }
-            else if (cd84b7c0e4bfb88ab82e7ca2000bf70c2 + 1 >= 5)
+            else if (currentStep + 1 >= 5)
             {
                 try
                 {
@@ -97,18 +97,18 @@ namespace MBOXConverterWizard
                         MessageBoxButtons ecancelbutton = MessageBoxButtons.YesNo;
                         DialogResult ecancelresult = MessageBox.Show(strmsg, messageCaption, ecancelbutton, MessageBoxIcon.Question);
                         if (ecancelresult == DialogResult.Yes)
-                            pauseTask = true;
+                            cancelRequested = true;
                         else
-                            pauseTask = false;
+                            cancelRequested = false;
 
                         if (worker != null)
                             worker.Resume();
                     }
                     else
                     {
-                        c5109089fe0d3109982165845bc78c674 = strSourceDirectory;
-                        progressBar.Maximum = srcMboxFiles.Count;
-                        if (srcMboxFiles.Count == 0)
+                        runSourceDirectory = strSourceDirectory;
+                        progressBar.Maximum = sourceFiles.Count;
+                        if (sourceFiles.Count == 0)
                         {
                             String strmsg = ("At least one source folder is need to start conversion.");
                             MessageBoxButtons ecancelbutton = MessageBoxButtons.OK;
@@ -117,23 +117,23 @@ namespace MBOXConverterWizard
                         }
                         try
                         {
-                            string filePath = saveinvalidvcardpath + ConstLog_Vcard.SeperateName;
+                            string filePath = applicationFolder + ConstLog_Vcard.LogFileName;
                             if (File.Exists(filePath))
                             {
-                                this.SaveData("");
-                                this.SaveData("");
+                                this.WriteLog("");
+                                this.WriteLog("");
                             }
                             DateTime cdt = DateTime.Now;
                             String fcdt = cdt.ToString("dd-MMM-yyyy HH.mm");
                             String content = ConstLog_Vcard.ReportStarted + fcdt;
-                            this.SaveData(".............................................................................");
-                            this.SaveData(content);
-                            this.SaveData(".............................................................................");
+                            this.WriteLog(".............................................................................");
+                            this.WriteLog(content);
+                            this.WriteLog(".............................................................................");
                         }
                         catch { }
 
-                        pauseTask = false;
-                        if (c11daace203195a2a05f249d7b0afde7a == 11)
+                        cancelRequested = false;
+                        if (runMode == 11)
                         {
                             DateTime dt = DateTime.Now;
                             String fdt = dt.ToString("dd-MMM-yyyy HH.mm");
@@ -141,24 +141,24 @@ namespace MBOXConverterWizard
                             startButton.Text = "Close";
                             outputPathBox.Enabled = false;
                             browseButton.Enabled = false;
-                            ce1dda9f80e785a6276058f2af65e78e7.RunWorkerAsync();
+                            exportWorker.RunWorkerAsync();
                         }
                         else
                         {
                             if (outputPathBox.Text.Trim() != string.Empty)
                             {
-                                if (c2175534a5e6664fe6303f4c6ddba09e7 == ConstLog_Vcard.SaveInSingleVCard)
+                                if (saveOption == ConstLog_Vcard.SaveInSingleVCard)
                                 {
-                                    if (!(Directory.Exists(outputPathBox.Text)) && c11daace203195a2a05f249d7b0afde7a != 14)
+                                    if (!(Directory.Exists(outputPathBox.Text)) && runMode != 14)
                                         Directory.CreateDirectory(outputPathBox.Text);
 
-                                    worker = new Thread(new ThreadStart(loadSourceDir));
+                                    worker = new Thread(new ThreadStart(RunDuplicateRemoval));
                                     if (worker != null)
                                     {
                                         startButton.Text = "Close";
                                         outputPathBox.Enabled = false;
                                         browseButton.Enabled = false;
-                                        close_when_complete.Enabled = false;
+                                        singleVCardBox.Enabled = false;
                                     }
                                     worker.Start();
                                 }
@@ -181,19 +181,19 @@ namespace MBOXConverterWizard
                 return;
             }
 
-            cd84b7c0e4bfb88ab82e7ca2000bf70c2 = cd84b7c0e4bfb88ab82e7ca2000bf70c2 + 1;
-            updateState(cd84b7c0e4bfb88ab82e7ca2000bf70c2);
-            if (cd84b7c0e4bfb88ab82e7ca2000bf70c2 == 3)
+            currentStep = currentStep + 1;
+            updateState(currentStep);
+            if (currentStep == 3)
             {
-                confirmScan = false;
+                stopScan = false;
                 if (rootNode != null)
                     rootNode.Nodes.Clear();
                 if (folderTree != null)
                     folderTree.Nodes.Clear();
 
-                actionButton.Visible = true;
-                optionsGroup.Visible = true;
-                c4b5948893f5122ed695a3046c76b0e5b.RunWorkerAsync();
+                stopScanButton.Visible = true;
+                scanGroup.Visible = true;
+                scanWorker.RunWorkerAsync();
             }
         }
 
@@ -216,8 +216,8 @@ namespace MBOXConverterWizard
                 DialogResult ecancelresult = MessageBox.Show(strmsg, messageCaption, ecancelbutton, MessageBoxIcon.Question);
                 if (ecancelresult == DialogResult.Yes)
                 {
-                    cd84b7c0e4bfb88ab82e7ca2000bf70c2 = cd84b7c0e4bfb88ab82e7ca2000bf70c2 - 1;
-                    updateState(cd84b7c0e4bfb88ab82e7ca2000bf70c2);
+                    currentStep = currentStep - 1;
+                    updateState(currentStep);
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace MBOXConverterWizard
                 Tag = sourcePathBox.Text
             };
             SubDir.Text = sourcePathBox.Text;
-            TreeNode Dymmy = SubDir.Nodes.Add(ConstLog_Vcard.Dymmy);
+            TreeNode PlaceholderNode = SubDir.Nodes.Add(ConstLog_Vcard.PlaceholderNode);
             int index = rootNode.Nodes.Add(SubDir);
             object objSource = this.Invoke(new MethodInvoker(AddRootNode));
 
@@ -261,9 +261,9 @@ namespace MBOXConverterWizard
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && c2616bd597a4ec48504c77d847fb3b20c != null)
+            if (disposing && components != null)
             {
-                c2616bd597a4ec48504c77d847fb3b20c.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -273,37 +273,37 @@ namespace MBOXConverterWizard
 
         }
 
-        private void init_message(object sender, EventArgs e)
+        private void MainWindowLoad(object sender, EventArgs e)
         {
-            c51482d04b82d1db6cbb3bb8c2de1f4ee = System.IO.Path.GetTempPath();
+            sessionTempPath = System.IO.Path.GetTempPath();
             try
             {
                 DateTime dt = DateTime.Now;
                 String fdt = dt.ToString("dd-MMM-yyyy HH.mm");
-                c51482d04b82d1db6cbb3bb8c2de1f4ee = c51482d04b82d1db6cbb3bb8c2de1f4ee + "\\" + ConstLog_Vcard.ConverterFolderName + fdt;
+                sessionTempPath = sessionTempPath + "\\" + ConstLog_Vcard.ConverterFolderName + fdt;
                 try
                 {
-                    if (!System.IO.Directory.Exists(c51482d04b82d1db6cbb3bb8c2de1f4ee))
+                    if (!System.IO.Directory.Exists(sessionTempPath))
                     {
-                        DirectoryInfo di = System.IO.Directory.CreateDirectory(c51482d04b82d1db6cbb3bb8c2de1f4ee);
+                        DirectoryInfo di = System.IO.Directory.CreateDirectory(sessionTempPath);
                     }
                     else
                     {
-                        System.IO.Directory.Delete(c51482d04b82d1db6cbb3bb8c2de1f4ee, true);
-                        DirectoryInfo di = System.IO.Directory.CreateDirectory(c51482d04b82d1db6cbb3bb8c2de1f4ee);
+                        System.IO.Directory.Delete(sessionTempPath, true);
+                        DirectoryInfo di = System.IO.Directory.CreateDirectory(sessionTempPath);
                     }
                 }
                 catch
                 { }
-                c51482d04b82d1db6cbb3bb8c2de1f4ee = c51482d04b82d1db6cbb3bb8c2de1f4ee + "\\" + ConstLog_Vcard.ConverterFolderName + ".olk14";
+                sessionTempPath = sessionTempPath + "\\" + ConstLog_Vcard.ConverterFolderName + ".olk14";
             }
             catch
             { }
 
             ApplyLicense();
             InitializeDefaults();
-            ca02485d4696a2a9fff94bc32c914eb31 = Guid.NewGuid().ToString().Substring(0, 5);
-            c88786e611801a2a90412012b2e13eebb = "ID" + Guid.NewGuid().ToString().Substring(0, 3);
+            randomName = Guid.NewGuid().ToString().Substring(0, 5);
+            randomId = "ID" + Guid.NewGuid().ToString().Substring(0, 3);
         }
 
         #endregion Methods

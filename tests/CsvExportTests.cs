@@ -24,8 +24,8 @@ namespace vCardDuplicateRemover.Tests
         /// <summary>Picks the layout under Save as, then reads the source as the CSV run does.</summary>
         private static List<string[]> Export(Wizard wizard, int layout, string source)
         {
-            wizard.Get<ComboBox>("formatComboBox2").SelectedIndex = layout;
-            Directory.CreateDirectory(wizard.Get<string>("PSTFilePath"));
+            wizard.Get<ComboBox>("saveAsComboBox").SelectedIndex = layout;
+            Directory.CreateDirectory(wizard.Get<string>("scratchFolder"));
             string input = wizard.Write("in/a.vcf", source);
             string contacts = Path.Combine(wizard.Folder, "Contacts");
             Directory.CreateDirectory(contacts);
@@ -89,7 +89,7 @@ namespace vCardDuplicateRemover.Tests
             {
                 string[] row = Export(wizard, 1, Card("Ann").Replace("Met at the fair", "He said \"hi\""))[0];
 
-                Assert.EndsWith("END:VCARD", File.ReadAllText(Path.Combine(wizard.Get<string>("PSTFilePath"), "item.vcf")));
+                Assert.EndsWith("END:VCARD", File.ReadAllText(Path.Combine(wizard.Get<string>("scratchFolder"), "item.vcf")));
                 Assert.Equal(78, row.Length);
                 AssertColumns(row, "78=He said \"hi\"");
             }
@@ -107,11 +107,11 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                var saveAs = wizard.Get<ComboBox>("formatComboBox2");
+                var saveAs = wizard.Get<ComboBox>("saveAsComboBox");
                 saveAs.SelectedIndex = 3;
-                Assert.Equal(11, wizard.Get<int>("c11daace203195a2a05f249d7b0afde7a"));
+                Assert.Equal(11, wizard.Get<int>("runMode"));
                 saveAs.SelectedIndex = 0;
-                Assert.Equal(0, wizard.Get<int>("c11daace203195a2a05f249d7b0afde7a"));
+                Assert.Equal(0, wizard.Get<int>("runMode"));
             }
         }
     }

@@ -42,7 +42,7 @@ namespace vCardDuplicateRemover.Tests
 
                 Assert.Equal(Ann + "\r\n" + Bob + "\r\n" + Cy, File.ReadAllText(output));
                 Assert.Equal(3, wizard.Get<int>("contactsfound"));
-                Assert.Equal(1, wizard.Get<int>("ce6c87877e6108acc9134c2352842345d"));
+                Assert.Equal(1, wizard.Get<int>("duplicatesFound"));
             }
         }
 
@@ -51,7 +51,7 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                wizard.Get<CheckBox>("selectAllBox").Checked = true;
+                wizard.Get<CheckBox>("matchWholeContactBox").Checked = true;
 
                 Assert.Equal(2, Cards(Run(wizard, Ann + "\r\n" + AnnAgain)));
             }
@@ -62,8 +62,8 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                wizard.Set("saveinvalidvcardpath", wizard.Folder);
-                string scratch = wizard.Get<string>("PSTFilePath");
+                wizard.Set("applicationFolder", wizard.Folder);
+                string scratch = wizard.Get<string>("scratchFolder");
                 Directory.CreateDirectory(scratch);
                 string[] before = Directory.GetFiles(scratch);
 
@@ -80,12 +80,12 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                wizard.Set("saveinvalidvcardpath", wizard.Folder);
+                wizard.Set("applicationFolder", wizard.Folder);
                 string input = wizard.Write("in/a.vcf", Ann + "\r\n" + AnnAgain);
 
                 wizard.Call("ProcessFile", input, Path.Combine(wizard.Folder, "missing", "a.copy.vcf"));
 
-                Assert.Equal(0, wizard.Get<int>("ce6c87877e6108acc9134c2352842345d"));
+                Assert.Equal(0, wizard.Get<int>("duplicatesFound"));
                 Assert.Equal(2, Regex.Matches(Log(wizard), "Contact not saved to ").Count);
             }
         }
@@ -102,7 +102,7 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                wizard.Get<CheckBox>("close_when_complete").Checked = false;
+                wizard.Get<CheckBox>("singleVCardBox").Checked = false;
                 string output = Run(wizard, Ann + "\r\n" + Bob + "\r\n" + AnnAgain + "\r\n" + Cy);
 
                 string folder = Path.GetDirectoryName(output);
@@ -119,7 +119,7 @@ namespace vCardDuplicateRemover.Tests
                 Assert.Equal(5, Cards(Run(wizard, seven)));
             using (var wizard = new Wizard())
             {
-                wizard.Set("pauseTask", true);
+                wizard.Set("cancelRequested", true);
                 Assert.Equal(0, Cards(Run(wizard, seven)));
             }
         }
@@ -130,7 +130,7 @@ namespace vCardDuplicateRemover.Tests
             using (var wizard = new Wizard())
             {
                 Run(wizard, Ann + "\r\n" + Bob, "first/a.copy.vcf");
-                wizard.Call("arraylista_useless_garbage_collect_indiatimes_freemail");
+                wizard.Call("ClearMemory");
 
                 Assert.Equal(2, Cards(Run(wizard, Ann + "\r\n" + Bob, "second/a.copy.vcf")));
             }
@@ -147,7 +147,7 @@ namespace vCardDuplicateRemover.Tests
                 SourceAndTreeTests.Scan(wizard, source).Nodes[0].Checked = true;
                 wizard.Next();
                 wizard.Get<TextBox>("outputPathBox").Text = output;
-                wizard.Set("pauseTask", true);
+                wizard.Set("cancelRequested", true);
 
                 wizard.Next(() => { wizard.DismissMessageBoxes(); return wizard.Get<Thread>("worker") == null; });
 

@@ -20,8 +20,8 @@ namespace vCardDuplicateRemover.Tests
         {
             wizard.Next();
             wizard.Get<TextBox>("sourcePathBox").Text = source;
-            var scan = wizard.Get<BackgroundWorker>("c4b5948893f5122ed695a3046c76b0e5b");
-            wizard.Next(() => !scan.IsBusy && !wizard.Get<GroupBox>("optionsGroup").Visible);
+            var scan = wizard.Get<BackgroundWorker>("scanWorker");
+            wizard.Next(() => !scan.IsBusy && !wizard.Get<GroupBox>("scanGroup").Visible);
             return wizard.Get<TreeView>("folderTree");
         }
 
@@ -40,7 +40,7 @@ namespace vCardDuplicateRemover.Tests
 
                 TreeView tree = Scan(wizard, source);
 
-                Assert.Equal(2, wizard.Get<TabControl>("c8ef4ef3af3c7f26eaaf0b72efe551c43").SelectedIndex);
+                Assert.Equal(2, wizard.Get<TabControl>("wizardTabs").SelectedIndex);
                 Assert.True(wizard.Get<Button>("backButton").Enabled);
                 Assert.Equal(new[] { source }, Texts(tree.Nodes));
                 Assert.Equal(new[] { "a.vcf", "b.vcf", "sub" }, Texts(tree.Nodes[0].Nodes));
@@ -57,7 +57,7 @@ namespace vCardDuplicateRemover.Tests
                 var dialog = wizard.Get<OpenFileDialog>("openFileDialog");
                 typeof(FileDialog).GetField("fileNames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .SetValue(dialog, new[] { Path.Combine(source, "b.vcf"), Path.Combine(source, "sub", "c.vcf") });
-                wizard.Set("sourceChanged", true);
+                wizard.Set("sourceIsFiles", true);
 
                 TreeView tree = Scan(wizard, source);
 
@@ -80,8 +80,8 @@ namespace vCardDuplicateRemover.Tests
                 tree.Nodes[0].Nodes[1].Checked = false;
                 wizard.Next();
 
-                Assert.Equal(3, wizard.Get<TabControl>("c8ef4ef3af3c7f26eaaf0b72efe551c43").SelectedIndex);
-                Assert.Equal(new[] { Path.Combine(source, "a.vcf"), Path.Combine(source, "sub", "c.vcf") }, wizard.Get<System.Collections.Generic.List<string>>("srcMboxFiles"));
+                Assert.Equal(3, wizard.Get<TabControl>("wizardTabs").SelectedIndex);
+                Assert.Equal(new[] { Path.Combine(source, "a.vcf"), Path.Combine(source, "sub", "c.vcf") }, wizard.Get<System.Collections.Generic.List<string>>("sourceFiles"));
             }
         }
 
@@ -90,14 +90,14 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                var fields = new[] { "optionBoxOne", "optionBoxTwo", "optionBoxThree", "optionBoxFour" }.Select(name => wizard.Get<CheckBox>(name)).ToArray();
+                var fields = new[] { "firstNameBox", "lastNameBox", "mobileBox", "emailBox" }.Select(name => wizard.Get<CheckBox>(name)).ToArray();
 
-                wizard.Get<CheckBox>("selectAllBox").Checked = true;
-                Assert.False(wizard.Get<CheckBox>("selectPresetBox").Checked);
+                wizard.Get<CheckBox>("matchWholeContactBox").Checked = true;
+                Assert.False(wizard.Get<CheckBox>("matchFieldsBox").Checked);
                 Assert.All(fields, box => Assert.False(box.Checked));
 
-                wizard.Get<CheckBox>("selectPresetBox").Checked = true;
-                Assert.False(wizard.Get<CheckBox>("selectAllBox").Checked);
+                wizard.Get<CheckBox>("matchFieldsBox").Checked = true;
+                Assert.False(wizard.Get<CheckBox>("matchWholeContactBox").Checked);
                 Assert.All(fields, box => Assert.True(box.Checked));
             }
         }

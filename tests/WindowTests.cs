@@ -12,7 +12,7 @@ namespace vCardDuplicateRemover.Tests
         {
             using (var wizard = new Wizard())
             {
-                Assert.Equal(0, wizard.Get<TabControl>("c8ef4ef3af3c7f26eaaf0b72efe551c43").SelectedIndex);
+                Assert.Equal(0, wizard.Get<TabControl>("wizardTabs").SelectedIndex);
                 Assert.False(wizard.Get<Button>("backButton").Enabled);
                 Assert.Equal(0, wizard.Get<ComboBox>("formatComboBox").SelectedIndex);
                 Assert.Equal(0, wizard.Get<ComboBox>("sourceComboBox").SelectedIndex);
