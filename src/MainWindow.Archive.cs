@@ -31,34 +31,34 @@ namespace MBOXConverterWizard
     {
       // Stays empty when FilenameFormat is outside 0 to 9, because no branch below matches.
       string str = string.Empty;
-      string s1 = string.Empty;
-      string s2 = string.Empty;
-      string s3 = string.Empty;
-      string s4 = string.Empty;
-      string s5 = string.Empty;
-      string s6 = string.Empty;
-      string s7 = string.Empty;
-      string s8 = string.Empty;
+      string subject = string.Empty;
+      string sender = string.Empty;
+      string day = string.Empty;
+      string month = string.Empty;
+      string year = string.Empty;
+      string hour = string.Empty;
+      string minute = string.Empty;
+      string second = string.Empty;
       try
       {
-        // If Subject is null, calling ToString throws and the empty catch leaves s1 empty. An
-        // empty subject also leaves s1 empty.
-        if (emails.Subject.ToString().Length > 0)
+        // If Subject is null, reading its Length throws and the empty catch leaves subject empty. An
+        // empty subject also leaves subject empty.
+        if (emails.Subject.Length > 0)
         {
-          s1 = emails.Subject.ToString();
+          subject = emails.Subject;
           // Replace returns a new string, so each result is assigned back. For example "Re: a/b?"
           // becomes "Re_ a_b_".
-          s1 = s1.Replace(':', '_');
-          s1 = s1.Replace('*', '_');
-          s1 = s1.Replace('?', '_');
-          s1 = s1.Replace('>', '_');
-          s1 = s1.Replace('<', '_');
-          s1 = s1.Replace('|', '_');
-          s1 = s1.Replace('"', '_');
-          s1 = s1.Replace('\\', '_');
-          s1 = s1.Replace('/', '_');
-          s1 = s1.Replace('\t', '_');
-          s1 = s1.Replace('\n', '_');
+          subject = subject.Replace(':', '_');
+          subject = subject.Replace('*', '_');
+          subject = subject.Replace('?', '_');
+          subject = subject.Replace('>', '_');
+          subject = subject.Replace('<', '_');
+          subject = subject.Replace('|', '_');
+          subject = subject.Replace('"', '_');
+          subject = subject.Replace('\\', '_');
+          subject = subject.Replace('/', '_');
+          subject = subject.Replace('\t', '_');
+          subject = subject.Replace('\n', '_');
         }
       }
       catch
@@ -67,21 +67,21 @@ namespace MBOXConverterWizard
       try
       {
         // The sender text from From.ToString() gets the same character replacement. A null From
-        // throws here and leaves s2 empty.
+        // throws here and leaves sender empty.
         if (emails.From.ToString().Length > 0)
         {
-          s2 = emails.From.ToString();
-          s2 = s2.Replace(':', '_');
-          s2 = s2.Replace('*', '_');
-          s2 = s2.Replace('?', '_');
-          s2 = s2.Replace('>', '_');
-          s2 = s2.Replace('<', '_');
-          s2 = s2.Replace('|', '_');
-          s2 = s2.Replace('"', '_');
-          s2 = s2.Replace('\\', '_');
-          s2 = s2.Replace('/', '_');
-          s2 = s2.Replace('\t', '_');
-          s2 = s2.Replace('\n', '_');
+          sender = emails.From.ToString();
+          sender = sender.Replace(':', '_');
+          sender = sender.Replace('*', '_');
+          sender = sender.Replace('?', '_');
+          sender = sender.Replace('>', '_');
+          sender = sender.Replace('<', '_');
+          sender = sender.Replace('|', '_');
+          sender = sender.Replace('"', '_');
+          sender = sender.Replace('\\', '_');
+          sender = sender.Replace('/', '_');
+          sender = sender.Replace('\t', '_');
+          sender = sender.Replace('\n', '_');
         }
       }
       catch
@@ -91,12 +91,12 @@ namespace MBOXConverterWizard
       // parts already set keep their values and the later ones stay empty.
       try
       {
-        s3 = emails.Date.Day.ToString();
-        s4 = emails.Date.Month.ToString();
-        s5 = emails.Date.Year.ToString();
-        s6 = emails.Date.Hour.ToString();
-        s7 = emails.Date.Minute.ToString();
-        s8 = emails.Date.Second.ToString();
+        day = emails.Date.Day.ToString();
+        month = emails.Date.Month.ToString();
+        year = emails.Date.Year.ToString();
+        hour = emails.Date.Hour.ToString();
+        minute = emails.Date.Minute.ToString();
+        second = emails.Date.Second.ToString();
       }
       catch
       {
@@ -104,23 +104,23 @@ namespace MBOXConverterWizard
       // Pieces are joined with StringLookup.Get(1596) and StringLookup.Get(10517), and layout 4
       // also uses StringLookup.Get(10520).
       if (FilenameFormat == 0)
-        str = s1 + StringLookup.Get(1596) + s3 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s5;
+        str = subject + StringLookup.Get(1596) + day + StringLookup.Get(10517) + month + StringLookup.Get(10517) + year;
       else if (FilenameFormat == 1)
-        str = s2 + StringLookup.Get(1596) + s1 + StringLookup.Get(1596) + s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3;
+        str = sender + StringLookup.Get(1596) + subject + StringLookup.Get(1596) + year + StringLookup.Get(10517) + month + StringLookup.Get(10517) + day;
       else if (FilenameFormat == 2)
-        str = s2 + StringLookup.Get(1596) + s1 + StringLookup.Get(1596) + s3 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s5;
+        str = sender + StringLookup.Get(1596) + subject + StringLookup.Get(1596) + day + StringLookup.Get(10517) + month + StringLookup.Get(10517) + year;
       else if (FilenameFormat == 3)
-        str = s3 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s5 + StringLookup.Get(1596) + s2 + StringLookup.Get(1596) + s1;
+        str = day + StringLookup.Get(10517) + month + StringLookup.Get(10517) + year + StringLookup.Get(1596) + sender + StringLookup.Get(1596) + subject;
       else if (FilenameFormat == 4)
-        str = s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(10520) + s6 + StringLookup.Get(1596) + s7 + StringLookup.Get(1596) + s8 + StringLookup.Get(1596) + s2 + StringLookup.Get(1596) + s1;
+        str = year + StringLookup.Get(10517) + month + StringLookup.Get(10517) + day + StringLookup.Get(10520) + hour + StringLookup.Get(1596) + minute + StringLookup.Get(1596) + second + StringLookup.Get(1596) + sender + StringLookup.Get(1596) + subject;
       else if (FilenameFormat == 5)
-        str = s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(10517) + s6 + s7;
+        str = year + StringLookup.Get(10517) + month + StringLookup.Get(10517) + day + StringLookup.Get(10517) + hour + minute;
       else if (FilenameFormat == 6)
-        str = s2 + StringLookup.Get(1596) + s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(10517) + s6 + s7;
+        str = sender + StringLookup.Get(1596) + year + StringLookup.Get(10517) + month + StringLookup.Get(10517) + day + StringLookup.Get(10517) + hour + minute;
       else if (FilenameFormat == 7)
-        str = s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(10517) + s5 + StringLookup.Get(1596) + s1 + StringLookup.Get(1596) + s2;
+        str = month + StringLookup.Get(10517) + day + StringLookup.Get(10517) + year + StringLookup.Get(1596) + subject + StringLookup.Get(1596) + sender;
       else if (FilenameFormat == 8)
-        str = s5 + StringLookup.Get(10517) + s4 + StringLookup.Get(10517) + s3 + StringLookup.Get(1596) + s2 + StringLookup.Get(1596) + s1;
+        str = year + StringLookup.Get(10517) + month + StringLookup.Get(10517) + day + StringLookup.Get(1596) + sender + StringLookup.Get(1596) + subject;
       else if (FilenameFormat == 9)
         str = messageNumber.ToString();
       return str;
@@ -137,33 +137,32 @@ namespace MBOXConverterWizard
       {
         // Holds the stream offset where each entry's first-pass record begins, in the same order
         // as fileSystemEntries. The second pass reads these offsets by index.
-        List<long> longList = new List<long>();
+        List<long> entryOffsets = new List<long>();
         // Entries are listed recursively and include folders as well as files.
         string[] fileSystemEntries = Directory.GetFileSystemEntries(dir, StringLookup.Get(10523), SearchOption.AllDirectories);
         FileStream fileStream = File.Create(zip);
-        byte[] bytes1 = new byte[10] { 80, 75, 3, 4, 45, 0, 0, 8, 0, 0 };
+        byte[] localHeaderStart = new byte[10] { 80, 75, 3, 4, 45, 0, 0, 8, 0, 0 };
         foreach (string path in fileSystemEntries)
         {
           try
           {
             FileInfo fileInfo = new FileInfo(path);
-            string path2 = path;
             // Strips dir plus one separator character to get the entry's relative name. For
             // example, with dir "C:\out" (6 characters), "C:\out\a.eml" loses 7 characters and
             // becomes "a.eml". One lookup string is then swapped for another.
-            string s1 = path2.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
+            string entryName = path.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
             // Folders get StringLookup.Get(10526) appended and take the no-data path below.
             if (fileInfo.Attributes.HasFlag(FileAttributes.Directory))
-              s1 += StringLookup.Get(10526);
+              entryName += StringLookup.Get(10526);
             // Must be recorded before anything for this entry is written, because the second pass
             // writes this offset back out.
             long position = fileStream.Position;
-            longList.Add(position);
-            fileStream.Write(bytes1, 0, 10);
+            entryOffsets.Add(position);
+            fileStream.Write(localHeaderStart, 0, 10);
             try
             {
-              byte[] bytes2 = new byte[4] { 35, 62, 167, 76 };
-              fileStream.Write(bytes2, 0, 4);
+              byte[] modifiedTime = new byte[4] { 35, 62, 167, 76 };
+              fileStream.Write(modifiedTime, 0, 4);
             }
             catch (Exception ex)
             {
@@ -176,24 +175,24 @@ namespace MBOXConverterWizard
             {
               if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               {
-                byte[] bytes2 = System.IO.File.ReadAllBytes(path);
+                byte[] data = System.IO.File.ReadAllBytes(path);
                 // The checksum is written least significant byte first. The file is read again
                 // below to copy its contents.
-                uint crc = Crc32.Compute(bytes2);
-                byte[] bytes3 = new byte[4]
+                uint crc = Crc32.Compute(data);
+                byte[] crcBytes = new byte[4]
                 {
-                  (byte) (crc & (uint) byte.MaxValue),
-                  (byte) (crc >> 8 & (uint) byte.MaxValue),
-                  (byte) (crc >> 16 & (uint) byte.MaxValue),
-                  (byte) (crc >> 24 & (uint) byte.MaxValue)
+                  (byte) (crc & byte.MaxValue),
+                  (byte) (crc >> 8 & byte.MaxValue),
+                  (byte) (crc >> 16 & byte.MaxValue),
+                  (byte) (crc >> 24 & byte.MaxValue)
                 };
-                fileStream.Write(bytes3, 0, 4);
-                count = bytes2.Length;
+                fileStream.Write(crcBytes, 0, 4);
+                count = data.Length;
               }
               else
               {
-                byte[] bytes2 = new byte[4];
-                fileStream.Write(bytes2, 0, 4);
+                byte[] emptyCrc = new byte[4];
+                fileStream.Write(emptyCrc, 0, 4);
               }
             }
             catch (Exception ex)
@@ -204,41 +203,38 @@ namespace MBOXConverterWizard
               MessageBox.Show(ex.Message);
             }
             // Eight 0xFF bytes fill a fixed-width field in the record.
-            byte[] bytes4 = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
-            fileStream.Write(bytes4, 0, 8);
-            string s3 = s1;
+            byte[] zip64SizeMarkers = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
+            fileStream.Write(zip64SizeMarkers, 0, 8);
             // The name length is written low byte then high byte, so length 300 gives 44 then 1.
             // It counts the UTF-8 bytes of the name, as they are written below.
-            short num2 = (short) Encoding.UTF8.GetByteCount(s3);
-            byte num1 = (byte) num2;
-            fileStream.WriteByte(num1);
-            byte num3 = (byte) (num2 >> 8);
-            fileStream.WriteByte(num3);
-            byte[] bytes5 = new byte[2] { 20, 0 };
-            fileStream.Write(bytes5, 0, 2);
-            byte[] bytes6 = Encoding.UTF8.GetBytes(s3);
-            fileStream.Write(bytes6, 0, bytes6.Length);
-            byte[] bytes7 = new byte[4] { 1, 0, 16, 0 };
-            fileStream.Write(bytes7, 0, 4);
+            short nameLength = (short) Encoding.UTF8.GetByteCount(entryName);
+            fileStream.WriteByte((byte) nameLength);
+            fileStream.WriteByte((byte) (nameLength >> 8));
+            byte[] extraLength = new byte[2] { 20, 0 };
+            fileStream.Write(extraLength, 0, 2);
+            byte[] nameBytes = Encoding.UTF8.GetBytes(entryName);
+            fileStream.Write(nameBytes, 0, nameBytes.Length);
+            byte[] zip64ExtraHeader = new byte[4] { 1, 0, 16, 0 };
+            fileStream.Write(zip64ExtraHeader, 0, 4);
             // The size is written as 4 bytes followed by 4 zero bytes, and this 8-byte value
             // appears twice. For example, 70000 gives 112, 17, 1, 0.
-            byte[] bytes8 = new byte[4]
+            byte[] sizeBytes = new byte[4]
             {
-              (byte) (count & (int) byte.MaxValue),
-              (byte) (count >> 8 & (int) byte.MaxValue),
-              (byte) (count >> 16 & (int) byte.MaxValue),
-              (byte) (count >> 24 & (int) byte.MaxValue)
+              (byte) (count & byte.MaxValue),
+              (byte) (count >> 8 & byte.MaxValue),
+              (byte) (count >> 16 & byte.MaxValue),
+              (byte) (count >> 24 & byte.MaxValue)
             };
-            fileStream.Write(bytes8, 0, 4);
-            byte[] bytes10 = new byte[4];
-            fileStream.Write(bytes10, 0, 4);
-            fileStream.Write(bytes8, 0, 4);
-            fileStream.Write(bytes10, 0, 4);
+            fileStream.Write(sizeBytes, 0, 4);
+            byte[] sizeHigh = new byte[4];
+            fileStream.Write(sizeHigh, 0, 4);
+            fileStream.Write(sizeBytes, 0, 4);
+            fileStream.Write(sizeHigh, 0, 4);
             // File contents follow the record exactly as read, with no transformation.
             if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
             {
-              byte[] bytes2 = System.IO.File.ReadAllBytes(path);
-              fileStream.Write(bytes2, 0, bytes2.Length);
+              byte[] data = System.IO.File.ReadAllBytes(path);
+              fileStream.Write(data, 0, data.Length);
             }
           }
           catch
@@ -247,9 +243,9 @@ namespace MBOXConverterWizard
         }
         // The second-pass records start here. This offset and the end offset below feed the
         // closing records.
-        long Position = fileStream.Position;
-        byte[] bytes11 = new byte[12] { 80, 75, 1, 2, 45, 0, 10, 0, 0, 8, 0, 0 };
-        // Advances only when an entry's second-pass record completes, and indexes longList. It
+        long centralDirectoryStart = fileStream.Position;
+        byte[] centralHeaderStart = new byte[12] { 80, 75, 1, 2, 45, 0, 10, 0, 0, 8, 0, 0 };
+        // Advances only when an entry's second-pass record completes, and indexes entryOffsets. It
         // stays in step only while both passes handle the same entries in the same order.
         int index = 0;
         foreach (string path in fileSystemEntries)
@@ -257,17 +253,16 @@ namespace MBOXConverterWizard
           try
           {
             FileInfo fileInfo = new FileInfo(path);
-            string path2 = path;
-            string s1 = path2.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
+            string entryName = path.Remove(0, dir.Length + 1).Replace(StringLookup.Get(1599), StringLookup.Get(10526));
             if (fileInfo.Attributes.HasFlag(FileAttributes.Directory))
-              s1 += StringLookup.Get(10526);
+              entryName += StringLookup.Get(10526);
             // Each second-pass record repeats the first-pass fields and adds further fixed bytes
             // before the name.
-            fileStream.Write(bytes11, 0, 12);
+            fileStream.Write(centralHeaderStart, 0, 12);
             try
             {
-              byte[] bytes2 = new byte[4] { 35, 62, 167, 76 };
-              fileStream.Write(bytes2, 0, 4);
+              byte[] modifiedTime = new byte[4] { 35, 62, 167, 76 };
+              fileStream.Write(modifiedTime, 0, 4);
             }
             catch (Exception ex)
             {
@@ -278,167 +273,164 @@ namespace MBOXConverterWizard
             {
               if (!fileInfo.Attributes.HasFlag(FileAttributes.Directory))
               {
-                byte[] bytes2 = System.IO.File.ReadAllBytes(path);
-                uint crc = Crc32.Compute(bytes2);
-                byte[] bytes3 = new byte[4]
+                byte[] data = System.IO.File.ReadAllBytes(path);
+                uint crc = Crc32.Compute(data);
+                byte[] crcBytes = new byte[4]
                 {
-                  (byte) (crc & (uint) byte.MaxValue),
-                  (byte) (crc >> 8 & (uint) byte.MaxValue),
-                  (byte) (crc >> 16 & (uint) byte.MaxValue),
-                  (byte) (crc >> 24 & (uint) byte.MaxValue)
+                  (byte) (crc & byte.MaxValue),
+                  (byte) (crc >> 8 & byte.MaxValue),
+                  (byte) (crc >> 16 & byte.MaxValue),
+                  (byte) (crc >> 24 & byte.MaxValue)
                 };
-                fileStream.Write(bytes3, 0, 4);
-                count = bytes2.Length;
+                fileStream.Write(crcBytes, 0, 4);
+                count = data.Length;
               }
               else
               {
-                byte[] bytes2 = new byte[4];
-                fileStream.Write(bytes2, 0, 4);
+                byte[] emptyCrc = new byte[4];
+                fileStream.Write(emptyCrc, 0, 4);
               }
             }
             catch
             {
               fileStream.Write(new byte[4], 0, 4);
             }
-            byte[] bytes4 = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
-            fileStream.Write(bytes4, 0, 8);
-            string s3 = s1;
-            short num2 = (short) Encoding.UTF8.GetByteCount(s3);
-            byte num1 = (byte) num2;
-            fileStream.WriteByte(num1);
-            byte num3 = (byte) (num2 >> 8);
-            fileStream.WriteByte(num3);
-            byte[] bytes5 = new byte[2] { 28, 0 };
-            fileStream.Write(bytes5, 0, 2);
-            byte[] bytes6 = new byte[8];
-            fileStream.Write(bytes6, 0, 8);
-            byte[] bytes7 = new byte[6] { 237, 65, 255, 255, 255, 255 };
-            fileStream.Write(bytes7, 0, 6);
-            byte[] bytes8 = Encoding.UTF8.GetBytes(s3);
-            fileStream.Write(bytes8, 0, bytes8.Length);
-            byte[] bytes9 = new byte[4] { 1, 0, 24, 0 };
-            fileStream.Write(bytes9, 0, 4);
-            byte[] bytes10 = new byte[4]
+            byte[] zip64SizeMarkers = new byte[8] { 255, 255, 255, 255, 255, 255, 255, 255 };
+            fileStream.Write(zip64SizeMarkers, 0, 8);
+            short nameLength = (short) Encoding.UTF8.GetByteCount(entryName);
+            fileStream.WriteByte((byte) nameLength);
+            fileStream.WriteByte((byte) (nameLength >> 8));
+            byte[] extraLength = new byte[2] { 28, 0 };
+            fileStream.Write(extraLength, 0, 2);
+            byte[] commentDiskAndAttributes = new byte[8];
+            fileStream.Write(commentDiskAndAttributes, 0, 8);
+            byte[] attributesAndOffsetMarker = new byte[6] { 237, 65, 255, 255, 255, 255 };
+            fileStream.Write(attributesAndOffsetMarker, 0, 6);
+            byte[] nameBytes = Encoding.UTF8.GetBytes(entryName);
+            fileStream.Write(nameBytes, 0, nameBytes.Length);
+            byte[] zip64ExtraHeader = new byte[4] { 1, 0, 24, 0 };
+            fileStream.Write(zip64ExtraHeader, 0, 4);
+            byte[] sizeBytes = new byte[4]
             {
-              (byte) (count & (int) byte.MaxValue),
-              (byte) (count >> 8 & (int) byte.MaxValue),
-              (byte) (count >> 16 & (int) byte.MaxValue),
-              (byte) (count >> 24 & (int) byte.MaxValue)
+              (byte) (count & byte.MaxValue),
+              (byte) (count >> 8 & byte.MaxValue),
+              (byte) (count >> 16 & byte.MaxValue),
+              (byte) (count >> 24 & byte.MaxValue)
             };
-            fileStream.Write(bytes10, 0, 4);
-            byte[] bytes12 = new byte[4];
-            fileStream.Write(bytes12, 0, 4);
-            fileStream.Write(bytes10, 0, 4);
-            fileStream.Write(bytes12, 0, 4);
+            fileStream.Write(sizeBytes, 0, 4);
+            byte[] sizeHigh = new byte[4];
+            fileStream.Write(sizeHigh, 0, 4);
+            fileStream.Write(sizeBytes, 0, 4);
+            fileStream.Write(sizeHigh, 0, 4);
             // The offset saved in the first pass is written as 8 bytes, least significant first,
             // so each second-pass record points back to its own first-pass record.
-            byte[] bytes13 = new byte[8]
+            byte[] localHeaderOffset = new byte[8]
             {
-              (byte) (longList[index] & (long) byte.MaxValue),
-              (byte) (longList[index] >> 8 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 16 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 24 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 32 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 40 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 48 & (long) byte.MaxValue),
-              (byte) (longList[index] >> 56 & (long) byte.MaxValue)
+              (byte) (entryOffsets[index] & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 8 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 16 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 24 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 32 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 40 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 48 & byte.MaxValue),
+              (byte) (entryOffsets[index] >> 56 & byte.MaxValue)
             };
-            fileStream.Write(bytes13, 0, 8);
+            fileStream.Write(localHeaderOffset, 0, 8);
             ++index;
           }
           catch
           {
           }
         }
-        // Marks the end of the second-pass records, so the size of that region is position1 -
-        // Position.
-        long position1 = fileStream.Position;
-        byte[] bytes14 = new byte[16] { 80, 75, 6, 6, 44, 0, 0, 0, 0, 0, 0, 0, 45, 0, 10, 0 };
+        // Marks the end of the second-pass records, so the size of that region is
+        // centralDirectoryEnd - centralDirectoryStart.
+        long centralDirectoryEnd = fileStream.Position;
+        byte[] zip64EndRecordStart = new byte[16] { 80, 75, 6, 6, 44, 0, 0, 0, 0, 0, 0, 0, 45, 0, 10, 0 };
         try
         {
-          fileStream.Write(bytes14, 0, bytes14.Length);
+          fileStream.Write(zip64EndRecordStart, 0, zip64EndRecordStart.Length);
         }
         catch
         {
         }
-        // bytes15 is an all-zero buffer reused below for 8-, 4- and 3-byte runs of zeros.
-        byte[] bytes15 = new byte[8];
-        fileStream.Write(bytes15, 0, 8);
+        // An all-zero buffer, reused below for 8-, 4- and 3-byte runs of zeros.
+        byte[] zeros = new byte[8];
+        fileStream.Write(zeros, 0, 8);
         // The entry count is the number of offsets recorded in the first pass, written as 4 bytes
         // plus 4 zero bytes, twice.
-        byte[] bytes16 = new byte[4]
+        byte[] entryCount = new byte[4]
         {
-          (byte) (longList.Count & (int) byte.MaxValue),
-          (byte) (longList.Count >> 8 & (int) byte.MaxValue),
-          (byte) (longList.Count >> 16 & (int) byte.MaxValue),
-          (byte) (longList.Count >> 24 & (int) byte.MaxValue)
+          (byte) (entryOffsets.Count & byte.MaxValue),
+          (byte) (entryOffsets.Count >> 8 & byte.MaxValue),
+          (byte) (entryOffsets.Count >> 16 & byte.MaxValue),
+          (byte) (entryOffsets.Count >> 24 & byte.MaxValue)
         };
-        fileStream.Write(bytes16, 0, 4);
-        fileStream.Write(bytes15, 0, 4);
-        fileStream.Write(bytes16, 0, 4);
-        fileStream.Write(bytes15, 0, 4);
+        fileStream.Write(entryCount, 0, 4);
+        fileStream.Write(zeros, 0, 4);
+        fileStream.Write(entryCount, 0, 4);
+        fileStream.Write(zeros, 0, 4);
         // Writes the size of the second-pass region, then its start offset. For example, a region
         // from 1000 to 1240 writes 240, then 1000.
-        byte[] bytes17 = new byte[8]
+        byte[] centralDirectorySize = new byte[8]
         {
-          (byte) ((position1 - Position) & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 8 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 16 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 24 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 32 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 40 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 48 & (long) byte.MaxValue),
-          (byte) ((position1 - Position) >> 56 & (long) byte.MaxValue)
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 8 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 16 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 24 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 32 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 40 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 48 & byte.MaxValue),
+          (byte) ((centralDirectoryEnd - centralDirectoryStart) >> 56 & byte.MaxValue)
         };
-        fileStream.Write(bytes17, 0, 8);
-        byte[] bytes18 = new byte[8]
+        fileStream.Write(centralDirectorySize, 0, 8);
+        byte[] offsetBytes = new byte[8]
         {
-          (byte) (Position & (long) byte.MaxValue),
-          (byte) (Position >> 8 & (long) byte.MaxValue),
-          (byte) (Position >> 16 & (long) byte.MaxValue),
-          (byte) (Position >> 24 & (long) byte.MaxValue),
-          (byte) (Position >> 32 & (long) byte.MaxValue),
-          (byte) (Position >> 40 & (long) byte.MaxValue),
-          (byte) (Position >> 48 & (long) byte.MaxValue),
-          (byte) (Position >> 56 & (long) byte.MaxValue)
+          (byte) (centralDirectoryStart & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 8 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 16 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 24 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 32 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 40 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 48 & byte.MaxValue),
+          (byte) (centralDirectoryStart >> 56 & byte.MaxValue)
         };
-        fileStream.Write(bytes18, 0, 8);
-        byte[] bytes19 = new byte[4] { 80, 75, 6, 7 };
+        fileStream.Write(offsetBytes, 0, 8);
+        byte[] zip64LocatorSignature = new byte[4] { 80, 75, 6, 7 };
         try
         {
-          fileStream.Write(bytes19, 0, bytes19.Length);
+          fileStream.Write(zip64LocatorSignature, 0, zip64LocatorSignature.Length);
         }
         catch
         {
         }
-        fileStream.Write(bytes15, 0, 4);
-        // The array is reused by overwriting all eight bytes with position1, the offset where the
-        // closing records begin.
-        bytes18[7] = (byte) (position1 >> 56 & (long) byte.MaxValue);
-        bytes18[6] = (byte) (position1 >> 48 & (long) byte.MaxValue);
-        bytes18[5] = (byte) (position1 >> 40 & (long) byte.MaxValue);
-        bytes18[4] = (byte) (position1 >> 32 & (long) byte.MaxValue);
-        bytes18[3] = (byte) (position1 >> 24 & (long) byte.MaxValue);
-        bytes18[2] = (byte) (position1 >> 16 & (long) byte.MaxValue);
-        bytes18[1] = (byte) (position1 >> 8 & (long) byte.MaxValue);
-        bytes18[0] = (byte) (position1 & (long) byte.MaxValue);
-        fileStream.Write(bytes18, 0, 8);
+        fileStream.Write(zeros, 0, 4);
+        // The array is reused by overwriting all eight bytes with centralDirectoryEnd, the offset
+        // where the closing records begin.
+        offsetBytes[7] = (byte) (centralDirectoryEnd >> 56 & byte.MaxValue);
+        offsetBytes[6] = (byte) (centralDirectoryEnd >> 48 & byte.MaxValue);
+        offsetBytes[5] = (byte) (centralDirectoryEnd >> 40 & byte.MaxValue);
+        offsetBytes[4] = (byte) (centralDirectoryEnd >> 32 & byte.MaxValue);
+        offsetBytes[3] = (byte) (centralDirectoryEnd >> 24 & byte.MaxValue);
+        offsetBytes[2] = (byte) (centralDirectoryEnd >> 16 & byte.MaxValue);
+        offsetBytes[1] = (byte) (centralDirectoryEnd >> 8 & byte.MaxValue);
+        offsetBytes[0] = (byte) (centralDirectoryEnd & byte.MaxValue);
+        fileStream.Write(offsetBytes, 0, 8);
         // A single 1 byte followed by three zero bytes.
-        fileStream.WriteByte((byte) 1);
-        fileStream.Write(bytes15, 0, 3);
-        byte[] bytes29 = new byte[4] { 80, 75, 5, 6 };
+        fileStream.WriteByte(1);
+        fileStream.Write(zeros, 0, 3);
+        byte[] endRecordSignature = new byte[4] { 80, 75, 5, 6 };
         try
         {
-          fileStream.Write(bytes29, 0, bytes29.Length);
+          fileStream.Write(endRecordSignature, 0, endRecordSignature.Length);
         }
         catch
         {
         }
         // Sixteen 0xFF bytes followed by two zero bytes close the archive.
-        byte[] bytes30 = new byte[18] { 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 0, 0 };
+        byte[] endRecordTail = new byte[18] { 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 0, 0 };
         try
         {
-          fileStream.Write(bytes30, 0, bytes30.Length);
+          fileStream.Write(endRecordTail, 0, endRecordTail.Length);
         }
         catch
         {
@@ -462,9 +454,9 @@ namespace MBOXConverterWizard
       {
         using (BinaryReader binaryReader = new BinaryReader(input))
         {
-          using (FileStream destination1 = new FileStream(destination, FileMode.Create, FileAccess.Write, FileShare.None, length))
+          using (FileStream output = new FileStream(destination, FileMode.Create, FileAccess.Write, FileShare.None, length))
           {
-            using (BinaryWriter binaryWriter = new BinaryWriter(destination1))
+            using (BinaryWriter binaryWriter = new BinaryWriter(output))
             {
               string str = StringLookup.Get(10529) + this.HeaderValue.ToString() + StringLookup.Get(10620) + StringLookup.Get(10623);
               // Writing a byte array through BinaryWriter adds no length prefix, unlike writing a
