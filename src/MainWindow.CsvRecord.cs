@@ -24,17 +24,17 @@ namespace MBOXConverterWizard
        /// guarded read throw and every catch write its blanks, so the result is a row of empty
        /// fields in the chosen layout, not an exception.
        /// </summary>
-       private string FormatContactRecord(Aspose.Email.Mapi.MapiContact m_FileContact, int selectedFormatIndex)
+       private string FormatContactRecord(Aspose.Email.Mapi.MapiContact contact, int selectedFormatIndex)
         {
             // Holds the record as it grows. It starts empty, so an unmatched format index or an
             // early failure returns an empty string rather than null.
-            string m_strLine = string.Empty;
+            string line = string.Empty;
             // A double-quote character, written before and after every value; EscapeQuotes doubles
             // the ones inside it.
-            string separatorPrefix = "\"";
+            string quote = "\"";
             // Written after every field, the last one included, so each record ends with a comma.
             // A bare comma on its own adds one empty, unquoted column.
-            string separatorPostfix = ",";
+            string separator = ",";
             // Catches anything thrown outside the per-field guards and discards it. The method
             // then returns the partial line instead of passing the error to the caller.
             try
@@ -51,17 +51,17 @@ namespace MBOXConverterWizard
                         // All four name fields are read through NameInfo. If it is null, the first
                         // read throws before anything is appended and the catch writes exactly
                         // four blanks, so the width matches the success path.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.NameInfo.GivenName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.MiddleName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Surname) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Nickname) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
 
                     try
@@ -70,11 +70,11 @@ namespace MBOXConverterWizard
                         // one empty field in its place. A null EmailAddress string needs no catch,
                         // because concatenating null in C# adds nothing and gives an empty quoted
                         // field.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email1.EmailAddress) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     // These three guarded appends use only constant text, and each writes one
@@ -82,29 +82,29 @@ namespace MBOXConverterWizard
                     // blank columns between the first e-mail and the home phone.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
@@ -112,22 +112,22 @@ namespace MBOXConverterWizard
                         // Phone numbers come straight from the Telephones object. A null number
                         // becomes an empty field through concatenation, and only a null Telephones
                         // reaches the catch.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.HomeTelephoneNumber) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
                         // Business phone is guarded on its own, so a failure here blanks only this
                         // column and leaves the home phone already written.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.BusinessTelephoneNumber) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
@@ -135,84 +135,84 @@ namespace MBOXConverterWizard
                         // The business fax is read through BusinessFax on ElectronicAddresses, not
                         // Telephones, so it depends on a different parent object than the phone
                         // columns around it.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.BusinessFax.FaxNumber) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.MobileTelephoneNumber) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.OtherTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.OtherTelephoneNumber) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     // A fixed blank column between the other phone number and the default e-mail
                     // address.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     try
                     {
                         // DefaultEmailAddress fills a separate column from Email1, Email2 and
                         // Email3. Each is guarded on its own, so one missing entry blanks only its
                         // own column.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.DefaultEmailAddress.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.DefaultEmailAddress.EmailAddress) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
                         // Email2 and Email3 follow the default address. A null entry writes one
                         // empty field and keeps the third e-mail in its position.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email2.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email2.EmailAddress) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email3.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email3.EmailAddress) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     // Two fixed blank columns. Both paths write the same pair, so they always take
                     // two positions before the job title.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
@@ -220,13 +220,13 @@ namespace MBOXConverterWizard
                         // Title is written before CompanyName here, while the other layouts use a
                         // different order. Copying this block into another branch would therefore
                         // swap those columns.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.Title) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.CompanyName) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
@@ -234,68 +234,68 @@ namespace MBOXConverterWizard
                         // The work address is written as street, city, state or province, postal
                         // code and country. A null WorkAddress throws on the first read, and the
                         // catch supplies all five blanks.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Country) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The same five-column shape as the work address, for HomeAddress, so a
                         // missing home address still fills exactly five positions.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Country) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     // Two fixed empty quoted fields close the quoted part of this layout.
-                    m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                    line += quote + quote + separator;
+                    line += quote + quote + separator;
                     
                     // Twenty-one bare commas add trailing empty, unquoted columns. Adding or
                     // removing one changes the width of every format 4 record: 33 commas from the
                     // quoted fields plus these 21 gives 54.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                 }
                 else if (selectedFormatIndex == 3)
                 {
@@ -308,30 +308,30 @@ namespace MBOXConverterWizard
                     {
                         // Surname comes before middle name in this layout, unlike format 4, and
                         // DisplayName is added as a fifth name column.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.NameInfo.GivenName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Surname) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.MiddleName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.DisplayName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Nickname) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The first e-mail sits right after the five name columns, as the 6th
                         // field.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email1.EmailAddress) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
@@ -339,149 +339,149 @@ namespace MBOXConverterWizard
                         // The home address puts postal code ahead of state or province, unlike
                         // formats 2 and 4. Five fields go in or five blanks come out, so a missing
                         // HomeAddress keeps the column count.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Country) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                    
                     try
                     {
                         // Home phone is the 12th field, right after the five home address columns.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.HomeTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // Home fax rather than business fax, read through HomeFax, so a null
                         // HomeFax blanks only this column.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.HomeFax.FaxNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.HomeFax.FaxNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.MobileTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // A constant blank column after the mobile number. Both paths append the same
                     // single empty field.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The work address uses the same street, city, postal code, state, country
                         // order as the home address above.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Country) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     // A blank column between the work address and the business phone.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.BusinessTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The business fax follows the business phone, and the two are guarded
                         // separately because they read through different parent objects.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.BusinessFax.FaxNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The pager number appears in this layout and in none of the other three.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.PagerTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.PagerTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
                         // Company, title, department order. Formats 1 and 2 order these three
                         // differently, so the blocks are not interchangeable.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.CompanyName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.Title) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.DepartmentName) + quote + separator;
                         
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                         
                     }
                     // One bare empty column before the notes, which are the last field.
-                    m_strLine += separatorPostfix;
+                    line += separator;
                     
                     try
                     {
                         // Notes are written in quotes. With a null PersonalInfo the catch writes
                         // one empty field, so the notes stay the final column.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PersonalInfo.Notes) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                 }
                 else if (selectedFormatIndex == 2)
@@ -493,47 +493,47 @@ namespace MBOXConverterWizard
                     // department and company follow, then seven bare commas and the notes.
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Nickname) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.NameInfo.GivenName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Surname) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.DisplayName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Nickname) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
                         // The first and second e-mail are guarded separately, so a missing Email2
                         // blanks only its own column.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email1.EmailAddress) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email2.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email2.EmailAddress) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // A fixed blank column after the second e-mail.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
@@ -541,110 +541,110 @@ namespace MBOXConverterWizard
                         // Business and home phone share one guard, since both read through
                         // Telephones. A null Telephones throws before either is appended, and the
                         // catch writes two blanks.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.BusinessTelephoneNumber) + quote + separator;
+                        line += quote + EscapeQuotes(contact.Telephones.HomeTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.BusinessFax.FaxNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // A fixed blank column between the business fax and the mobile number.
                     try
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // Mobile is the 12th field in this layout.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.MobileTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The home address comes before the work address here, the reverse of
                         // format 4.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Country) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Street) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Country) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // Title, department, company order. A null ProfessionalInfo gives three
                         // blanks.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.Title) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.DepartmentName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.CompanyName) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     // Seven bare commas keep empty columns between the company and the notes.
                     // Changing the count moves the notes to another column.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PersonalInfo.Notes) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                 }
                 else if (selectedFormatIndex == 1)
@@ -656,33 +656,33 @@ namespace MBOXConverterWizard
                     {
                         // The name columns here include DisplayNamePrefix and Generation and leave
                         // out nickname and display name.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.DisplayNamePrefix) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.GivenName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.MiddleName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Surname) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.NameInfo.Generation) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.NameInfo.DisplayNamePrefix) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.GivenName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.MiddleName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Surname) + quote + separator;
+                        line += quote + EscapeQuotes(contact.NameInfo.Generation) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
 
                     try
                     {
                         // Company, department, title order, filling fields 6 to 8.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.CompanyName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.DepartmentName) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ProfessionalInfo.Title) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.CompanyName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.DepartmentName) + quote + separator;
+                        line += quote + EscapeQuotes(contact.ProfessionalInfo.Title) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
@@ -690,199 +690,199 @@ namespace MBOXConverterWizard
                         // The work street has its own guard, separate from the city group after
                         // it, because two bare commas sit between them. The street is the 9th
                         // field and the city the 12th.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Street) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Street) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
                         // City, state or province, postal code and country for the work address. A
                         // null WorkAddress makes both this guard and the street guard write
                         // blanks: five empty quoted fields around the two bare ones.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.WorkAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.WorkAddress.Country) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
                         // The home street follows the same split as the work street: the 16th
                         // field, then two bare commas, then the city at the 19th.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Street) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Street) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.City) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.StateOrProvince) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.PostalCode) + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PhysicalAddresses.HomeAddress.Country) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.City) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.StateOrProvince) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.PostalCode) + quote + separator;
+                        line += quote + EscapeQuotes(contact.PhysicalAddresses.HomeAddress.Country) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
+                        line += quote + quote + separator;
                     }
                     
                     // Eight bare commas, fields 23 to 30, stay empty between the home country and
                     // the business fax.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
                         // The business fax is the 31st field and the business phone the 32nd, each
                         // guarded on its own.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.BusinessFax.FaxNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.BusinessFax.FaxNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.BusinessTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.BusinessTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // Five empty columns, fields 33 to 37, before the home phone at the 38th.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.HomeTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.HomeTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // Fields 39 and 40 stay empty, and the mobile follows at the 41st.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.Telephones.MobileTelephoneNumber) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.Telephones.MobileTelephoneNumber) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // Seven empty columns, fields 42 to 48.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     // Field 49 is an empty quoted value. Fields 50 and 53 hold the fixed text
                     // Business for every contact, whatever its own data, and fields 51, 52 and 54
                     // to 57 are left empty.
-                    m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPrefix + "Business" + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPrefix + "Business" + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += quote + quote + separator;
+                    line += quote + "Business" + quote + separator;
+                    line += separator;
+                    line += separator;
+                    line += quote + "Business" + quote + separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
                         // The first e-mail is the 58th field. A null Email1 writes one empty
                         // field, so gender and notes keep their positions.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.ElectronicAddresses.Email1.EmailAddress) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.ElectronicAddresses.Email1.EmailAddress) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // Fields 59 and 60 are empty quoted values and 61 to 66 are bare, which puts
                     // gender at the 67th field.
-                    m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += quote + quote + separator;
+                    line += quote + quote + separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
                         // Gender is turned into text by string concatenation. A null PersonalInfo
                         // throws here and leaves one empty field.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Gender) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PersonalInfo.Gender) + quote + separator;
                     }
                     catch 
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                     
                     // Ten empty columns, fields 68 to 77, before the notes.
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
-                    m_strLine += separatorPostfix;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
+                    line += separator;
                     
                     try
                     {
                         // The notes are the last field, the 78th, read through PersonalInfo again,
                         // so a missing PersonalInfo blanks both gender and notes.
-                        m_strLine += separatorPrefix + EscapeQuotes(m_FileContact.PersonalInfo.Notes) + separatorPrefix + separatorPostfix;
+                        line += quote + EscapeQuotes(contact.PersonalInfo.Notes) + quote + separator;
                     }
                     catch
                     {
-                        m_strLine += separatorPrefix + separatorPrefix + separatorPostfix;
+                        line += quote + quote + separator;
                     }
                 }               
             }
@@ -892,7 +892,7 @@ namespace MBOXConverterWizard
             // Reached after any branch or after the outer catch. Each append builds its full piece
             // before assigning it, so the returned string is empty, partial or complete and ends
             // with a comma whenever anything was written.
-            return m_strLine;
+            return line;
         }
 
         /// <summary>Doubles each double quote in a value, so that its quoted field holds it whole.</summary>
