@@ -36,7 +36,7 @@ namespace MBOXConverterWizard
                     string AttachmentsHtml = string.Empty;
                     string AttachmentsOutputPath = FileDIR + @"\" + @"mail_data\attachments";
 
-                    #region OPTION-1
+                    #region Attachments Folder and Table
 
                     // Create the attachments folder and start the attachments table
 
@@ -44,7 +44,7 @@ namespace MBOXConverterWizard
                     {
                         if (System.IO.Directory.Exists(AttachmentsOutputPath) == false)
                         {
-                            System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(AttachmentsOutputPath);
+                            System.IO.Directory.CreateDirectory(AttachmentsOutputPath);
                         }
 
                         try
@@ -58,7 +58,7 @@ namespace MBOXConverterWizard
 
                     }
 
-                    #endregion OPTION-1
+                    #endregion Attachments Folder and Table
 
                     #region Attachments from MapiMessage
 
@@ -94,18 +94,18 @@ namespace MBOXConverterWizard
                             else if (x.FileName != null)
                                 fileName = x.FileName;
 
-                            string attahmentFilePath = AttachmentsOutputPath + @"\" + fileName;
+                            string attachmentFilePath = AttachmentsOutputPath + @"\" + fileName;
 
-                            if (!IsPathInsideFolder(AttachmentsOutputPath, attahmentFilePath))
+                            if (!IsPathInsideFolder(AttachmentsOutputPath, attachmentFilePath))
                             {
                                 continue;
                             }
 
-                            x.Save(attahmentFilePath);
+                            x.Save(attachmentFilePath);
 
-                            if (File.Exists(attahmentFilePath) == true)
+                            if (File.Exists(attachmentFilePath) == true)
                             {
-                                long fileLength = new FileInfo(attahmentFilePath).Length;
+                                long fileLength = new FileInfo(attachmentFilePath).Length;
                                 string hrefAttachmentsHtml = "<tr><td><hr" + "/>";
                                 string fileExt = string.Empty;
                                 if (x.Extension != null)
@@ -129,9 +129,9 @@ namespace MBOXConverterWizard
                                 }
                                 hrefAttachmentsHtml = hrefAttachmentsHtml + "<att_type value=" + '\u0022' + x.MimeTag.ToString() + '\u0022' + "/>";
                                 hrefAttachmentsHtml = hrefAttachmentsHtml + "<att_contents value=" + '\u0022' + fileName + '\u0022' + "/>";
-                                string AttachmentDataPath = attahmentFilePath;
+                                string AttachmentDataPath = attachmentFilePath;
                                 string resultAttachmentDataPath = string.Empty;
-                                resultAttachmentDataPath = AttachmentDataPath.Remove(0, outputPathBox.Text.ToString().Length + 1);
+                                resultAttachmentDataPath = AttachmentDataPath.Remove(0, outputPathBox.Text.Length + 1);
                                 resultAttachmentDataPath = resultAttachmentDataPath.Replace(@"\", @"/");
                                 hrefAttachmentsHtml = hrefAttachmentsHtml + "<att_datapath value=" + '\u0022' + resultAttachmentDataPath + '\u0022' + "/></td></tr>";
 
@@ -177,7 +177,7 @@ namespace MBOXConverterWizard
                                 hrefAttachmentsHtml = hrefAttachmentsHtml + "<att_contents value=" + '\u0022' + x.Name + '\u0022' + "/>";
                                 string AttachmentDataPath = attachmentFilePath;
                                 string resultAttachmentDataPath = string.Empty;
-                                resultAttachmentDataPath = AttachmentDataPath.Remove(0, outputPathBox.Text.ToString().Length + 1);
+                                resultAttachmentDataPath = AttachmentDataPath.Remove(0, outputPathBox.Text.Length + 1);
                                 resultAttachmentDataPath = resultAttachmentDataPath.Replace(@"\", @"/");
                                 hrefAttachmentsHtml = hrefAttachmentsHtml + "<att_datapath value=" + '\u0022' + resultAttachmentDataPath + '\u0022' + "/></td></tr>";
 
@@ -195,8 +195,8 @@ namespace MBOXConverterWizard
                     {
                         AttachmentsHtml = AttachmentsHtml + @"</tbody></table>";
 
-                        string AttachmentsStartCrlf = "<attachments>";
-                        int start = xmlContent.IndexOf(AttachmentsStartCrlf, 0);
+                        string AttachmentsStartTag = "<attachments>";
+                        int start = xmlContent.IndexOf(AttachmentsStartTag, 0);
                         xmlContent = xmlContent.Insert(start, AttachmentsHtml);
                     }
                 }
@@ -208,23 +208,23 @@ namespace MBOXConverterWizard
 
                 try
                 {
-                    string BodyPropsStartCrlf = string.Empty;
-                    string BodyPropsEndCrlf = string.Empty;
+                    string BodyPropsStartTag = string.Empty;
+                    string BodyPropsEndTag = string.Empty;
 
                     if (msg.BodyType == BodyContentType.Html)
                     {
-                        BodyPropsStartCrlf = "<bodyprops>";
-                        BodyPropsEndCrlf = "</bodyprops>";
+                        BodyPropsStartTag = "<bodyprops>";
+                        BodyPropsEndTag = "</bodyprops>";
                     }
                     else
                     {
-                        BodyPropsStartCrlf = "<textbodyprops>";
-                        BodyPropsEndCrlf = "</textbodyprops>";
+                        BodyPropsStartTag = "<textbodyprops>";
+                        BodyPropsEndTag = "</textbodyprops>";
                     }
 
-                    int start = xmlContent.IndexOf(BodyPropsStartCrlf, 0);
-                    int end = xmlContent.IndexOf(BodyPropsEndCrlf, start);
-                    end += BodyPropsEndCrlf.Length;
+                    int start = xmlContent.IndexOf(BodyPropsStartTag, 0);
+                    int end = xmlContent.IndexOf(BodyPropsEndTag, start);
+                    end += BodyPropsEndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
                     string bodyHtmlProps = string.Empty;
@@ -238,7 +238,7 @@ namespace MBOXConverterWizard
                     srcBodyHtml = srcBodyHtml.Replace("\r", "");
                     srcBodyHtml = srcBodyHtml.Replace("\n", "");
 
-                    bodyHtmlProps = BodyPropsStartCrlf + "\n" + srcBodyHtml + BodyPropsEndCrlf;
+                    bodyHtmlProps = BodyPropsStartTag + "\n" + srcBodyHtml + BodyPropsEndTag;
                     xmlContent = xmlContent.Insert(start, bodyHtmlProps);
                 }
                 catch { }
@@ -271,8 +271,8 @@ namespace MBOXConverterWizard
 
                     if (mailMessage.CC.Count > 0 && CcProps.Length > 0)
                     {
-                        string BodyPropsStartCrlf = "</copytome>";
-                        int start = xmlContent.IndexOf(BodyPropsStartCrlf, 0);
+                        string BodyPropsStartTag = "</copytome>";
+                        int start = xmlContent.IndexOf(BodyPropsStartTag, 0);
                         xmlContent = xmlContent.Insert(start, CcProps);
                     }
                 }
@@ -286,12 +286,12 @@ namespace MBOXConverterWizard
                 {
                     string FromProps = string.Empty;
 
-                    string StartCrlf = "<sender_addr>";
-                    string EndCrlf = "</sender_disp>";
+                    string StartTag = "<sender_addr>";
+                    string EndTag = "</sender_disp>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
                     FromProps = @"<from_cont>";
@@ -321,15 +321,15 @@ namespace MBOXConverterWizard
                 {
                     string ToProps = string.Empty;
 
-                    string StartCrlf = "</copytome>";
-                    string EndCrlf = "</kontakt>";
+                    string StartTag = "</copytome>";
+                    string EndTag = "</kontakt>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
-                    ToProps = StartCrlf + @"<to_cont>";
+                    ToProps = StartTag + @"<to_cont>";
 
                     for (int i = 0; i < mailMessage.To.Count; i++)
                     {
@@ -342,7 +342,7 @@ namespace MBOXConverterWizard
                         ToProps = ToProps + "</mail_contact>";
                     }
 
-                    ToProps = ToProps + "</to_cont>" + EndCrlf;
+                    ToProps = ToProps + "</to_cont>" + EndTag;
 
                     xmlContent = xmlContent.Insert(start, ToProps);
                 }
@@ -356,15 +356,15 @@ namespace MBOXConverterWizard
                 {
                     string SubjectProps = string.Empty;
 
-                    string StartCrlf = "<msg_subj>";
-                    string EndCrlf = "</msg_subj>";
+                    string StartTag = "<msg_subj>";
+                    string EndTag = "</msg_subj>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
-                    SubjectProps = StartCrlf + "\n" + WebUtility.HtmlEncode(msg.Subject) + EndCrlf;
+                    SubjectProps = StartTag + "\n" + WebUtility.HtmlEncode(msg.Subject) + EndTag;
                     xmlContent = xmlContent.Insert(start, SubjectProps);
                 }
                 catch { }
@@ -377,17 +377,17 @@ namespace MBOXConverterWizard
                 {
                     string SendTimeProps = string.Empty;
 
-                    string StartCrlf = "<msg_time>";
-                    string EndCrlf = "</msg_time>";
+                    string StartTag = "<msg_time>";
+                    string EndTag = "</msg_time>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
                     string sendtime = msg.DeliveryTime.Year.ToString() + "-" + msg.DeliveryTime.Month.ToString() + "-" + msg.DeliveryTime.Day.ToString() + " " + msg.DeliveryTime.Hour.ToString() + ":" + msg.DeliveryTime.Minute.ToString() + ":" + msg.DeliveryTime.Second.ToString();
                     SendTimeProps = string.Empty;
-                    SendTimeProps = StartCrlf + "\n" + sendtime + EndCrlf;
+                    SendTimeProps = StartTag + "\n" + sendtime + EndTag;
                     xmlContent = xmlContent.Insert(start, SendTimeProps);
                 }
                 catch { }
@@ -400,17 +400,17 @@ namespace MBOXConverterWizard
                 {
                     string FileCreatedTimeProps = string.Empty;
 
-                    string StartCrlf = "<msg_ctime>";
-                    string EndCrlf = "</msg_ctime>";
+                    string StartTag = "<msg_ctime>";
+                    string EndTag = "</msg_ctime>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
                     string sendtime = msg.DeliveryTime.Year.ToString() + "-" + msg.DeliveryTime.Month.ToString() + "-" + msg.DeliveryTime.Day.ToString() + " " + msg.DeliveryTime.Hour.ToString() + ":" + msg.DeliveryTime.Minute.ToString() + ":" + msg.DeliveryTime.Second.ToString();
                     FileCreatedTimeProps = string.Empty;
-                    FileCreatedTimeProps = StartCrlf + "\n" + sendtime + EndCrlf;
+                    FileCreatedTimeProps = StartTag + "\n" + sendtime + EndTag;
                     xmlContent = xmlContent.Insert(start, FileCreatedTimeProps);
                 }
                 catch { }
@@ -423,17 +423,17 @@ namespace MBOXConverterWizard
                 {
                     string DeliveryTimeProps = string.Empty;
 
-                    string StartCrlf = "<msg_dtime>";
-                    string EndCrlf = "</msg_dtime>";
+                    string StartTag = "<msg_dtime>";
+                    string EndTag = "</msg_dtime>";
 
-                    int start = xmlContent.IndexOf(StartCrlf, 0);
-                    int end = xmlContent.IndexOf(EndCrlf, start);
-                    end += EndCrlf.Length;
+                    int start = xmlContent.IndexOf(StartTag, 0);
+                    int end = xmlContent.IndexOf(EndTag, start);
+                    end += EndTag.Length;
                     xmlContent = xmlContent.Remove(start, end - start);
 
                     string sendtime = msg.DeliveryTime.Year.ToString() + "-" + msg.DeliveryTime.Month.ToString() + "-" + msg.DeliveryTime.Day.ToString() + " " + msg.DeliveryTime.Hour.ToString() + ":" + msg.DeliveryTime.Minute.ToString() + ":" + msg.DeliveryTime.Second.ToString();
                     DeliveryTimeProps = string.Empty;
-                    DeliveryTimeProps = StartCrlf + "\n" + sendtime + EndCrlf;
+                    DeliveryTimeProps = StartTag + "\n" + sendtime + EndTag;
                     xmlContent = xmlContent.Insert(start, DeliveryTimeProps);
                 }
                 catch { }
@@ -446,15 +446,15 @@ namespace MBOXConverterWizard
 
                     try
                     {
-                        string StartCrlf = "<textbodyprops>";
-                        string EndCrlf = "</textbodyprops>";
+                        string StartTag = "<textbodyprops>";
+                        string EndTag = "</textbodyprops>";
 
-                        int start = xmlContent.IndexOf(StartCrlf, 0);
-                        int end = xmlContent.IndexOf(EndCrlf, start);
-                        end += EndCrlf.Length;
+                        int start = xmlContent.IndexOf(StartTag, 0);
+                        int end = xmlContent.IndexOf(EndTag, start);
+                        end += EndTag.Length;
                         xmlContent = xmlContent.Remove(start, end - start);
 
-                        string TEXTBODYPROPSProps = StartCrlf + "\n" + EndCrlf;
+                        string TEXTBODYPROPSProps = StartTag + "\n" + EndTag;
                         xmlContent = xmlContent.Insert(start, TEXTBODYPROPSProps);
                     }
                     catch { }
