@@ -238,12 +238,12 @@ namespace MBOXConverterWizard
 
         private void OpenSupportLink(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.aspose.com/categories/.net-components/aspose.email-for-.net/default.aspx"));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.aspose.com/categories/.net-components/aspose.email-for-.net/default.aspx"));
         }
 
         private void OpenDonateLink(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.aspose.com/file-tools/register.aspx"));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.aspose.com/file-tools/register.aspx"));
         }
 
         private void HandleOutputDoubleClick(object sender, EventArgs e)
@@ -327,18 +327,14 @@ namespace MBOXConverterWizard
                 else if (value == 1)
                 {
                     this.statusLabel.Visible = true;
-                    string destination = string.Empty;
-                    destination = destination + this.messagePrefix + "\\" + "\n";
-                    this.statusLabel.Text = destination;
+                    this.statusLabel.Text = this.messagePrefix + "\\" + "\n";
                 }
                 else if (value != -2)
                 {
                     this.statusLabel.Visible = true;
-                    string destination = string.Empty;
                     // For example, with messagePrefix "Inbox" and value 7, the label reads
                     // "Inbox\7 saved." and the bar stands at 7.
-                    destination = string.Concat(new object[] { destination, this.messagePrefix, "\\", value, " saved.\n" });
-                    this.statusLabel.Text = destination;
+                    this.statusLabel.Text = this.messagePrefix + "\\" + value + " saved.\n";
                 }
 
             }
@@ -450,21 +446,17 @@ namespace MBOXConverterWizard
                     else if (value == 1)
                     {
                         this.statusLabel.Visible = true;
-                        string destination = string.Empty;
                         // lastOutputName holds only the "Duplicate_removed_" prefix set by
                         // InitializeDefaults or ChooseOutputFolder, so the label shows that prefix
                         // rather than the full timestamped folder in outputPathBox.
-                        destination = destination + "Your destination path is:\n" + lastOutputName;
-                        this.statusLabel.Text = destination;
+                        this.statusLabel.Text = "Your destination path is:\n" + lastOutputName;
                     }
                     else if (value > 1)
                     {
                         this.statusLabel.Visible = true;
-                        string destination = string.Empty;
                         // For example, value 5 sets the bar to 5 and the label to "Duplicate 5
                         // succesfully removed!".
-                        destination = destination + "Duplicate " + value + " succesfully removed!";
-                        this.statusLabel.Text = destination;
+                        this.statusLabel.Text = "Duplicate " + value + " succesfully removed!";
                     }
                 }
 
@@ -526,7 +518,7 @@ namespace MBOXConverterWizard
                 }
                 else
                 {
-                    this.Invoke(new ReloadHandler(this.ResetInterface), new object[0]);
+                    this.Invoke(new ReloadHandler(this.ResetInterface));
                 }
             }
             catch
@@ -546,13 +538,12 @@ namespace MBOXConverterWizard
             if (folderBrowser.ShowDialog() == DialogResult.OK)
             {
                 string strDateTime, str;
-                DirectoryInfo d;
                 strDateTime = DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
                 str = folderBrowser.SelectedPath;
                 str += "\\Duplicate_removed_" + strDateTime;
 
-                d = Directory.CreateDirectory(str);
+                Directory.CreateDirectory(str);
                 outputPathBox.Text = str;
                 lastOutputName = "Duplicate_removed_";
             }

@@ -11,9 +11,9 @@ namespace MBOXConverterWizard
     public partial class MainWindow : Form
     {
 
-        #region implemented method
+        #region CSV export
         /// <summary>
-        /// ExportContacts method
+        /// Exports the contacts of the run's files to Contacts.csv in the destination folder.
         /// </summary>
         private void ExportContacts()
         {
@@ -28,30 +28,30 @@ namespace MBOXConverterWizard
                         if (cancelRequested == false)
                         {
                             string strFileName = string.Empty;
-                            int position = sourceFiles[count].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int position = sourceFiles[count].LastIndexOf(Path.DirectorySeparatorChar);
                             if (position != -1)
                             {
-                                strFileName = sourceFiles[count].ToString().Substring(position + 1);
+                                strFileName = sourceFiles[count].Substring(position + 1);
                                 FinalreportName = strFileName;
-                                position = strFileName.ToString().LastIndexOf('.');
-                                if (position != -1) strFileName = strFileName.ToString().Substring(0, position);
+                                position = strFileName.LastIndexOf('.');
+                                if (position != -1) strFileName = strFileName.Substring(0, position);
                             }
 
 
                             string destDir = string.Empty;
                             string strNewDirectory = string.Empty;
                             //with file name folder
-                            int index = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int index = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (index != -1)
                             {
-                                strNewDirectory = strSourceDirectory.ToString().Substring(index + 1);
+                                strNewDirectory = strSourceDirectory.Substring(index + 1);
                                 destDir = strNewDirectory;
                                 try
                                 {
-                                    destDir = outputPathBox.Text + '\\' + String.Concat("Contacts");
+                                    destDir = outputPathBox.Text + '\\' + "Contacts";
                                     if (!System.IO.Directory.Exists(destDir))
                                     {
-                                        System.IO.DirectoryInfo di1 = System.IO.Directory.CreateDirectory(Path.GetFullPath(destDir));
+                                        System.IO.Directory.CreateDirectory(Path.GetFullPath(destDir));
                                     }
                                 }
                                 catch { }
@@ -59,7 +59,7 @@ namespace MBOXConverterWizard
                             else { destDir = outputPathBox.Text; }
 
                             //read source vCard file
-                            ReadFolderStructure(1, null, null, destDir, sourceFiles[count].ToString(), "");
+                            ReadFolderStructure(1, null, null, destDir, sourceFiles[count], "");
                         }
                         else break;
                     }
@@ -79,7 +79,7 @@ namespace MBOXConverterWizard
                 //Save Report
                 try
                 {
-                    UpdateStatus(-1); ;
+                    UpdateStatus(-1);
                     string reportName = FinalreportName;
                     int index = reportName.LastIndexOf(".PST", StringComparison.OrdinalIgnoreCase);
                     if (index != -1)
@@ -89,16 +89,15 @@ namespace MBOXConverterWizard
 
                     string date = System.DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss");
                     string fileName = "Report_" + date + ".csv";
-                    string outputPath = outputPathBox.Text.ToString() + "\\" + fileName;
+                    string outputPath = outputPathBox.Text + "\\" + fileName;
 
-                    string[] dir = { outputPathBox.Text.ToString() };
-                    ZipDirectory(string.Concat(dir), outputPath);
+                    ZipDirectory(outputPathBox.Text, outputPath);
                 }
                 catch { }
 
                 try
                 {
-                    string strdestDirectoryName = outputPathBox.Text.ToString() + "\\" + "mbox_Contacts_Backup";
+                    string strdestDirectoryName = outputPathBox.Text + "\\" + "mbox_Contacts_Backup";
                     UpdateStatus(-2);
                     Directory.Delete(strdestDirectoryName, true);
                 }
@@ -111,12 +110,12 @@ namespace MBOXConverterWizard
 
                 string final_Destination_Path = outputPathBox.Text;
                 MakeTopMost();
-                DialogResult dlgResult = TopMostMessageBox.Show(MessageBoxText, messageCaption);
+                TopMostMessageBox.Show(MessageBoxText, messageCaption);
 
                 if (close_if_complete)
                 {
                     MessageBoxText = "Next time pausing, x61 will ask about destination and your lastly scanned data will be shown.";
-                    DialogResult met = TopMostMessageBox.Show(MessageBoxText, messageCaption);
+                    TopMostMessageBox.Show(MessageBoxText, messageCaption);
                 }
 
                 if (Directory.Exists(final_Destination_Path))
@@ -124,7 +123,7 @@ namespace MBOXConverterWizard
             }
             catch (Exception err)
             {
-                DialogResult dlgResult = MessageBox.Show(err.Message);
+                MessageBox.Show(err.Message);
             }
         }
 

@@ -179,17 +179,16 @@ namespace MBOXConverterWizard
                         {
                             if (this.runSourceDirectory.Length == 0)
                             {
-                                int index = this.sourceFiles[i].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
+                                int index = this.sourceFiles[i].IndexOf(Path.DirectorySeparatorChar, 3);
 
                                 if (index != -1)
                                 {
-                                    string strnew = this.sourceFiles[i].ToString().Substring(0, index);
-                                    this.strSourceDirectory = strnew;
+                                    this.strSourceDirectory = this.sourceFiles[i].Substring(0, index);
                                     len = this.strSourceDirectory.Length;
                                 }
                                 else
                                 {
-                                    this.strSourceDirectory = this.sourceFiles[i].ToString().Substring(0, 3);
+                                    this.strSourceDirectory = this.sourceFiles[i].Substring(0, 3);
                                     len = this.strSourceDirectory.Length;
                                 }
                             }
@@ -199,13 +198,13 @@ namespace MBOXConverterWizard
 
                         string strFileName = String.Empty;
 
-                        int slashPos = this.sourceFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int slashPos = this.sourceFiles[i].LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (slashPos != -1)
                         {
-                            strFileName = this.sourceFiles[i].ToString().Substring(slashPos + 1);
+                            strFileName = this.sourceFiles[i].Substring(slashPos + 1);
                             
-                            this.messagePrefix = this.sourceFiles[i].ToString().Substring(0, slashPos);
+                            this.messagePrefix = this.sourceFiles[i].Substring(0, slashPos);
 
                             string st = this.messagePrefix;
 
@@ -216,19 +215,19 @@ namespace MBOXConverterWizard
                             }
 
                             this.messagePrefix = st;
-                            slashPos = strFileName.ToString().LastIndexOf('.');
+                            slashPos = strFileName.LastIndexOf('.');
                             if (slashPos != -1)
-                                strFileName = strFileName.ToString().Substring(0, slashPos);
+                                strFileName = strFileName.Substring(0, slashPos);
                         }
 
                         string strOutputDir = String.Empty;
                         string strOutputInitialDir = String.Empty;
 
-                        slashPos = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        slashPos = this.strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (slashPos != -1)
                         {
-                            strOutputInitialDir = this.strSourceDirectory.ToString().Substring(slashPos + 1);
+                            strOutputInitialDir = this.strSourceDirectory.Substring(slashPos + 1);
 
                             strOutputDir = strOutputInitialDir;
                             
@@ -238,7 +237,7 @@ namespace MBOXConverterWizard
 
                                 if (!Directory.Exists(strOutputDir))
                                 {
-                                    DirectoryInfo di = Directory.CreateDirectory(strOutputDir);
+                                    Directory.CreateDirectory(strOutputDir);
                                 }
                             }
                             catch
@@ -247,9 +246,9 @@ namespace MBOXConverterWizard
                         else
                             strOutputDir = outputPathBox.Text;
 
-                        string strSubItems = sourceFiles[i].ToString().Substring(len + 1);
+                        string strSubItems = sourceFiles[i].Substring(len + 1);
 
-                        slashPos = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        slashPos = this.strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 
                         // Check if output subdirs are needed
                         if (slashPos != -1)
@@ -264,7 +263,7 @@ namespace MBOXConverterWizard
                                     if (!Directory.Exists(strOutputDir + "\\" + firstItem))
                                     {
                                         strOutputDir = strOutputDir + "\\" + firstItem;
-                                        DirectoryInfo di = Directory.CreateDirectory(strOutputDir);
+                                        Directory.CreateDirectory(strOutputDir);
                                     }
                                     else
                                         strOutputDir = strOutputDir + "\\" + firstItem;
@@ -279,11 +278,11 @@ namespace MBOXConverterWizard
 
                         string strLastParentDir = string.Empty;
                         
-                        slashPos = this.sourceFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        slashPos = this.sourceFiles[i].LastIndexOf(Path.DirectorySeparatorChar);
                         
                         if (slashPos != -1)
                         {
-                            strLastParentDir = this.sourceFiles[i].ToString().Substring(0, slashPos);
+                            strLastParentDir = this.sourceFiles[i].Substring(0, slashPos);
                             
                             if (strLastParentDir == lastParentDir || lastParentDir.Length==0)
                                 numFolders++;
@@ -302,7 +301,7 @@ namespace MBOXConverterWizard
                         else 
                             strOutputFile = (strOutputDir + "\\" + strFileName + ".copy.vcf");
                         
-                        ProcessFile(this.sourceFiles[i].ToString(), strOutputFile);
+                        ProcessFile(this.sourceFiles[i], strOutputFile);
                     }
                     catch
                     { }
@@ -348,7 +347,7 @@ namespace MBOXConverterWizard
                 // Clear memory
                 ClearMemory();
                 // Popup message box
-                DialogResult result = MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
+                MainWindow.TopMostMessageBox.Show(dstDir, messageCaption);
                 // Popup another message box
                 if (this.close_if_complete)
                 {
@@ -360,7 +359,7 @@ namespace MBOXConverterWizard
 
                 if (File.Exists(lookfile))
                 {
-                    System.Diagnostics.Process escape = System.Diagnostics.Process.Start("explorer", lookfile);
+                    System.Diagnostics.Process.Start("explorer", lookfile);
                 }
 
                 // Open output directory for browsing
@@ -371,7 +370,7 @@ namespace MBOXConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
     }

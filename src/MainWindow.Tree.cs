@@ -27,14 +27,14 @@ namespace MBOXConverterWizard
         /// Returns the text before the last dot, or the input unchanged when it has no dot; e.g.
         /// "a.b.vcf" gives "a.b". A null argument throws NullReferenceException at LastIndexOf.
         /// </summary>
-        string TrimLastSegment(string Char)
+        string TrimLastSegment(string text)
         {
             string temp;
-            int i = Char.LastIndexOf(".");
+            int i = text.LastIndexOf(".");
             if (i != -1)
-                temp = Char.Substring(0, i);
+                temp = text.Substring(0, i);
             else
-                temp = Char;
+                temp = text;
             return temp;
         }
 
@@ -177,19 +177,17 @@ namespace MBOXConverterWizard
                     if (strFile.ToLower().EndsWith(".vcf"))
                     {
                         string strsubString = "";
-                        int ixLen = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int ixLen = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                         if (ixLen != -1)
                         {
-                            strsubString = strFile.ToString().Substring(ixLen + 1);
+                            strsubString = strFile.Substring(ixLen + 1);
                         }
 
-                        TreeNode FileTreenNode;
                         Add delAdd = new Add(AddNode);   // Create delegate instance
                         // Invoke runs AddNode synchronously on the UI thread, so lastNode already
                         // holds the new node when it returns; 19 and 20 are passed as the normal
                         // and selected image indexes.
                         folderTree.Invoke(delAdd, new Object[] { myTreeNode, strsubString, 19, 20 });
-                        FileTreenNode = lastNode;
                     }
                     i++;
                 }
@@ -204,10 +202,10 @@ namespace MBOXConverterWizard
                     strFile = dirs[i];
 
                     strOrgFileName = "";
-                    int iq = strFile.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int iq = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                     if (iq != -1)
                     {
-                        strOrgFileName = strFile.ToString().Substring(iq + 1);
+                        strOrgFileName = strFile.Substring(iq + 1);
                     }
 
                     // The whole subtree is listed just to decide whether the folder is shown, and
@@ -358,12 +356,12 @@ namespace MBOXConverterWizard
             {
                 if (Directory.Exists(strcompleteFilePath) == false)
                 {
-                     DirectoryInfo di=  Directory.CreateDirectory(strcompleteFilePath);
+                     Directory.CreateDirectory(strcompleteFilePath);
                 }
                 else
                 {
                     Directory.Delete(strcompleteFilePath, true);
-                    DirectoryInfo di = Directory.CreateDirectory(strcompleteFilePath);
+                    Directory.CreateDirectory(strcompleteFilePath);
                 }
             }
             catch { }
@@ -399,11 +397,11 @@ namespace MBOXConverterWizard
                         string strRootDir = "";
                         // The root label is everything before the first file's last separator;
                         // e.g. C:\in\a.vcf gives C:\in.
-                        int iy = strFilenames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iy = strFilenames[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (iy != -1)
                         {
-                            strRootDir = strFilenames[0].ToString().Substring(0, iy + 1);
-                            strSourceDirectory = strFilenames[0].ToString().Substring(0, iy);
+                            strRootDir = strFilenames[0].Substring(0, iy + 1);
+                            strSourceDirectory = strFilenames[0].Substring(0, iy);
                             Add delAdd = new Add(AddNode);
                             folderTree.Invoke(delAdd, new Object[] { null, strSourceDirectory, 0, 0 });
                             rootNode = lastNode;
@@ -412,10 +410,10 @@ namespace MBOXConverterWizard
                             {
                                 path = strFilenames[i];
                                 string strnodeFileName = "";
-                                int j = path.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int j = path.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (j != -1)
                                 {
-                                    strnodeFileName = path.ToString().Substring(j + 1);
+                                    strnodeFileName = path.Substring(j + 1);
                                 }
                                 // A name longer than five characters that ends in ".Root" has
                                 // every occurrence of ".Root" removed; e.g. "book.Root" becomes
@@ -426,10 +424,8 @@ namespace MBOXConverterWizard
                                     if (str1 == ".Root")
                                         strnodeFileName = strnodeFileName.Replace(".Root", "");
                                 }
-                                TreeNode subNode;
                                 Add delAdd1 = new Add(AddNode);   // Create delegate instance
                                 folderTree.Invoke(delAdd1, new Object[] { rootNode, strnodeFileName, 19, 20 });
-                                subNode = lastNode;
 
                             }
                         }
@@ -483,7 +479,7 @@ namespace MBOXConverterWizard
                 {
                     RefreshDelegate refreshDelegate = new RefreshDelegate(FinishTreeLoad);
                     // Invoke blocks the worker thread until the UI-thread call has finished.
-                    object obj = this.Invoke(refreshDelegate);
+                    this.Invoke(refreshDelegate);
                 }
             }
             catch
@@ -566,7 +562,7 @@ namespace MBOXConverterWizard
                     //To get folder from file
                     if (TotalFiles > 0)
                     {
-                        int iy = strFilenames[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iy = strFilenames[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (iy != -1)
                         {
                             string stemp = strFilenames[0].Substring(0, iy);
@@ -673,7 +669,7 @@ namespace MBOXConverterWizard
         /// </summary>
         private void AddRootNode()
         {
-            int i = folderTree.Nodes.Add(rootNode);
+            folderTree.Nodes.Add(rootNode);
             folderTree.Nodes[0].Expand();
             folderTree.Nodes[0].Nodes[0].Expand();
         }

@@ -518,7 +518,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                 }
             }
             catch { }
-            return message.ToString().Trim();
+            return message.Trim();
         }
 
 
@@ -532,15 +532,14 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                   string temppath = Path.GetFileNameWithoutExtension(inputFile);
 
                   string strTotal = File.ReadAllText(inputFile);
-                  string spearators = "BEGIN:VCARD";
+                  string separator = "BEGIN:VCARD";
 
-                  string[] sep ={ spearators };
+                  string[] sep ={ separator };
 
                   string[] strContacts = strTotal.Split(sep, StringSplitOptions.RemoveEmptyEntries);
                   
                   string tempFilePath = tempDirectory;
 
-                  ArrayList mylist = new ArrayList();
 
                   foreach (string str in strContacts)
                   {
@@ -586,11 +585,11 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
                               Directory.CreateDirectory(tempFilePath + scratchFolderName);
                           }
 
-                          File.WriteAllText(tempPath, spearators + str); 
+                          File.WriteAllText(tempPath, separator + str); 
 
                           try
                           {
-                              MapiContact mc = MapiContact.FromVCard(tempPath, System.Text.Encoding.UTF8);
+                              MapiContact.FromVCard(tempPath, System.Text.Encoding.UTF8);
                               SaveContact(tempPath, outputFileDirectory);
 
                               try

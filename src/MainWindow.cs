@@ -17,41 +17,37 @@ namespace MBOXConverterWizard
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt32((currentStep + 1)) == 3 && this.sourcePathBox.Text.Length == 0)
+            if (currentStep + 1 == 3 && this.sourcePathBox.Text.Length == 0)
             {
                 this.wizardTabs.SelectedTab.Text = "Add Source File";
-                string s = ("Please Select at least one source File to proceed");
-                MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                DialogResult dialogresult = MessageBox.Show(s, messageCaption, messageBoxButtons, MessageBoxIcon.Warning);
+                MessageBox.Show("Please Select at least one source File to proceed", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             else if (currentStep + 1 == 4)
             {
-                List<string> temp_listSelectedPath = TraverseNodes(folderTree.Nodes);
-                if (temp_listSelectedPath.Count == 0)
+                List<string> checkedPaths = TraverseNodes(folderTree.Nodes);
+                if (checkedPaths.Count == 0)
                 {
-                    string emptyerror = ("Please Select at least one directory.");
-                    MessageBoxButtons emptybuttons = MessageBoxButtons.OK;
-                    DialogResult emptydialogresult = MessageBox.Show(emptyerror, messageCaption, emptybuttons, MessageBoxIcon.Warning);
+                    MessageBox.Show("Please Select at least one directory.", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 else
                 {
                     sourceFiles.Clear();
                     strSourceDirectory = sourcePathBox.Text;
-                    ListSelectedPath = temp_listSelectedPath;
+                    ListSelectedPath = checkedPaths;
 
                     for (int j = 0; j < ListSelectedPath.Count; j++)
                     {
                         string curr_dir = ListSelectedPath[j];
                         bool isFile = true;
-                        bool isTrue = false;
+                        bool fileFound = false;
 
                         while (isFile)
                         {
                             if (System.IO.File.Exists(curr_dir))
                             {
-                                isTrue = true;
+                                fileFound = true;
                                 break;
                             }
 
@@ -65,20 +61,20 @@ namespace MBOXConverterWizard
                             curr_dir = curr_dir.Substring(0, index);
                         }
 
-                        if (isTrue)
+                        if (fileFound)
                         {
-                            bool isDir = false;
+                            bool alreadyListed = false;
 
                             for (int i = 0; i < sourceFiles.Count; i++)
                             {
-                                if (curr_dir == sourceFiles[i].ToString())
+                                if (curr_dir == sourceFiles[i])
                                 {
-                                    isDir = true;
+                                    alreadyListed = true;
                                     break;
                                 }
                             }
 
-                            if (!isDir)
+                            if (!alreadyListed)
                                 sourceFiles.Add(curr_dir);
                         }
                     }
@@ -93,10 +89,8 @@ namespace MBOXConverterWizard
                         if (worker != null)
                             worker.Suspend();
 
-                        String strmsg = ("Cancel Conversion?");
-                        MessageBoxButtons ecancelbutton = MessageBoxButtons.YesNo;
-                        DialogResult ecancelresult = MessageBox.Show(strmsg, messageCaption, ecancelbutton, MessageBoxIcon.Question);
-                        if (ecancelresult == DialogResult.Yes)
+                        DialogResult answer = MessageBox.Show("Cancel Conversion?", messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        if (answer == DialogResult.Yes)
                             cancelRequested = true;
                         else
                             cancelRequested = false;
@@ -110,9 +104,7 @@ namespace MBOXConverterWizard
                         progressBar.Maximum = sourceFiles.Count;
                         if (sourceFiles.Count == 0)
                         {
-                            String strmsg = ("At least one source folder is need to start conversion.");
-                            MessageBoxButtons ecancelbutton = MessageBoxButtons.OK;
-                            MessageBox.Show(strmsg, messageCaption, ecancelbutton, MessageBoxIcon.Warning);
+                            MessageBox.Show("At least one source folder is need to start conversion.", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
                         try
@@ -165,9 +157,7 @@ namespace MBOXConverterWizard
                             }
                             else
                             {
-                                string emptyerror = ("Please Select the destination Directory");
-                                MessageBoxButtons emptybuttons = MessageBoxButtons.OK;
-                                MessageBox.Show(emptyerror, messageCaption, emptybuttons, MessageBoxIcon.Warning);
+                                MessageBox.Show("Please Select the destination Directory", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
                         }
@@ -175,7 +165,7 @@ namespace MBOXConverterWizard
                 }
                 catch (Exception ex)
                 {
-                    DialogResult result = MessageBox.Show(ex.ToString());
+                    MessageBox.Show(ex.ToString());
 
                 }
                 return;
@@ -203,18 +193,14 @@ namespace MBOXConverterWizard
             {
                 if (worker.IsAlive)
                     worker.Suspend();
-                string busymsg = ("Conversion is in progress. Please wait until it is finished.");
-                MessageBoxButtons busybutton = MessageBoxButtons.OK;
-                DialogResult busyresult = MessageBox.Show(busymsg, messageCaption, busybutton, MessageBoxIcon.Warning);
+                MessageBox.Show("Conversion is in progress. Please wait until it is finished.", messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 if (worker.IsAlive)
                     worker.Resume();
             }
             else
             {
-                string strmsg = ("Cancel Conversion?");
-                MessageBoxButtons ecancelbutton = MessageBoxButtons.YesNo;
-                DialogResult ecancelresult = MessageBox.Show(strmsg, messageCaption, ecancelbutton, MessageBoxIcon.Question);
-                if (ecancelresult == DialogResult.Yes)
+                DialogResult answer = MessageBox.Show("Cancel Conversion?", messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (answer == DialogResult.Yes)
                 {
                     currentStep = currentStep - 1;
                     updateState(currentStep);
@@ -236,9 +222,9 @@ namespace MBOXConverterWizard
                 Tag = sourcePathBox.Text
             };
             SubDir.Text = sourcePathBox.Text;
-            TreeNode PlaceholderNode = SubDir.Nodes.Add(ConstLog_Vcard.PlaceholderNode);
-            int index = rootNode.Nodes.Add(SubDir);
-            object objSource = this.Invoke(new MethodInvoker(AddRootNode));
+            SubDir.Nodes.Add(ConstLog_Vcard.PlaceholderNode);
+            rootNode.Nodes.Add(SubDir);
+            this.Invoke(new MethodInvoker(AddRootNode));
 
         }
 
@@ -285,12 +271,12 @@ namespace MBOXConverterWizard
                 {
                     if (!System.IO.Directory.Exists(sessionTempPath))
                     {
-                        DirectoryInfo di = System.IO.Directory.CreateDirectory(sessionTempPath);
+                        System.IO.Directory.CreateDirectory(sessionTempPath);
                     }
                     else
                     {
                         System.IO.Directory.Delete(sessionTempPath, true);
-                        DirectoryInfo di = System.IO.Directory.CreateDirectory(sessionTempPath);
+                        System.IO.Directory.CreateDirectory(sessionTempPath);
                     }
                 }
                 catch
