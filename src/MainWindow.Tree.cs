@@ -420,8 +420,8 @@ namespace MBOXConverterWizard
                                 // "book".
                                 if (strnodeFileName.Length > 5)
                                 {
-                                    string str1 = strnodeFileName.Substring(strnodeFileName.Length - 5, 5);
-                                    if (str1 == ".Root")
+                                    string suffix = strnodeFileName.Substring(strnodeFileName.Length - 5, 5);
+                                    if (suffix == ".Root")
                                         strnodeFileName = strnodeFileName.Replace(".Root", "");
                                 }
                                 Add delAdd1 = new Add(AddNode);   // Create delegate instance
@@ -678,12 +678,12 @@ namespace MBOXConverterWizard
         /// Signature matching AddNode, used to move node creation onto the UI thread through Invoke.
         /// </summary>
         public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
-        public delegate void _FillTree();
+        public delegate void FillTreeHandler();
         private delegate void ActionHandler();
-        private delegate void ProgressDelegate(int Total);
+        private delegate void ProgressDelegate(int value);
         private delegate void RefreshDelegate();
         private delegate void ScreenHandler(int iScreenNo);
-        private delegate void StatusDelegate(int Total);
+        private delegate void StatusDelegate(int value);
         private delegate void ReloadHandler();
     }
 }

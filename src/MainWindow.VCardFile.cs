@@ -17,7 +17,7 @@ namespace MBOXConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private void saveinvalidvcard(MapiContact c1, string str)
+        private void saveinvalidvcard(MapiContact contact, string str)
         {
             try
             {
@@ -26,36 +26,36 @@ namespace MBOXConverterWizard
                 byte[] ar = File.ReadAllBytes(path);
 
                 string s = Encoding.UTF8.GetString(ar, 0, ar.Length);
-                string str1;
-                string str2;
+                string startTag;
+                string endTag;
                  try
                 {
-                    str1 = string.Empty;
-                    str2 = string.Empty; 
+                    startTag = string.Empty;
+                    endTag = string.Empty; 
 
                     try
                     {
-                    if(c1.BodyType == BodyContentType.Html)
+                    if(contact.BodyType == BodyContentType.Html)
                 {
 
                         string body;
                     
-                    body = c1.BodyHtml;
+                    body = contact.BodyHtml;
                     if (body.Length > 0)
                     {
                           body = body.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"Notes\">";
-                        str2 = "</div>";
-                       int position = s.IndexOf(str1);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos = endpos + str2.Length;
+                        startTag = "<div data-key=\"Notes\">";
+                        endTag = "</div>";
+                       int position = s.IndexOf(startTag);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos = endpos + endTag.Length;
                         s = s.Remove(position, endpos - position); 
-                        string ss = string.Empty;
+                        string element = string.Empty;
                        
                         body = body.Replace("&", "&amp;");
                         body = body.Replace("<", "&lt;"); 
-                        ss = str1 + body + str2;
-                        s = s.Insert(position, ss); 
+                        element = startTag + body + endTag;
+                        s = s.Insert(position, element); 
                         
                       
                     }
@@ -68,25 +68,25 @@ namespace MBOXConverterWizard
                       
                         string body;
 
-                        body = c1.Body; 
+                        body = contact.Body; 
                         
                         if (body.Length > 0)
                         {
                              body = body.Replace("\r\r\n", "\r\n");
-                            str1 = "<div data-key=\"Body\">";
-                            str2 = "</div>";
+                            startTag = "<div data-key=\"Body\">";
+                            endTag = "</div>";
 
-                            int position = s.IndexOf(str1, 0);
-                            int endpos = s.IndexOf(str2, position);
-                            endpos = endpos + str2.Length;
+                            int position = s.IndexOf(startTag, 0);
+                            int endpos = s.IndexOf(endTag, position);
+                            endpos = endpos + endTag.Length;
                             s = s.Remove(position, endpos - position);
 
-                            string ss = string.Empty;
+                            string element = string.Empty;
 
                             body = body.Replace("&", "&amp;");
                             body = body.Replace("<", "&lt;");
-                            ss = str1 + body + str2;
-                            s = s.Insert(position, ss);
+                            element = startTag + body + endTag;
+                            s = s.Insert(position, element);
                            
                         }
                     }
@@ -98,22 +98,22 @@ namespace MBOXConverterWizard
 
                 try
                 {
-                    City = c1.PhysicalAddresses.WorkAddress.City;
+                    City = contact.PhysicalAddresses.WorkAddress.City;
                     if (City.Length > 0)
                     {
                         City = City.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"WorkAddress_City\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"WorkAddress_City\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + City + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + City + "]]>" + endTag;
+                        s = s.Insert(position, element);
                        
                     }   
                 }
@@ -121,22 +121,22 @@ namespace MBOXConverterWizard
 
                  try
                             {
-string CompanyName = c1.ProfessionalInfo.CompanyName;
+string CompanyName = contact.ProfessionalInfo.CompanyName;
                     if (CompanyName.Length > 0)
                     {
                         CompanyName = CompanyName.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"ProfessionalInfo_CompanyName\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"ProfessionalInfo_CompanyName\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + CompanyName + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + CompanyName + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                       
                     }
@@ -147,22 +147,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    Country = c1.PhysicalAddresses.WorkAddress.Country;
+                    Country = contact.PhysicalAddresses.WorkAddress.Country;
                     if (Country.Length > 0)
                     {
                         Country = Country.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"WorkAddress_Country\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"WorkAddress_Country\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Country + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + Country + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                      
                     }
@@ -173,22 +173,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    BusinessFax = c1.ElectronicAddresses.BusinessFax.FaxNumber;
+                    BusinessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
                     if (BusinessFax.Length > 0)
                     {
                         BusinessFax = BusinessFax.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"BusinessFax_FaxNumber\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"BusinessFax_FaxNumber\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + BusinessFax + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + BusinessFax + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                        
                     }
@@ -199,22 +199,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    DepartmentName = c1.ProfessionalInfo.DepartmentName;
+                    DepartmentName = contact.ProfessionalInfo.DepartmentName;
                     if (DepartmentName.Length > 0)
                     {
                         DepartmentName = DepartmentName.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"ProfessionalInfo_DepartmentName\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"ProfessionalInfo_DepartmentName\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + DepartmentName + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + DepartmentName + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                        
                     }
@@ -225,22 +225,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    BusinessPhone = c1.Telephones.BusinessTelephoneNumber;
+                    BusinessPhone = contact.Telephones.BusinessTelephoneNumber;
                     if (BusinessPhone.Length > 0)
                     {
                         BusinessPhone = BusinessPhone.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"Telephones_BusinessTelephoneNumber\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"Telephones_BusinessTelephoneNumber\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + BusinessPhone + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + BusinessPhone + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                       
                     }
@@ -251,22 +251,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    StateOrProvince = c1.PhysicalAddresses.WorkAddress.StateOrProvince;
+                    StateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
                     if (StateOrProvince.Length > 0)
                     {
                         StateOrProvince = StateOrProvince.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"WorkAddress_StateOrProvince\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"WorkAddress_StateOrProvince\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + StateOrProvince + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + StateOrProvince + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                     }
                 }
@@ -276,22 +276,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    Street = c1.PhysicalAddresses.WorkAddress.Street;
+                    Street = contact.PhysicalAddresses.WorkAddress.Street;
                     if (Street.Length > 0)
                     {
                         Street = Street.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"WorkAddress_Street\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"WorkAddress_Street\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Street + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + Street + "]]>" + endTag;
+                        s = s.Insert(position, element);
                        
                     }
                 }
@@ -301,22 +301,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    Title = c1.ProfessionalInfo.Title;
+                    Title = contact.ProfessionalInfo.Title;
                     if (Title.Length > 0)
                     {
                         Title = Title.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"ProfessionalInfo_Title\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"ProfessionalInfo_Title\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Title + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + Title + "]]>" + endTag;
+                        s = s.Insert(position, element);
                       
                     }
                 }
@@ -326,24 +326,24 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    Email1 = c1.ElectronicAddresses.Email1.EmailAddress;
+                    Email1 = contact.ElectronicAddresses.Email1.EmailAddress;
                     if (Email1.Length > 0)
                     {
                         Email1 = Email1.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"Email1_EmailAddress\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"Email1_EmailAddress\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
                         
-                        string ss = string.Empty;
+                        string element = string.Empty;
                         string email = Email1;
-                        ss = str1 + email + str2 + "\r\n" + "<div data-key=\"Email1_AddressType\">" + 
-                            "SMTP" + str2 + "\r\n" + "<div data-key=\"Email1_DisplayName\">"   + email + str2
-                            + "\r\n" + "<div data-key=\"Email1_Label\">Default Work Email:" +  str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + email + endTag + "\r\n" + "<div data-key=\"Email1_AddressType\">" + 
+                            "SMTP" + endTag + "\r\n" + "<div data-key=\"Email1_DisplayName\">"   + email + endTag
+                            + "\r\n" + "<div data-key=\"Email1_Label\">Default Work Email:" +  endTag;
+                        s = s.Insert(position, element);
                         
                     }
                 }
@@ -353,22 +353,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    GivenName = c1.NameInfo.GivenName;
+                    GivenName = contact.NameInfo.GivenName;
                     if (GivenName.Length > 0)
                     {
                         GivenName = GivenName.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"NameInfo_GivenName\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"NameInfo_GivenName\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + GivenName + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + GivenName + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                       
                     }
@@ -379,22 +379,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    HomeFax = c1.ElectronicAddresses.HomeFax.FaxNumber;
+                    HomeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
                     if (HomeFax.Length > 0)
                     {
                         HomeFax = HomeFax.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"HomeFax_FaxNumber\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"HomeFax_FaxNumber\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + HomeFax + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + HomeFax + "]]>" + endTag;
+                        s = s.Insert(position, element);
                        
                     }
                 }
@@ -404,22 +404,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    HomePhone = c1.Telephones.HomeTelephoneNumber;
+                    HomePhone = contact.Telephones.HomeTelephoneNumber;
                     if (HomePhone.Length > 0)
                     {
                         HomePhone = HomePhone.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"Telephones_HomeTelephoneNumber\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"Telephones_HomeTelephoneNumber\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + HomePhone + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + HomePhone + "]]>" + endTag;
+                        s = s.Insert(position, element);
                       
                     }
                 }
@@ -429,22 +429,22 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                 try
                 {
-                    Surname = c1.NameInfo.Surname;
+                    Surname = contact.NameInfo.Surname;
                     if (Surname.Length > 0)
                     {
                         Surname = Surname.Replace("\r\r\n", "\r\n");
-                        str1 = "<div data-key=\"NameInfo_Surname\">";
-                        str2 = "</div>";
+                        startTag = "<div data-key=\"NameInfo_Surname\">";
+                        endTag = "</div>";
 
-                        int position = s.IndexOf(str1, 0);
-                        int endpos = s.IndexOf(str2, position);
-                        endpos=endpos + str2.Length;
+                        int position = s.IndexOf(startTag, 0);
+                        int endpos = s.IndexOf(endTag, position);
+                        endpos=endpos + endTag.Length;
                         s = s.Remove(position, endpos - position);
 
-                        string ss = string.Empty;
+                        string element = string.Empty;
 
-                        ss = str1 + "<![CDATA[" + Surname + "]]>" + str2;
-                        s = s.Insert(position, ss);
+                        element = startTag + "<![CDATA[" + Surname + "]]>" + endTag;
+                        s = s.Insert(position, element);
 
                     }
                 }
@@ -468,7 +468,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
             catch { }
         }
 
-        private void WriteLog(string strTotal)
+        private void WriteLog(string message)
         {
 
             try
@@ -493,7 +493,7 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
 
                 StreamWriter w = new StreamWriter(fs);
-                w.WriteLine(strTotal);
+                w.WriteLine(message);
                 w.Close();
             }
             catch { }
@@ -527,16 +527,16 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
             try
             {
 
-                  Guid gui;
+                  Guid guid;
                   string savepath1 = outputFileDirectory;
                   string temppath = Path.GetFileNameWithoutExtension(inputFile);
 
-                  string strTotal = File.ReadAllText(inputFile);
+                  string fileText = File.ReadAllText(inputFile);
                   string separator = "BEGIN:VCARD";
 
                   string[] sep ={ separator };
 
-                  string[] strContacts = strTotal.Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                  string[] strContacts = fileText.Split(sep, StringSplitOptions.RemoveEmptyEntries);
                   
                   string tempFilePath = tempDirectory;
 
@@ -576,8 +576,8 @@ string CompanyName = c1.ProfessionalInfo.CompanyName;
 
                       try
                       {
-                          gui = Guid.NewGuid();
-                          string tempPath = tempFilePath + scratchFolderName + Path.DirectorySeparatorChar + gui.ToString() + ".vcf";
+                          guid = Guid.NewGuid();
+                          string tempPath = tempFilePath + scratchFolderName + Path.DirectorySeparatorChar + guid.ToString() + ".vcf";
                           tempPath = tempPath.Replace(Path.DirectorySeparatorChar.ToString() + Path.DirectorySeparatorChar, Path.DirectorySeparatorChar.ToString());
 
                           if (Directory.Exists(tempFilePath + scratchFolderName) == false)
