@@ -454,8 +454,8 @@ namespace MBOXConverterWizard
                         end += EndTag.Length;
                         xmlContent = xmlContent.Remove(start, end - start);
 
-                        string TEXTBODYPROPSProps = StartTag + "\n" + EndTag;
-                        xmlContent = xmlContent.Insert(start, TEXTBODYPROPSProps);
+                        string emptyTextBody = StartTag + "\n" + EndTag;
+                        xmlContent = xmlContent.Insert(start, emptyTextBody);
                     }
                     catch { }
 

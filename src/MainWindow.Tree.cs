@@ -238,15 +238,15 @@ namespace MBOXConverterWizard
 
                         if (bIfExists)
                         {
-                            TreeNode Subnode1;
+                            TreeNode folderNode;
                             Add delAdd = new Add(AddNode);
 
                             // Folder nodes use image index 6 for both states, and the node created
                             // here becomes the parent for the recursive call.
                             folderTree.Invoke(delAdd, new Object[] { myTreeNode, strOrgFileName, 6, 6 });
-                            Subnode1 = lastNode;
+                            folderNode = lastNode;
                             
-                            AddFolderNodes(strFile, Subnode1);
+                            AddFolderNodes(strFile, folderNode);
                         }
                     }
                     i++;
