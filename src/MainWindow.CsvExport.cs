@@ -129,7 +129,8 @@ namespace MBOXConverterWizard
 
 
         /// <summary>
-        /// read folder sturcture method
+        /// Reads each vCard of the file at strTreePath and, for saving type 1, appends it to the
+        /// Contacts.csv in folderPath.
         /// </summary>
         /// <param name="folderInfo_Write"></param>
         public void ReadFolderStructure(int iSavingType, MboxrdStorageReader objMStorageReader, Aspose.Email.Storage.Pst.FolderInfo folderInfo_Write, string folderPath, string strTreePath, string strCurrentFolder)
